@@ -1,0 +1,11 @@
+using System.Collections.ObjectModel;
+
+namespace Solvania.Windows {
+    /// <summary>
+    /// Specialization for collection of DocumentItem.
+    /// </summary>
+    [PublicApi]
+    public class DocumentItemCollection : ObservableCollection<DocumentItem>
+    {
+    }
+}

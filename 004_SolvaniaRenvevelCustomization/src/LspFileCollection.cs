@@ -1,0 +1,45 @@
+using System.Collections;
+using System.Xml.Serialization;
+
+namespace Solvania.Renvevel.Customization;
+
+/// <summary>
+///     20200406
+///     Collection of LSP's
+/// </summary>
+[XmlRoot("LSPFiles")]
+public class LspFileCollection : CuiFileCollectionBase
+{
+    internal LspFileCollection()
+    {
+    }
+
+    internal LspFileCollection(MenuGroup owner)
+    {
+        Owner = owner;
+    }
+
+    //
+    //  this element LSPFiles is only found in an MGRoot
+    //
+    public void InsertRange(int startIndex, ArrayList newItems)
+    {
+        int i = startIndex;
+
+        foreach (object obj in newItems)
+        {
+            if (obj is string fileName)
+            {
+                Insert(i, fileName);
+                i++;
+            }
+        }
+
+        OnModified();
+    }
+
+    internal virtual void PostProcessCollection(MenuGroup owner)
+    {
+        Owner = owner;
+    }
+}

@@ -1,0 +1,12 @@
+namespace Solvania.Renvevel.Customization
+{
+    public sealed class MenuGroupNameChangedEventArgs
+    {
+        public MenuGroupNameChangedEventArgs(string oldName)
+        {
+            OldName = oldName;
+        }
+
+        public string OldName { get; set; }
+    }
+}

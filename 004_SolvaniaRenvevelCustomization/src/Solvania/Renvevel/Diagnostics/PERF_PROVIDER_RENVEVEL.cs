@@ -1,0 +1,6 @@
+namespace Solvania.Renvevel.Diagnostics
+{
+    public static class PERF_PROVIDER_RENVEVEL
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace Solvania.Renvevel.Customization
+{
+    public sealed class WSQuickAccessToolbarChangedEventArgs
+    {
+        public WSQuickAccessToolbarChangedEventArgs(WorkspaceQuickAccessToolbar wsqattoolbar)
+        {
+            WorkspaceQATToolbarChanged = wsqattoolbar;
+        }
+
+        public WorkspaceQuickAccessToolbar WorkspaceQATToolbarChanged { get; }
+    }
+}

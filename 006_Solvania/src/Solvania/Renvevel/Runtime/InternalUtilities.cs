@@ -1,0 +1,6 @@
+namespace Solvania.Renvevel.Runtime
+{
+    public class InternalUtilities
+    {
+    }
+}

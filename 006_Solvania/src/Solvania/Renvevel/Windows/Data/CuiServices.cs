@@ -1,0 +1,302 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime;
+using System.Runtime.InteropServices;
+
+using Solvania.Renvevel.Customization;
+using Autodesk.Windows;
+using Solvania.Renvevel.Internal;
+
+namespace Solvania.Renvevel.Windows.Data
+{
+    // the sigeton service for cui
+    public class CuiService : IDisposable
+    {
+        private static CuiService mInstance = null;
+        private QatServices mQatService = null;
+        private CuiService()
+        {
+            mQatService = null;
+        }
+
+        public static CuiService Instance
+        {
+            get
+            {
+                if (mInstance == null)
+                {
+                    mInstance = new CuiService();
+                    mInstance.Init();
+                }
+
+                return mInstance;
+            }
+        }
+
+        public QatServices QatService
+        {
+            get
+            {
+                return mQatService;
+            }
+        }
+
+        // init the singleton services resource
+        internal void Init()
+        {
+            if (mQatService == null)
+            {
+                mQatService = new QatServices();
+                mQatService.InitDic();
+            }
+            GC.KeepAlive(this);
+        }
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
+        {
+        }
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+    }
+
+    public class QatServices : IDisposable 
+    {
+        protected Dictionary<string, RibbonDataUtil> dataDic = new Dictionary<string, RibbonDataUtil>();
+        public QatServices()
+        {
+        }
+
+        #region IDisposable 成员
+        private void Cleanup()
+        {
+            if (dataDic != null)
+            {
+                dataDic.Clear();
+                dataDic = null;
+            }
+        }
+        #endregion
+
+        public void InitDic()
+        {
+            if (dataDic != null)
+            {
+                dataDic.Clear();
+            }
+
+            dataDic.Add("RibbonButton", new RibbonButtonDataSyn());
+            dataDic.Add("RibbonCommandButton", new RibbonCommandButtonDataSyn());
+            dataDic.Add("RibbonDataBoundDropDown", new RibbonDataBoundDropDownDataSyn());
+            dataDic.Add("RibbonSeparator", new RibbonSeparatorDataSyn());
+            dataDic.Add("RibbonToggleButton", new RibbonToggleButtonDataSyn());
+            dataDic.Add("RibbonSplitButton", new RibbonSplitButtonDataSyn());
+            dataDic.Add("RibbonControl", new RibbonControlDataSyn());
+            dataDic.Add("RibbonGalleryControl", new RibbonGalleryControlDataSyn());
+            dataDic.Add("QuickAccessToolbarStandardItem", new QATStandardItemDataSyn());
+            GC.KeepAlive(this);
+        }
+
+        public Dictionary<string, RibbonDataUtil> Dic
+        {
+            get { return dataDic; }
+        }
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
+        {
+            if (disposing)
+            {
+                Cleanup();
+            }
+        }
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+    }
+
+    class RibbonSplitButtonDataSyn : RibbonDataUtil, IDisposable
+    {
+        public override EHcRibbonItemType Type
+        {
+            get
+            {
+                return EHcRibbonItemType.kHcRibbonItemSplitButton;
+            }
+        }
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
+        {
+        }
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+
+    class RibbonButtonDataSyn : RibbonDataUtil, IDisposable
+    {
+        public override EHcRibbonItemType Type
+        {
+            get
+            {
+                return EHcRibbonItemType.kHcRibbonItemBtn;
+            }
+        }
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
+        {
+        }
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+
+    class RibbonCommandButtonDataSyn : RibbonDataUtil, IDisposable
+    {
+        public override EHcRibbonItemType Type
+        {
+            get
+            {
+                return EHcRibbonItemType.kHcRibbonItemCmdBtn;
+            }
+        }
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
+        {
+        }
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+
+    class RibbonDataBoundDropDownDataSyn : RibbonDataUtil, IDisposable
+    {
+        public override EHcRibbonItemType Type
+        {
+            get
+            {
+                return EHcRibbonItemType.kHcRibbonItemDropDownBtn;
+            }
+        }
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
+        {
+        }
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+
+    class RibbonSeparatorDataSyn : RibbonDataUtil, IDisposable
+    {
+        public override EHcRibbonItemType Type
+        {
+            get
+            {
+                return EHcRibbonItemType.kHcRibbonItemSeparator;
+            }
+        }
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
+        {
+        }
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+
+    class QATStandardItemDataSyn : RibbonDataUtil, IDisposable
+    {
+        public override EHcRibbonItemType Type
+        {
+            get
+            {
+                return EHcRibbonItemType.kHcRibbonItemQAT;
+            }
+        }
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
+        {
+        }
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+
+    class RibbonControlDataSyn : RibbonDataUtil, IDisposable
+    {
+        public override EHcRibbonItemType Type
+        {
+            get
+            {
+                return EHcRibbonItemType.kHcRibbonItemControl;
+            }
+        }
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
+        {
+        }
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+
+    class RibbonGalleryControlDataSyn : RibbonDataUtil, IDisposable
+    {
+        public override EHcRibbonItemType Type
+        {
+            get
+            {
+                return EHcRibbonItemType.kHcRibbonItemGalleryControl;
+            }
+        }
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
+        {
+        }
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+
+    class RibbonToggleButtonDataSyn : RibbonDataUtil, IDisposable
+    {
+        public override EHcRibbonItemType Type
+        {
+            get
+            {
+                return EHcRibbonItemType.kHcRibbonItemToggleButton;
+            }
+        }
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
+        {
+        }
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+
+[StructLayout(LayoutKind.Sequential, Size = 56)]
+[NativeCppClass]
+internal struct NativeBufferDescriptor
+{
+  private long value;
+}

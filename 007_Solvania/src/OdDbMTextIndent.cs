@@ -1,0 +1,9 @@
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+
+[StructLayout(LayoutKind.Sequential, Size = 40)]
+[NativeCppClass]
+internal struct OdDbMTextIndent
+{
+  private long value;
+}

@@ -1,0 +1,9 @@
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+
+[StructLayout(LayoutKind.Sequential, Size = 248)]
+[NativeCppClass]
+internal struct OdSignatureBaseDescription
+{
+  private long value;
+}

@@ -1,0 +1,36 @@
+using System;
+using Solvania.Renvevel.Runtime;
+using ErrorStatus = Solvania.Renvevel.Runtime.ErrorStatus;
+using Solvania.Renvevel.Geometry;
+using Solvania.Renvevel.DatabaseServices;
+using Solvania.Renvevel.ApplicationServices;
+
+#pragma warning disable 1591
+
+namespace Solvania.Renvevel.Windows.Data
+{
+    public class BlockDialogModelRotation
+    {
+        public BlockDialogModelRotation(BlockDialogModelBase host)
+        {
+            throw new Solvania.Renvevel.Runtime.Exception(ErrorStatus.NotImplementedYet);
+        }
+
+        public BlockDialogProperty PickOnScreen
+        {
+            get
+            {
+                throw new Solvania.Renvevel.Runtime.Exception(ErrorStatus.NotImplementedYet);
+            }
+        }
+
+        public BlockDialogParameter Angle
+        {
+            get
+            {
+                throw new Solvania.Renvevel.Runtime.Exception(ErrorStatus.NotImplementedYet);
+            }
+        }
+    }
+}
+#pragma warning restore 1591

@@ -1,0 +1,26 @@
+using Solvania.Renvevel.Internal;
+using Solvania.Renvevel.Runtime;
+namespace Solvania.Renvevel.Windows.Data
+{
+  class InvalidatePropertyWorker {
+    private System.Collections.Generic.HashSet<System.Collections.Generic.KeyValuePair<System.WeakReference, string>> mInvalidatingProperties;
+
+    public InvalidatePropertyWorker() {
+      mInvalidatingProperties = null;
+      mInvalidatingProperties = new System.Collections.Generic.HashSet<System.Collections.Generic.KeyValuePair<System.WeakReference, string>>();
+    }
+
+    // Queues an invalidation
+    public void InvalidateProperty(IInvalidateProperty target, string propertyName)
+    {
+      if (target != null)
+      {
+        System.Collections.Generic.KeyValuePair<System.WeakReference, string> weakRefStringPair =
+          new System.Collections.Generic.KeyValuePair<System.WeakReference, string>(new System.WeakReference(target), propertyName);
+
+        mInvalidatingProperties.Add(weakRefStringPair);
+      }
+      System.GC.KeepAlive(this);
+    }
+  }
+}

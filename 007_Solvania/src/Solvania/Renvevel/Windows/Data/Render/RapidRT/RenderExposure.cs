@@ -1,0 +1,128 @@
+using EngineServices =
+
+Solvania.Renvevel.ApplicationServices;
+
+using DatabaseServices =
+
+Solvania.Renvevel.DatabaseServices;
+
+using Colors =
+
+Solvania.Renvevel.Colors;
+
+using Geometry =
+
+Solvania.Renvevel.Geometry;
+
+using Runtime =
+
+Solvania.Renvevel.Runtime;
+
+
+using Solvania.Renvevel.PlottingServices;
+
+using System.ComponentModel;
+
+using System;
+
+
+
+namespace Solvania.Renvevel.Windows.Data.Render.RapidRT
+
+{
+    public class RenderExposure : INotifyPropertyChanged, IDisposable
+
+    {
+
+        public enum ExposureType : short
+
+        {
+
+            Photographic = 0,
+
+        }
+
+
+
+        public RenderExposure()
+
+        {
+
+            throw new Runtime.Exception(Runtime.ErrorStatus.NotImplementedYet);
+
+        }
+
+
+
+        public void Dispose()
+
+        {
+            Dispose(true);
+
+            GC.SuppressFinalize(this);
+        }
+
+
+
+        protected virtual void Dispose(bool disposing)
+
+        {
+        }
+
+
+
+
+
+        public void InvalidateUI()
+
+        {
+
+            throw new Runtime.Exception(Runtime.ErrorStatus.NotImplementedYet);
+
+        }
+
+
+
+        public void ResetDefault()
+
+        {
+
+            throw new Runtime.Exception(Runtime.ErrorStatus.NotImplementedYet);
+
+        }
+
+
+
+        public bool IBLActive { get { throw new Runtime.Exception(Runtime.ErrorStatus.NotImplementedYet); } set { throw new Runtime.Exception(Runtime.ErrorStatus.NotImplementedYet); } }
+
+
+
+        public double WhitePoint { get { throw new Runtime.Exception(Runtime.ErrorStatus.NotImplementedYet); } set { throw new Runtime.Exception(Runtime.ErrorStatus.NotImplementedYet); } }
+
+
+
+        public double Exposure { get { throw new Runtime.Exception(Runtime.ErrorStatus.NotImplementedYet); } set { throw new Runtime.Exception(Runtime.ErrorStatus.NotImplementedYet); } }
+
+
+
+        public bool Active { get { throw new Runtime.Exception(Runtime.ErrorStatus.NotImplementedYet); } set { throw new Runtime.Exception(Runtime.ErrorStatus.NotImplementedYet); } }
+
+
+
+        public RenderExposure.ExposureType Type { get { throw new Runtime.Exception(Runtime.ErrorStatus.NotImplementedYet); } }
+
+
+
+        public virtual event PropertyChangedEventHandler PropertyChanged { add { throw new Runtime.Exception(Runtime.ErrorStatus.NotImplementedYet); } remove { throw new Runtime.Exception(Runtime.ErrorStatus.NotImplementedYet); } }
+
+
+
+        protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
+
+        {
+
+            throw new Runtime.Exception(Runtime.ErrorStatus.NotImplementedYet);
+
+        }
+    }
+}

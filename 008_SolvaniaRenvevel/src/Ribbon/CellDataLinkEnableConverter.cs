@@ -1,0 +1,31 @@
+namespace Solvania.Renvevel.Ribbon
+{
+#nullable disable
+  using System;
+  using System.Globalization;
+  using System.Windows.Data;
+  using Solvania.Renvevel.Windows.Data.BindingData;
+
+  internal class CellDataLinkEnableConverter : IValueConverter
+  {
+    public object Convert(
+      object objValue,
+      Type typeTarget,
+      object param,
+      CultureInfo cul)
+    {
+      if (objValue == null)
+        return (object) false;
+      return (object) TableCellEditorBind.IsEnabledUsingDataLink;
+    }
+
+    public object ConvertBack(
+      object objValue,
+      Type typeTarget,
+      object param,
+      CultureInfo cul)
+    {
+      throw new NotImplementedException();
+    }
+  }
+}

@@ -1,0 +1,212 @@
+namespace Solvania.Renvevel.Ribbon
+{
+#nullable disable
+  using global::System;
+  using global::System.Globalization;
+  using global::System.Windows;
+  using global::System.Windows.Data;
+  using Solvania.Renvevel.DatabaseServices;
+  using Solvania.Renvevel.Runtime;
+  using Solvania.Renvevel.Windows.Data;
+  using Solvania.Windows;
+
+  internal class TextColorSelectionConverter : IValueConverter
+  {
+    public object Convert(
+      object value,
+      Type targetType,
+      object parameter,
+      CultureInfo culture)
+    {
+      object obj1 = (object) null;
+      if (value != null && parameter is RibbonCombo ribbonCombo)
+      {
+        Solvania.Renvevel.Colors.Color color1 = value as Solvania.Renvevel.Colors.Color;
+        foreach (CollectDataItem obj2 in ribbonCombo.Items)
+        {
+          Solvania.Renvevel.Colors.Color color2 = ((Solvania.Renvevel.Windows.Data.INamedValue) obj2.DataItemValue)?.Value as Solvania.Renvevel.Colors.Color;
+          if (color1.EntityColor.TrueColor == color2.EntityColor.TrueColor)
+          {
+            obj1 = (object) obj2;
+            break;
+          }
+        }
+        if (obj1 == null)
+        {
+          Solvania.Renvevel.Windows.Data.INamedValue namedValueType = HatchUtil.ColorToNamedValueType(color1);
+          if (namedValueType != null)
+          {
+            CollectDataItem collectDataItem = new CollectDataItem()
+            {
+              DataItemValue = (object) namedValueType
+            };
+            ribbonCombo.Items.Add((object) collectDataItem);
+            return (object) collectDataItem;
+          }
+          return (object) ribbonCombo.Current;
+        }
+        return obj1;
+      }
+      return (object) null;
+    }
+
+    public object ConvertBack(
+      object value,
+      Type targetType,
+      object parameter,
+      CultureInfo culture)
+    {
+      if (value == null)
+      {
+        if (parameter is RibbonCombo ribbonCombo)
+          return ribbonCombo.Current;
+      }
+      else if (value is CollectDataItem collectDataItem)
+      {
+        return (object) (((Solvania.Renvevel.Windows.Data.INamedValue) collectDataItem.DataItemValue)?.Value as Solvania.Renvevel.Colors.Color);
+      }
+      return (object) null;
+    }
+  }
+
+  internal class MultiValueToExpressionTextConverter : IMultiValueConverter
+  {
+    object IMultiValueConverter.Convert(
+      object[] values,
+      Type targetType,
+      object parameter,
+      CultureInfo culture)
+    {
+      if (values != null && ((Array) values).Length == 3)
+      {
+        if (values[0] is Expression expression)
+        {
+          if (values[1] is ArrayExpressionTextBox array)
+          {
+            array.Expression = expression;
+            if (array.TextChanged)
+            {
+              array.TextChanged = false;
+              return (object) array.Text;
+            }
+            return (object) array.ConvertToString(expression);
+          }
+        }
+        return Binding.DoNothing;
+      }
+      return (object) "ErrorNull";
+    }
+
+    object[] IMultiValueConverter.ConvertBack(
+      object value,
+      Type[] targetTypes,
+      object parameter,
+      CultureInfo culture)
+    {
+      object[] objArray1 = new object[3];
+      Array.Fill<object>(objArray1, Binding.DoNothing);
+      if (value == null || value == DependencyProperty.UnsetValue)
+        return objArray1;
+      int num1 = 0;
+      if (parameter is int)
+      {
+        int num2 = (int) parameter;
+        num1 = num2;
+      }
+      else if (parameter is string s)
+        int.TryParse(s, out num1);
+      objArray1[0] = (object) ArrayExpressionTextBox.ConvertFromString((string) value, (UnitType) num1);
+      return objArray1;
+    }
+  }
+
+  internal class PlotStyleItemNameConverter : IValueConverter
+  {
+    public object Convert(
+      object value,
+      Type targetType,
+      object parameter,
+      CultureInfo culture)
+    {
+      string str1 = (string) null;
+      if (!(value is Solvania.Renvevel.Windows.Data.INamedValue namedValue))
+        return (object) null;
+      if (namedValue != null)
+      {
+        str1 = namedValue.Name;
+        if (InternalUtilities.IsReservedString(namedValue.Name, ReservedStringEnumType.Normal))
+          str1 = Utilities.GetReservedString(ReservedStringEnumType.Normal, true);
+      }
+      return (object) str1;
+    }
+
+    public object ConvertBack(
+      object value,
+      Type targetType,
+      object parameter,
+      CultureInfo culture)
+    {
+      return (object) null;
+    }
+  }
+
+  internal class SliderItemToSliderControlConverter : IValueConverter
+  {
+    private string mStrFormat = "";
+
+    public string FormatString
+    {
+      get => this.mStrFormat;
+      set
+      {
+        if (string.Equals(this.mStrFormat, value))
+          return;
+        this.mStrFormat = value;
+      }
+    }
+
+    public object Convert(
+      object value,
+      Type targetType,
+      object parameter,
+      CultureInfo culture)
+    {
+      return !targetType.Equals(typeof (string)) ? (object) this.ConvertToSliderValue((double) value) : (object) this.ConvertToText((double) value);
+    }
+
+    public object ConvertBack(
+      object value,
+      Type targetType,
+      object parameter,
+      CultureInfo culture)
+    {
+      return value is string sText ? (object) this.ConvertFromText(sText) : (object) this.ConvertFromSliderValue((double) value);
+    }
+
+    protected virtual double ConvertToSliderValue(double fVal) => fVal;
+
+    protected virtual double ConvertFromSliderValue(double fVal) => fVal;
+
+    protected virtual string ConvertToText(double fVal)
+    {
+      string text = fVal.ToString();
+      if (!string.IsNullOrEmpty(this.mStrFormat))
+        text = fVal.ToString(this.mStrFormat);
+      return text;
+    }
+
+    protected virtual double ConvertFromText(string sText)
+    {
+      try
+      {
+        if (!string.IsNullOrEmpty(sText))
+          return System.Convert.ToDouble(sText);
+      }
+      catch (FormatException)
+      {
+        return (double) Binding.DoNothing;
+      }
+      return 0.0;
+    }
+  }
+}

@@ -1,0 +1,9 @@
+using Solvania.Windows;
+
+#nullable disable
+namespace Solvania.Renvevel.Ribbon
+{
+  internal class ToolbarCheckListButton : RibbonToggleButton
+  {
+  }
+}

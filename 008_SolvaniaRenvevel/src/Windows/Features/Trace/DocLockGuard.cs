@@ -1,0 +1,9 @@
+using System;
+using Solvania.Renvevel.ApplicationServices;
+
+namespace Solvania.Renvevel.Windows.Features.Trace
+{
+    public partial class DocLockGuard : IDisposable
+    {
+    }
+}
