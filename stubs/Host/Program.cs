@@ -9,7 +9,7 @@ using Solvania.Renvevel.Runtime;
 
 namespace Solvania.Renvevel.Host
 {
-    public static class Program
+    public static partial class Program
     {
         static readonly string[] HostedAssemblies = { "Solvania.Renvevel.MPolygon", "Solvania.Renvevel.BoundaryRepresentation", "GcWindows" };
 
