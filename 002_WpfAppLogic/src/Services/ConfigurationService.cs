@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
@@ -22,7 +23,7 @@ namespace WpfApp.Services
 
     /// <summary>
     /// The licence ini of a product lies at &lt;root&gt;/&lt;product&gt;/&lt;version&gt;/&lt;language&gt;/license.ini; its [Server] section
-    /// holds the licence server's Ip and Port. The editions come from ProductVersions.ini beside this assembly
+    /// holds the licence server's Ip and Port. The editions come from ProductVersions.ini in the program's folder
     /// (one section a product, globalName=localName lines). The "don't prompt" list is the [NoPromptTrial] section of the app stats file.
     /// </summary>
     public class ConfigurationService : IConfigurationService
@@ -35,7 +36,7 @@ namespace WpfApp.Services
         public ConfigurationService(string licenseRoot)
         {
             mLicenseRoot = licenseRoot;
-            mProductVersionsPath = Path.Combine(Path.GetDirectoryName(typeof(ConfigurationService).Assembly.Location), "ProductVersions.ini");
+            mProductVersionsPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProductVersions.ini");
         }
 
         public string GetLicenseIniPath(string product, string language, string version, ILicenseService licenseService)
