@@ -14,6 +14,12 @@ namespace Solvania.Renvevel.BoundaryRepresentation
             return;
         }
 
+        unsafe public BoundaryLoop () : this(new IntPtr(Module1.ckl()), true)
+        {
+
+            return;
+        }
+
         unsafe internal GcBrLoop* GetImpObj()
         {
             IntPtr unmanagedObject = this.UnmanagedObject;

@@ -14,6 +14,12 @@ namespace Solvania.Renvevel.BoundaryRepresentation
             return;
         }
 
+        unsafe public Brep () : this(new IntPtr(Module1.ckb()), true)
+        {
+
+            return;
+        }
+
         unsafe internal GcBrBrep* GetImpObj()
         {
             IntPtr unmanagedObject = this.UnmanagedObject;

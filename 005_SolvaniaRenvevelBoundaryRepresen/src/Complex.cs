@@ -14,6 +14,12 @@ namespace Solvania.Renvevel.BoundaryRepresentation
             return;
         }
 
+        unsafe public Complex () : this(new IntPtr(Module1.ckc()), true)
+        {
+
+            return;
+        }
+
         unsafe internal GcBrComplex* GetImpObj()
         {
             IntPtr unmanagedObject = this.UnmanagedObject;

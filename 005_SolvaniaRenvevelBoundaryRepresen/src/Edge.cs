@@ -21,6 +21,12 @@ namespace Solvania.Renvevel.BoundaryRepresentation
             return;
         }
 
+        unsafe public Edge () : this(new IntPtr(Module1.cke()), true)
+        {
+
+            return;
+        }
+
         public Solvania.Renvevel.BoundaryRepresentation.EdgeLoopCollection GetLoopsStartingFrom(Solvania.Renvevel.BoundaryRepresentation.BoundaryLoop startFrom)
         {
             return new Solvania.Renvevel.BoundaryRepresentation.EdgeLoopCollection(this,startFrom);

@@ -8,6 +8,18 @@ namespace Solvania.Renvevel.BoundaryRepresentation
     [Solvania.Renvevel.Runtime.Wrapper("AcBrElement2d")]
     public sealed class Element2d : Solvania.Renvevel.BoundaryRepresentation.Element
     {
+        internal Element2d (IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer,autoDelete)
+        {
+
+            return;
+        }
+
+        unsafe public Element2d () : this(new IntPtr(Module1.ckm()), true)
+        {
+
+            return;
+        }
+
         unsafe internal GcBrElement2d* GetImpObj()
         {
             IntPtr unmanagedObject = this.UnmanagedObject;

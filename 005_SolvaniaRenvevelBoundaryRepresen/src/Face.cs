@@ -14,6 +14,12 @@ namespace Solvania.Renvevel.BoundaryRepresentation
             return;
         }
 
+        unsafe public Face () : this(new IntPtr(Module1.ckf()), true)
+        {
+
+            return;
+        }
+
         unsafe internal GcBrFace* GetImpObj()
         {
             IntPtr unmanagedObject = this.UnmanagedObject;

@@ -8,6 +8,12 @@ namespace Solvania.Renvevel.BoundaryRepresentation
     [Solvania.Renvevel.Runtime.Wrapper("AcBrMesh2d")]
     public sealed class Mesh2d : Solvania.Renvevel.BoundaryRepresentation.Mesh
     {
+        internal Mesh2d (IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer,autoDelete)
+        {
+
+            return;
+        }
+
         unsafe internal GcBrMesh2d* GetImpObj()
         {
             IntPtr unmanagedObject = this.UnmanagedObject;

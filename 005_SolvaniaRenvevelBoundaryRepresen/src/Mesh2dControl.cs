@@ -8,6 +8,12 @@ namespace Solvania.Renvevel.BoundaryRepresentation
     [Solvania.Renvevel.Runtime.Wrapper("AcBrMesh2dControl")]
     public sealed class Mesh2dControl : Solvania.Renvevel.BoundaryRepresentation.MeshControl
     {
+        internal Mesh2dControl (IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer,autoDelete)
+        {
+
+            return;
+        }
+
         unsafe internal GcBrMesh2dControl* GetImpObj()
         {
             IntPtr unmanagedObject = this.UnmanagedObject;

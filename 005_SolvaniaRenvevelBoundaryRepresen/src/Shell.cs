@@ -14,6 +14,12 @@ namespace Solvania.Renvevel.BoundaryRepresentation
             return;
         }
 
+        unsafe public Shell () : this(new IntPtr(Module1.cks()), true)
+        {
+
+            return;
+        }
+
         unsafe internal GcBrShell* GetImpObj()
         {
             IntPtr unmanagedObject = this.UnmanagedObject;

@@ -14,6 +14,12 @@ namespace Solvania.Renvevel.BoundaryRepresentation
             return;
         }
 
+        unsafe public Vertex () : this(new IntPtr(Module1.ckv()), true)
+        {
+
+            return;
+        }
+
         unsafe internal GcBrVertex* GetImpObj()
         {
             IntPtr unmanagedObject = this.UnmanagedObject;

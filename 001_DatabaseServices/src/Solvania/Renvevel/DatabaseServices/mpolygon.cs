@@ -2,6 +2,7 @@
  * Wraps a native multi-polygon entity pointer as a managed Entity, and lets plug-ins reach that
  * native object through GetImpObj while the wrapper is kept alive.
  */
+using System;
 using Solvania.Renvevel.Runtime;
 
 namespace Solvania.Renvevel.DatabaseServices;

@@ -57,7 +57,7 @@ public sealed partial class MPolygonCrossingCollection : DisposableWrapper, ILis
         // A null destination is ignored rather than rejected.
         if (array != null)
         {
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < Count; i++)
             {
                 array.SetValue(this[i], i + index);
             }
@@ -76,7 +76,7 @@ public sealed partial class MPolygonCrossingCollection : DisposableWrapper, ILis
         // The typed overload also ignores a null destination array.
         if (myarray != null)
         {
-            for (int i = 0; i < myarray.Length; i++)
+            for (int i = 0; i < Count; i++)
             {
                 myarray[i + index] = this[i];
             }

@@ -2,6 +2,7 @@
  * Wraps a native multi-polygon node and records a pointer to the native polygon it belongs to. If
  * construction fails, the node disposes itself.
  */
+using System;
 using Solvania.Renvevel.Runtime;
 
 namespace Solvania.Renvevel.DatabaseServices;
