@@ -31,7 +31,6 @@ using Solvania.Internal.Windows;
 using System.Windows.Interop;
 using Solvania.Windows;
 using System.Xml.Serialization;
-using Solvania.Private.Windows.Diagnostics;
 using Solvania.JalveTor.KeyTip;
 
 

@@ -17,15 +17,15 @@ namespace Solvania.Windows
     /// Can switch between different type of RibbonMenuItems
     /// like ListItem and Separator
     /// </summary>
-    internal class RibbonDropDownButton : RibbonMenuButton
+    internal class RibbonDropDownButton : System.Windows.Controls.Ribbon.RibbonMenuButton
     {
         static RibbonDropDownButton()
         {
-            EventManager.RegisterClassHandler(typeof(RibbonDropDownButton), Solvania.JalveTor.KeyTip.HcKeyTipService.ActivatingKeyTipEvent, new Solvania.JalveTor.KeyTip.ActivatingKeyTipEventHandler(OnActivatingKeyTipThunk));
+            EventManager.RegisterClassHandler(typeof(RibbonDropDownButton), Solvania.JalveTor.KeyTip.HcKeyTipService.ActivatingKeyTipEvent, new System.Windows.Controls.ActivatingKeyTipEventHandler(OnActivatingKeyTipThunk));
             EventManager.RegisterClassHandler(typeof(RibbonDropDownButton), Solvania.JalveTor.KeyTip.HcKeyTipService.KeyTipAccessedEvent, new KeyTipAccessedEventHandler(OnKeyTipAccessedThunk));
             EventManager.RegisterClassHandler(typeof(RibbonDropDownButton), UIElement.PreviewKeyDownEvent, new KeyEventHandler(OnPreviewKeyDown));
             EventManager.RegisterClassHandler(typeof(RibbonDropDownButton), MenuItem.ClickEvent, new RoutedEventHandler(OnMenuItemClick));
-            EventManager.RegisterClassHandler(typeof(RibbonMenuItem), MouseEnterEvent, new RoutedEventHandler(OnRibbonMenuItemMouseEnter));
+            EventManager.RegisterClassHandler(typeof(System.Windows.Controls.Ribbon.RibbonMenuItem), MouseEnterEvent, new RoutedEventHandler(OnRibbonMenuItemMouseEnter));
         }
 
         /// <summary>
@@ -188,7 +188,7 @@ namespace Solvania.Windows
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private static void OnActivatingKeyTipThunk(object sender, Solvania.JalveTor.KeyTip.ActivatingKeyTipEventArgs e)
+        private static void OnActivatingKeyTipThunk(object sender, System.Windows.Controls.ActivatingKeyTipEventArgs e)
         {
             RibbonDropDownButton elem = sender as RibbonDropDownButton;
             if (null != elem)
@@ -197,7 +197,7 @@ namespace Solvania.Windows
             }
         }
 
-        internal virtual void OnActivatingKeyTip(Solvania.JalveTor.KeyTip.ActivatingKeyTipEventArgs e)
+        internal virtual void OnActivatingKeyTip(System.Windows.Controls.ActivatingKeyTipEventArgs e)
         {
             if (e.OriginalSource == this)
             {
@@ -266,7 +266,7 @@ namespace Solvania.Windows
                     ClearAllItemsCheckStatus(ribbonListButtonData);
                 }
 
-                RibbonMenuItem ribbonMenuItem = e.OriginalSource as RibbonMenuItem;
+                System.Windows.Controls.Ribbon.RibbonMenuItem ribbonMenuItem = e.OriginalSource as System.Windows.Controls.Ribbon.RibbonMenuItem;
                 if (null != ribbonMenuItem)
                 {
                     ribbonMenuItem.Focus();
@@ -330,7 +330,7 @@ namespace Solvania.Windows
         private static void OnMenuItemClick(object sender, RoutedEventArgs e)
         {
             RibbonDropDownButton dropdrown = sender as RibbonDropDownButton;
-            RibbonMenuItem menuItem = e.OriginalSource as RibbonMenuItem;
+            System.Windows.Controls.Ribbon.RibbonMenuItem menuItem = e.OriginalSource as System.Windows.Controls.Ribbon.RibbonMenuItem;
             if (null != menuItem)
             {
                 RibbonItem ribbonItem = menuItem.DataContext as RibbonItem;
@@ -717,7 +717,7 @@ namespace Solvania.Windows
         private static RibbonDropDownButton GetRibbonDropDownButton(object sender)
         {
             RibbonDropDownButton ribbonDropDownButton = null;
-            RibbonMenuItem ribbonMenuItem = sender as RibbonMenuItem;
+            System.Windows.Controls.Ribbon.RibbonMenuItem ribbonMenuItem = sender as System.Windows.Controls.Ribbon.RibbonMenuItem;
             if (null != ribbonMenuItem)
             {
                 ribbonDropDownButton = RibbonUtil.GetAncestor(ribbonMenuItem, typeof(RibbonDropDownButton), true) as RibbonDropDownButton;

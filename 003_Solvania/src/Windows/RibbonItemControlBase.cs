@@ -4,7 +4,6 @@ using System.Windows.Automation.Peers;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
-using solvania.Native.Windows;
 using Solvania.Private.Windows;
 
 namespace Solvania.Windows

@@ -7,10 +7,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Controls.Ribbon;
 using System.Windows.Data;
 using System.Windows.Input;
-using solvania.Native.Windows;
-using SeldaTra;
 using Solvania.JalveTor.KeyTip;
-using Solvania.Native.Windows;
 using Solvania.Private.Windows;
 
 namespace Solvania.Windows
@@ -45,7 +42,7 @@ namespace Solvania.Windows
     /// <summary>
     /// 下拉按钮控件。
     /// </summary>
-    internal class RibbonMenuButtonControl : RibbonToggleButton
+    internal class RibbonMenuButtonControl : System.Windows.Controls.Ribbon.RibbonToggleButton
     {
         /// <summary>
         /// 依赖属性：下拉菜单。
@@ -87,7 +84,7 @@ namespace Solvania.Windows
             EventManager.RegisterClassHandler(
                 typeof(RibbonMenuButtonControl),
                 HcKeyTipService.ActivatingKeyTipEvent,
-                new Solvania.JalveTor.KeyTip.ActivatingKeyTipEventHandler(OnActivatingKeyTipThunk));
+                new System.Windows.Controls.ActivatingKeyTipEventHandler(OnActivatingKeyTipThunk));
 
             // add event handler
             EventManager.RegisterClassHandler(typeof(RibbonMenuButtonControl), HcKeyTipService.KeyTipAccessedEvent, new System.Windows.Controls.KeyTipAccessedEventHandler(OnKeyTipAccessedThunk));
@@ -330,7 +327,7 @@ namespace Solvania.Windows
             }
         }
 
-        private static void OnActivatingKeyTipThunk(object sender, Solvania.JalveTor.KeyTip.ActivatingKeyTipEventArgs e)
+        private static void OnActivatingKeyTipThunk(object sender, System.Windows.Controls.ActivatingKeyTipEventArgs e)
         {
             RibbonMenuButtonControl buttonControl = sender as RibbonMenuButtonControl;
 
@@ -340,7 +337,7 @@ namespace Solvania.Windows
             }
         }
 
-        internal virtual void OnActivatingKeyTip(Solvania.JalveTor.KeyTip.ActivatingKeyTipEventArgs e)
+        internal virtual void OnActivatingKeyTip(System.Windows.Controls.ActivatingKeyTipEventArgs e)
         {
             if (e.OriginalSource == this)
             {

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Collections.Generic;
 using System.Collections.Specialized;
-using System.Windows.Utilities;
 using System.ComponentModel;
 using Solvania.Private.Windows;
 

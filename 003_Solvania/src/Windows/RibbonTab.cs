@@ -940,6 +940,25 @@ public class RibbonTab : ICloneable, IRibbonContentUid, INotifyPropertyChanged, 
     /// </summary>
     public RibbonTab()
     {
+        _panels.CollectionChanged += Panels_CollectionChanged;
+    }
+
+    /// <summary>
+    /// Keeps each panel's Tab pointing at the tab that holds it.
+    /// </summary>
+    private void Panels_CollectionChanged(object? sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+    {
+        foreach (RibbonPanel panel in (System.Collections.IList?)e.OldItems ?? Array.Empty<RibbonPanel>())
+        {
+            if (panel.Tab == this)
+            {
+                panel.Tab = null;
+            }
+        }
+        foreach (RibbonPanel panel in (System.Collections.IList?)e.NewItems ?? _panels)
+        {
+            panel.Tab = this;
+        }
     }
     #endregion
 

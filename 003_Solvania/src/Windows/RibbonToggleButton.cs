@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Data;
 using System.Windows.Input;
 using System.ComponentModel;
-using System.Windows.Utilities;
 
 using Solvania.Windows;
 

@@ -9,7 +9,7 @@ namespace Solvania.Windows
 {
     internal class RbbonActiveTabChangeEventArg : EventArgs
     {
-        [Solvania.Internal.Windows.InternalUseOnly]
+        [Solvania.Windows.InternalUseOnly]
         public RbbonActiveTabChangeEventArg()
         { }
     }
@@ -18,13 +18,13 @@ namespace Solvania.Windows
     {
         private Point _point = new Point();
 
-        [Solvania.Internal.Windows.InternalUseOnly]
+        [Solvania.Windows.InternalUseOnly]
         public MouseMovePositionEventArgs(Point point)
         {
             _point = point;
         }
 
-        [Solvania.Internal.Windows.InternalUseOnly]
+        [Solvania.Windows.InternalUseOnly]
         public Point point
         {
             get { return _point; }

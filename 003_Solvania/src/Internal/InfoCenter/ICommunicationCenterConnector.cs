@@ -133,5 +133,39 @@ namespace Solvania.Internal.InfoCenter
         void LaunchSubAwareModule(short resReqId, string CourseId, string ModuleId);
 
         #endregion
+
+        #region Web search
+
+        /// <summary>The country the searches are made for.</summary>
+        [InternalUseOnly]
+        string CurrentCountryCode { get; }
+
+        /// <summary>The language the searches are made in.</summary>
+        [InternalUseOnly]
+        string CurrentLanguage { get; }
+
+        /// <summary>The localization the product is installed in; results in it are kept too.</summary>
+        [InternalUseOnly]
+        string CurrentLocalize { get; }
+
+        [InternalUseOnly]
+        string CurrentProdCode { get; }
+
+        [InternalUseOnly]
+        string CurrentProdVer { get; }
+
+        /// <summary>The search location chosen by the user, or null when none is.</summary>
+        [InternalUseOnly]
+        object CurrentSearchLocation { get; }
+
+        /// <summary>Whether the communication center may go online.</summary>
+        [InternalUseOnly]
+        bool CommunicationsIsEnabled { get; }
+
+        /// <summary>Sends query to the current search location and gives its reply.</summary>
+        [InternalUseOnly]
+        void QuerySearchLocation(object query, bool searchAllLanguages, out object respond);
+
+        #endregion
     }
 }

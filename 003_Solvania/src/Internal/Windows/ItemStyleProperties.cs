@@ -5,12 +5,9 @@ namespace Solvania.Internal.Windows
     using System.ComponentModel;
     using System.Resources;
     using Solvania.Windows;
-    using Solvania.Windows.Interop;
     using System.Windows;
     using System.Windows.Media;
 
-    using LSBALib;
-    using GSTypeConverter;
 
     /// <summary>
     /// As an INotifyPropertyChanged source, an instance can stand behind WPF bindings without being

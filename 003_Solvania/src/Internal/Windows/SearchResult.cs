@@ -1,4 +1,5 @@
 using System.Windows;
+using Solvania.Windows;
 using System.Windows.Controls;
 using System.Security;
 using System.Security.Permissions;

@@ -20,6 +20,7 @@ using Solvania.Private.Windows.AppMenu;
 using Solvania.Private.Windows.Ribbon;
 using Solvania.Private.Windows.ToolBars;
 using System.Diagnostics;
+using Key = Solvania.JalveTor.KeyTip.VKey;
 
 namespace Solvania.JalveTor.KeyTip
 {

@@ -10,7 +10,6 @@ using System.Runtime.Serialization.Json;
 using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Windows.Controls.Primitives;
-using Solvania.Windows.Controls;
 
 namespace Solvania.Private.InfoCenter
 {

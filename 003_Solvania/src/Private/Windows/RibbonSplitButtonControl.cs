@@ -15,7 +15,7 @@ namespace Solvania.Private.Windows
         {
             EventManager.RegisterClassHandler(typeof(RibbonSplitButtonControl), MenuItem.ClickEvent, new RoutedEventHandler(OnMenuItemClick));
             EventManager.RegisterClassHandler(typeof(RibbonMenuItem), UIElement.MouseEnterEvent, new RoutedEventHandler(OnRibbonMenuItemMouseEnter));
-            EventManager.RegisterClassHandler(typeof(RibbonSplitButtonControl), Solvania.JalveTor.KeyTip.HcKeyTipService.ActivatingKeyTipEvent, new Solvania.JalveTor.KeyTip.ActivatingKeyTipEventHandler(OnActivatingKeyTipThunk));
+            EventManager.RegisterClassHandler(typeof(RibbonSplitButtonControl), Solvania.JalveTor.KeyTip.HcKeyTipService.ActivatingKeyTipEvent, new System.Windows.Controls.ActivatingKeyTipEventHandler(OnActivatingKeyTipThunk));
             EventManager.RegisterClassHandler(typeof(RibbonSplitButtonControl), Solvania.JalveTor.KeyTip.HcKeyTipService.KeyTipAccessedEvent, new System.Windows.Controls.KeyTipAccessedEventHandler(OnKeyTipAccessedThunk));
 
             EventManager.RegisterClassHandler(typeof(RibbonSplitButtonControl), UIElement.PreviewKeyDownEvent, new KeyEventHandler(OnPreviewKeyDown));
@@ -200,7 +200,7 @@ namespace Solvania.Private.Windows
         }
 #endregion
 #region KeyTip Members
-        private static void OnActivatingKeyTipThunk(object sender, Solvania.JalveTor.KeyTip.ActivatingKeyTipEventArgs e)
+        private static void OnActivatingKeyTipThunk(object sender, System.Windows.Controls.ActivatingKeyTipEventArgs e)
         {
             RibbonSplitButtonControl PARibbonButtonBase;
             if ((PARibbonButtonBase = sender as RibbonSplitButtonControl) != null)
@@ -208,7 +208,7 @@ namespace Solvania.Private.Windows
                 PARibbonButtonBase.OnActivatingKeyTip(e);
             }
         }
-        internal virtual void OnActivatingKeyTip(Solvania.JalveTor.KeyTip.ActivatingKeyTipEventArgs e)
+        internal virtual void OnActivatingKeyTip(System.Windows.Controls.ActivatingKeyTipEventArgs e)
         {
             if (e.OriginalSource == this)
             {

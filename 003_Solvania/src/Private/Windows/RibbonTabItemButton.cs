@@ -12,7 +12,7 @@ namespace Solvania.Private.Windows
         static RibbonTabItemButton()
         {
             FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(RibbonTabItemButton), new FrameworkPropertyMetadata(typeof(RibbonTabItemButton)));
-            EventManager.RegisterClassHandler(typeof(RibbonTabItemButton), Solvania.JalveTor.KeyTip.HcKeyTipService.ActivatingKeyTipEvent, new Solvania.JalveTor.KeyTip.ActivatingKeyTipEventHandler(OnActivatingKeyTipThunk));
+            EventManager.RegisterClassHandler(typeof(RibbonTabItemButton), Solvania.JalveTor.KeyTip.HcKeyTipService.ActivatingKeyTipEvent, new System.Windows.Controls.ActivatingKeyTipEventHandler(OnActivatingKeyTipThunk));
             EventManager.RegisterClassHandler(typeof(RibbonTabItemButton), Solvania.JalveTor.KeyTip.HcKeyTipService.KeyTipAccessedEvent, new System.Windows.Controls.KeyTipAccessedEventHandler(OnKeyTipAccessedThunk));
 
             EventManager.RegisterClassHandler(typeof(RibbonTabItemButton), UIElement.MouseLeftButtonDownEvent, new RoutedEventHandler(OnMouseLeftButtonDown));
@@ -43,7 +43,7 @@ namespace Solvania.Private.Windows
             }
         }
         #region KeyTip Members
-        private static void OnActivatingKeyTipThunk(object sender, Solvania.JalveTor.KeyTip.ActivatingKeyTipEventArgs e)
+        private static void OnActivatingKeyTipThunk(object sender, System.Windows.Controls.ActivatingKeyTipEventArgs e)
         {
             RibbonTabItemButton tabItemButton;
             if ((tabItemButton = sender as RibbonTabItemButton) != null)
@@ -51,7 +51,7 @@ namespace Solvania.Private.Windows
                 tabItemButton.OnActivatingKeyTip(e);
             }
         }
-        internal virtual void OnActivatingKeyTip(Solvania.JalveTor.KeyTip.ActivatingKeyTipEventArgs e)
+        internal virtual void OnActivatingKeyTip(System.Windows.Controls.ActivatingKeyTipEventArgs e)
         {
             if (e.OriginalSource == this)
             {

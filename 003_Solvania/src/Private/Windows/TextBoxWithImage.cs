@@ -107,7 +107,7 @@ namespace Solvania.Private.Windows
         /// Gets or sets which side of the TextBox to show the ImageButton.
         /// </summary>
         [DefaultValue(RibbonTextBoxImageLocation.InsideRight)]
-        public TextBoxImageLocation ImageLocation
+        public RibbonTextBoxImageLocation ImageLocation
         {
             get { throw new Exception("NotImplementedYet"); }
             set { throw new Exception("NotImplementedYet"); }

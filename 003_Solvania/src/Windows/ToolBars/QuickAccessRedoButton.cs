@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 
 using Solvania.Internal.Windows;
-using Solvania.Ribbon;
 using Solvania.Internal.Windows.ToolBars;
 
 namespace Solvania.Windows.ToolBars

@@ -10,7 +10,6 @@ using System.ComponentModel;
 using Solvania.Internal.Windows;
 using Solvania.Internal.Windows.ToolBars;
 using Solvania.Private.Windows.ToolBars;
-using Solvania.Private.Windows.Controls;
 
 namespace Solvania.Windows.ToolBars
 {

@@ -6,7 +6,6 @@ using System.Windows.Threading;
 
 using Solvania.Internal.Windows;
 using Solvania.Internal.Windows.ToolBars;
-using Solvania.Ribbon;
 
 namespace Solvania.Windows.ToolBars
 {

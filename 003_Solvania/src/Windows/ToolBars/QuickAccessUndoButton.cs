@@ -4,7 +4,6 @@ using System.Windows.Controls;
 
 using Solvania.Internal.Windows;
 using Solvania.Internal.Windows.ToolBars;
-using Solvania.Ribbon;
 
 namespace Solvania.Windows.ToolBars
 {

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using Solvania.Internal.Windows;
 using Solvania.Internal.Windows.ToolBars;
 using Solvania.Private.Windows.ToolBars;
-using Solvania.Private.Windows.Controls;
 
 namespace Solvania.Windows.ToolBars
 {

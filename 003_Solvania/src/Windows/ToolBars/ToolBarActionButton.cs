@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Automation.Peers;
 using System.Windows.Controls;
 using Solvania.Internal.Windows.ToolBars;
-using Solvania.Windows.Controls.Ribbon;
 
 namespace Solvania.Windows.ToolBars
 {

@@ -10,7 +10,6 @@ using System.ComponentModel;
 using Solvania.Internal.Windows;
 using Solvania.Internal.Windows.ToolBars;
 using System.Windows.Automation.Peers;
-using Solvania.Windows.Controls.Ribbon;
 
 namespace Solvania.Windows.ToolBars
 {

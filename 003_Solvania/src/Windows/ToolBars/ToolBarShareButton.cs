@@ -5,8 +5,6 @@ using System.Windows.Controls;
 using Solvania.Internal.Windows;
 using Solvania.Internal.Windows.ToolBars;
 using Solvania.Private.Windows.ToolBars;
-using Solvania.Ribbon;
-using Solvania.Windows.Controls.Ribbon;
 
 namespace Solvania.Windows.ToolBars
 {

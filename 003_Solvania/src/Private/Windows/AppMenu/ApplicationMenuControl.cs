@@ -10,11 +10,12 @@ using System.Windows.Data;
 using Solvania.Windows;
 using Solvania.Windows.AppMenu;
 using Solvania.Internal.Windows;
-using ActivatingKeyTipEventArgs = Solvania.JalveTor.KeyTip.ActivatingKeyTipEventArgs;
-using ActivatingKeyTipEventHandler = Solvania.JalveTor.KeyTip.ActivatingKeyTipEventHandler;
+using ActivatingKeyTipEventArgs = System.Windows.Controls.ActivatingKeyTipEventArgs;
+using ActivatingKeyTipEventHandler = System.Windows.Controls.ActivatingKeyTipEventHandler;
 using KeyTipAccessedEventArgs = System.Windows.Controls.KeyTipAccessedEventArgs;
 using KeyTipAccessedEventHandler = System.Windows.Controls.KeyTipAccessedEventHandler;
 using KeyTipVerticalPlacement = System.Windows.Controls.KeyTipVerticalPlacement;
+using RibbonToggleButton = System.Windows.Controls.Ribbon.RibbonToggleButton;
 
 namespace Solvania.Private.Windows.AppMenu
 {

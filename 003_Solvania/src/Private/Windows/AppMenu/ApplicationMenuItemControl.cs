@@ -24,8 +24,8 @@ namespace Solvania.Private.Windows.AppMenu
     using System.Windows.Threading;
     using Solvania.Windows;
     using Solvania.Internal.Windows;
-    using ActivatingKeyTipEventArgs = Solvania.JalveTor.KeyTip.ActivatingKeyTipEventArgs;
-    using ActivatingKeyTipEventHandler = Solvania.JalveTor.KeyTip.ActivatingKeyTipEventHandler;
+    using ActivatingKeyTipEventArgs = System.Windows.Controls.ActivatingKeyTipEventArgs;
+    using ActivatingKeyTipEventHandler = System.Windows.Controls.ActivatingKeyTipEventHandler;
     using KeyTipAccessedEventArgs = System.Windows.Controls.KeyTipAccessedEventArgs;
     using KeyTipAccessedEventHandler = System.Windows.Controls.KeyTipAccessedEventHandler;
 

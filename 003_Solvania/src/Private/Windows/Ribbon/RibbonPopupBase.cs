@@ -113,7 +113,7 @@ namespace Solvania.Private.Windows.Ribbon
         {
             get
             {
-                if (HcKeyTipService.Current.State != KeyTipState.None)
+                if (HcKeyTipService.Current.State != HcKeyTipService.KeyTipState.None)
                 {
                     return false;
                 }

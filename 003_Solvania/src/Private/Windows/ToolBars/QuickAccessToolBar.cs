@@ -689,7 +689,7 @@ namespace Solvania.Private.Windows.ToolBars
              // Escape to the key tip service.
              if (originalSource != null && e.Key == Key.Escape)
              {
-                 if (HcKeyTipService.Current.State != HcKeyTipServiceState.Idle)
+                 if (HcKeyTipService.Current.State != HcKeyTipService.KeyTipState.None)
                  {
                      return;
                  }

@@ -48,7 +48,7 @@ namespace Solvania.Private.Windows.ToolBars
 		protected override void OnIsKeyboardFocusWithinChanged(DependencyPropertyChangedEventArgs e)
 		{
 			base.OnIsKeyboardFocusWithinChanged(e);
-			if (HcKeyTipService.Current.State != HcKeyTipState.None && base.IsOpen && !base.IsKeyboardFocusWithin)
+			if (HcKeyTipService.Current.State != HcKeyTipService.KeyTipState.None && base.IsOpen && !base.IsKeyboardFocusWithin)
 			{
 				base.IsOpen = false;
 			}

@@ -1,0 +1,44 @@
+/*
+ * The bindings given for an object's properties, by public property name. A name with no entry
+ * gives null, which the binding helpers of HcBindings take as "not bound".
+ */
+using System.Collections.Generic;
+using System.Windows.Data;
+
+namespace Solvania.JalveTors.Ribbon
+{
+    public class HcBindingDatas
+    {
+        private readonly Dictionary<string, BindingBase> _datas = new Dictionary<string, BindingBase>();
+
+        public BindingBase this[string propertyName]
+        {
+            get
+            {
+                BindingBase binding;
+                return _datas.TryGetValue(propertyName, out binding) ? binding : null;
+            }
+            set
+            {
+                if (value == null)
+                {
+                    _datas.Remove(propertyName);
+                }
+                else
+                {
+                    _datas[propertyName] = value;
+                }
+            }
+        }
+
+        /// <summary>Replaces the entries with those of source (the bindings themselves are shared).</summary>
+        public void CopyFrom(HcBindingDatas source)
+        {
+            _datas.Clear();
+            foreach (KeyValuePair<string, BindingBase> pair in source._datas)
+            {
+                _datas[pair.Key] = pair.Value;
+            }
+        }
+    }
+}

@@ -1,0 +1,21 @@
+/*
+ * net48 compatibility: APIs of newer frameworks that this assembly calls, as extension members,
+ * so the calls stay as written.
+ */
+namespace Solvania
+{
+    internal static class Net48Compat
+    {
+        extension(ArgumentNullException)
+        {
+            /// <summary>Throws an ArgumentNullException when argument is null.</summary>
+            public static void ThrowIfNull(object argument, string paramName = null)
+            {
+                if (argument == null)
+                {
+                    throw new ArgumentNullException(paramName);
+                }
+            }
+        }
+    }
+}

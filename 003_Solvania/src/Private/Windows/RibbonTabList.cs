@@ -1,0 +1,51 @@
+/*
+ * The tab bar: a list of tab buttons (RibbonTabItemButton) for the ribbon's tabs, with the tabs
+ * that do not fit gathered behind a spill button.
+ */
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using Solvania.Windows;
+
+namespace Solvania.Private.Windows
+{
+    internal class RibbonTabList : ItemsControl
+    {
+        static RibbonTabList()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(RibbonTabList), new FrameworkPropertyMetadata(typeof(RibbonTabList)));
+        }
+
+        /// <summary>The ribbon whose tabs the list shows.</summary>
+        public RibbonControl RibbonControl { get; set; }
+
+        protected override DependencyObject GetContainerForItemOverride()
+        {
+            return new RibbonTabItemButton();
+        }
+
+        protected override bool IsItemItsOwnContainerOverride(object item)
+        {
+            return item is RibbonTabItemButton;
+        }
+    }
+
+    /// <summary>The list of the tabs that did not fit in the tab bar.</summary>
+    internal class RibbonTabItemsSpillPanel : StackPanel
+    {
+    }
+
+    /// <summary>The button that opens the list of the tabs that did not fit.</summary>
+    internal class RibbonTabSpillToggleButton : ToggleButton
+    {
+    }
+
+    /// <summary>The panel that lays out the panels of the active tab side by side.</summary>
+    internal class RibbonTabContentPanel : StackPanel
+    {
+        public RibbonTabContentPanel()
+        {
+            Orientation = Orientation.Horizontal;
+        }
+    }
+}

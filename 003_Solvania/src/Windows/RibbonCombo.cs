@@ -1,0 +1,241 @@
+/*
+ * A combo box item: a list whose current item is shown in the box, optionally editable, with
+ * extra menu items below the list. EditableText can be redirected to the binding given in
+ * BindingDatas under EditableTextPropertyName. When its text box takes or loses the keyboard
+ * focus, the control reports it through MTextEditorFocusNeedChanged, which raises
+ * MTextEditorFocusChanged for the host's in-place text editor. Galleries derive from it.
+ */
+using System.ComponentModel;
+using System.Windows;
+using System.Windows.Input;
+
+namespace Solvania.Windows
+{
+    [PublicApi]
+    public class RibbonCombo : RibbonList
+    {
+        public RibbonCombo()
+        {
+            InitImpl();
+        }
+
+        [HcUseOnly]
+        internal override void InitImpl()
+        {
+            if (_impl == null)
+            {
+                _impl = new RibbonComboImpl(this);
+                CheckImpl();
+            }
+        }
+
+        [HcUseOnly]
+        internal RibbonComboImpl Impl
+        {
+            get
+            {
+                if (_impl is RibbonComboImpl impl)
+                {
+                    return impl;
+                }
+                throw new ArgumentException("_impl is not RibbonComboImpl!");
+            }
+        }
+
+        /// <summary>Items shown as menu entries below the list.</summary>
+        [PublicApi]
+        public RibbonItemCollection MenuItems
+        {
+            get { return Impl.MenuItems; }
+        }
+
+        [DefaultValue(false)]
+        [PublicApi]
+        public bool IsEditable
+        {
+            get { return Impl.IsEditable; }
+            set { Impl.IsEditable = value; }
+        }
+
+        /// <summary>The text typed in an editable combo.</summary>
+        [DefaultValue(null)]
+        [PublicApi]
+        public string EditableText
+        {
+            get { return Impl.EditableText; }
+            set { Impl.EditableText = value; }
+        }
+
+        /// <summary>Path of the item property shown as the item's text in an editable combo.</summary>
+        [DefaultValue(null)]
+        [PublicApi]
+        public string TextPath
+        {
+            get { return Impl.TextPath; }
+            set { Impl.TextPath = value; }
+        }
+
+        [DefaultValue(null)]
+        [PublicApi]
+        public ICommand CommandHandler
+        {
+            get { return Impl.CommandHandler; }
+            set { Impl.CommandHandler = value; }
+        }
+
+        [PublicApi]
+        public event EventHandler EditableTextChanged;
+
+        /// <summary>Raised when the combo's text box needs (or no longer needs) the keyboard focus.</summary>
+        [InternalUseOnly]
+        public event EventHandler<RibbonMtextFocusNeedChangedEventArgs> MTextEditorFocusChanged;
+
+        [InternalUseOnly]
+        internal void MTextEditorFocusNeedChanged(RibbonMtextFocusNeedChangedEventArgs e)
+        {
+            MTextEditorFocusChanged?.Invoke(this, e);
+        }
+
+        [PublicApi]
+        public override void CopyFrom(RibbonItem source)
+        {
+            base.CopyFrom(source);
+        }
+
+        [PublicApi]
+        public static readonly string MenuItemsPropertyName = "MenuItems";
+        [PublicApi]
+        public static readonly string IsEditablePropertyName = "IsEditable";
+        [PublicApi]
+        public static readonly string EditableTextPropertyName = "EditableText";
+        [PublicApi]
+        public static readonly string TextPathPropertyName = "TextPath";
+        [PublicApi]
+        public static readonly string CommandHandlerPropertyName = "CommandHandler";
+
+        [HcUseOnly]
+        internal class RibbonComboImpl : RibbonListImpl
+        {
+            private readonly RibbonItemCollection _menuItems = new RibbonItemCollection();
+            private bool _isEditable = false;
+            private string _editableText = null;
+            private string _textPath = null;
+            private ICommand _commandHandler = null;
+
+            public RibbonComboImpl(RibbonItem item)
+                : base(item)
+            {
+                ResizeStyle = RibbonItemResizeStyles.ResizeWidth;
+            }
+
+            public override void CopyFrom(RibbonItemImpl impl)
+            {
+                base.CopyFrom(impl);
+                if (impl is RibbonComboImpl source)
+                {
+                    _menuItems.CopyFrom(source._menuItems);
+                    _isEditable = source._isEditable;
+                    _editableText = source._editableText;
+                    _textPath = source._textPath;
+                    _commandHandler = source._commandHandler;
+                }
+            }
+
+            protected override void OnDependencyPropertyChanged(DependencyPropertyChangedEventArgs e)
+            {
+                if (e.Property == EditableTextIndirectProperty)
+                {
+                    OnEditableTextChanged();
+                }
+                else
+                {
+                    base.OnDependencyPropertyChanged(e);
+                }
+            }
+
+            public RibbonItemCollection MenuItems
+            {
+                get { return _menuItems; }
+            }
+
+            public bool IsEditable
+            {
+                get { return _isEditable; }
+                set
+                {
+                    if (_isEditable != value)
+                    {
+                        _isEditable = value;
+                        NotifyRibbonItemPropertyChanged(RibbonCombo.IsEditablePropertyName);
+                    }
+                }
+            }
+
+            public string EditableText
+            {
+                get
+                {
+                    object value;
+                    if (GetBindingValue(EditableTextIndirectProperty, BindingDatas[RibbonCombo.EditableTextPropertyName], out value))
+                    {
+                        return value?.ToString();
+                    }
+                    return _editableText;
+                }
+                set
+                {
+                    if (SetBindingValue(EditableTextIndirectProperty, BindingDatas[RibbonCombo.EditableTextPropertyName], value))
+                    {
+                        return;
+                    }
+                    if (_editableText != value)
+                    {
+                        _editableText = value;
+                        OnEditableTextChanged();
+                    }
+                }
+            }
+
+            public string TextPath
+            {
+                get { return _textPath; }
+                set
+                {
+                    if (_textPath != value)
+                    {
+                        _textPath = value;
+                        NotifyRibbonItemPropertyChanged(RibbonCombo.TextPathPropertyName);
+                    }
+                }
+            }
+
+            public ICommand CommandHandler
+            {
+                get { return _commandHandler; }
+                set
+                {
+                    if (_commandHandler != value)
+                    {
+                        _commandHandler = value;
+                        NotifyRibbonItemPropertyChanged(RibbonCombo.CommandHandlerPropertyName);
+                    }
+                }
+            }
+
+            private void OnEditableTextChanged()
+            {
+                NotifyRibbonItemPropertyChanged(RibbonCombo.EditableTextPropertyName);
+                RibbonItem owner;
+                if (_owner.TryGetTarget(out owner) && owner is RibbonCombo combo)
+                {
+                    combo.EditableTextChanged?.Invoke(combo, EventArgs.Empty);
+                }
+            }
+
+            private static readonly string EditableTextIndirectPropertyName = "EditableTextIndirect";
+
+            public static readonly DependencyProperty EditableTextIndirectProperty =
+                DependencyProperty.Register(EditableTextIndirectPropertyName, typeof(object), typeof(RibbonComboImpl), new PropertyMetadata(null, OnDependencyPropertyChanged));
+        }
+    }
+}

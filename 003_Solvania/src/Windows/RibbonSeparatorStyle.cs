@@ -1,0 +1,11 @@
+/*
+ * Separator looks: a line.
+ */
+namespace Solvania.Windows
+{
+    [PublicApi]
+    public enum RibbonSeparatorStyle
+    {
+        Line
+    }
+}
