@@ -6,6 +6,20 @@ namespace Solvania
 {
     internal static class Net48Compat
     {
+        extension(IntPtr)
+        {
+            /// <summary>Compares a handle or message parameter with a number, as newer frameworks do.</summary>
+            public static bool operator ==(IntPtr left, int right)
+            {
+                return left.ToInt64() == right;
+            }
+
+            public static bool operator !=(IntPtr left, int right)
+            {
+                return left.ToInt64() != right;
+            }
+        }
+
         extension(ArgumentNullException)
         {
             /// <summary>Throws an ArgumentNullException when argument is null.</summary>

@@ -1,9 +1,7 @@
 /*
  * A combo box item: a list whose current item is shown in the box, optionally editable, with
  * extra menu items below the list. EditableText can be redirected to the binding given in
- * BindingDatas under EditableTextPropertyName. When its text box takes or loses the keyboard
- * focus, the control reports it through MTextEditorFocusNeedChanged, which raises
- * MTextEditorFocusChanged for the host's in-place text editor. Galleries derive from it.
+ * BindingDatas under EditableTextPropertyName. Galleries derive from it.
  */
 using System.ComponentModel;
 using System.Windows;
@@ -84,17 +82,7 @@ namespace Solvania.Windows
         }
 
         [PublicApi]
-        public event EventHandler EditableTextChanged;
-
-        /// <summary>Raised when the combo's text box needs (or no longer needs) the keyboard focus.</summary>
-        [InternalUseOnly]
-        public event EventHandler<RibbonMtextFocusNeedChangedEventArgs> MTextEditorFocusChanged;
-
-        [InternalUseOnly]
-        internal void MTextEditorFocusNeedChanged(RibbonMtextFocusNeedChangedEventArgs e)
-        {
-            MTextEditorFocusChanged?.Invoke(this, e);
-        }
+        public event EventHandler<RibbonPropertyChangedEventArgs> EditableTextChanged;
 
         [PublicApi]
         public override void CopyFrom(RibbonItem source)
@@ -145,7 +133,7 @@ namespace Solvania.Windows
             {
                 if (e.Property == EditableTextIndirectProperty)
                 {
-                    OnEditableTextChanged();
+                    OnEditableTextChanged(e.OldValue, e.NewValue);
                 }
                 else
                 {
@@ -190,8 +178,9 @@ namespace Solvania.Windows
                     }
                     if (_editableText != value)
                     {
+                        string oldText = _editableText;
                         _editableText = value;
-                        OnEditableTextChanged();
+                        OnEditableTextChanged(oldText, value);
                     }
                 }
             }
@@ -222,13 +211,13 @@ namespace Solvania.Windows
                 }
             }
 
-            private void OnEditableTextChanged()
+            private void OnEditableTextChanged(object oldText, object newText)
             {
                 NotifyRibbonItemPropertyChanged(RibbonCombo.EditableTextPropertyName);
                 RibbonItem owner;
                 if (_owner.TryGetTarget(out owner) && owner is RibbonCombo combo)
                 {
-                    combo.EditableTextChanged?.Invoke(combo, EventArgs.Empty);
+                    combo.EditableTextChanged?.Invoke(combo, new RibbonPropertyChangedEventArgs(oldText, newText));
                 }
             }
 

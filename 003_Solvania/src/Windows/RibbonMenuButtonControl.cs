@@ -690,7 +690,7 @@ namespace Solvania.Windows
                     tooltip.BindingDatas[RibbonToolTip.LargeImagePropertyName] = new Binding() { Source = source, Path = new PropertyPath("LargeImage") };
                 }
 
-                if (source.Size == RibbonImageSize.Default && ControlSizeDefinition.ImageSize == System.Windows.Controls.Ribbon.RibbonImageSize.Large)
+                if (source.Size == RibbonItemSize.Standard && ControlSizeDefinition.ImageSize == System.Windows.Controls.Ribbon.RibbonImageSize.Large)
                 {
                     ControlSizeDefinition.ImageSize = System.Windows.Controls.Ribbon.RibbonImageSize.Small;
                 }

@@ -87,6 +87,9 @@ namespace Solvania.Internal.Windows
         public static extern IntPtr GetFocus();
 
         [DllImport("user32.dll")]
+        public static extern IntPtr SetFocus(IntPtr hWnd);
+
+        [DllImport("user32.dll")]
         public static extern IntPtr GetParent(IntPtr hWnd);
 
         [DllImport("user32.dll")]

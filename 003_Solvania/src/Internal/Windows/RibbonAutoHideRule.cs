@@ -27,7 +27,13 @@ namespace Solvania.Internal.Windows
         CycleThroughAll,
         HideToTabs,
         HideToPanelTitles,
-        HideToPanelButtons
+        HideToPanelButtons,
+
+        /// <summary>
+        /// The rule of a ribbon whose tab bar double-click cycles the modes. Its value follows
+        /// RibbonAutoHideRuleEx.NoHide, so it shares no value with the rules above.
+        /// </summary>
+        UseTabBarDoubleClick = RibbonAutoHideRuleEx.NoHide + 1
     };
 
     /// <summary>

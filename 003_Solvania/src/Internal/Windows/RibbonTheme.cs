@@ -80,7 +80,7 @@ namespace Solvania.Internal.Windows
             FrameworkPropertyMetadataOptions options = FrameworkPropertyMetadataOptions.Inherits)
         {
             return DependencyProperty.Register(name, typeof(T), typeof(RibbonTheme),
-                new FrameworkPropertyMetadata(ComponentManager.Resource<string>(resource), options));
+                new FrameworkPropertyMetadata(ComponentManager.Resource<T>(resource), options));
         }
 
         protected override Freezable CreateInstanceCore()

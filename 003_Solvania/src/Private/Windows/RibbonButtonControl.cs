@@ -46,6 +46,12 @@ namespace Solvania.Private.Windows
     /// </summary>
     internal class RibbonButtonMouseOverChecked : System.Windows.Controls.Primitives.ToggleButton
     {
+        public new bool IsChecked
+        {
+            get { return base.IsChecked == true; }
+            set { base.IsChecked = value; }
+        }
+
         protected override void OnMouseEnter(System.Windows.Input.MouseEventArgs e)
         {
             base.OnMouseEnter(e);

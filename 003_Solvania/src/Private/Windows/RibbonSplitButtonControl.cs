@@ -14,7 +14,7 @@ namespace Solvania.Private.Windows
         static RibbonSplitButtonControl()
         {
             EventManager.RegisterClassHandler(typeof(RibbonSplitButtonControl), MenuItem.ClickEvent, new RoutedEventHandler(OnMenuItemClick));
-            EventManager.RegisterClassHandler(typeof(RibbonMenuItem), UIElement.MouseEnterEvent, new RoutedEventHandler(OnRibbonMenuItemMouseEnter));
+            EventManager.RegisterClassHandler(typeof(System.Windows.Controls.Ribbon.RibbonMenuItem), UIElement.MouseEnterEvent, new RoutedEventHandler(OnRibbonMenuItemMouseEnter));
             EventManager.RegisterClassHandler(typeof(RibbonSplitButtonControl), Solvania.JalveTor.KeyTip.HcKeyTipService.ActivatingKeyTipEvent, new System.Windows.Controls.ActivatingKeyTipEventHandler(OnActivatingKeyTipThunk));
             EventManager.RegisterClassHandler(typeof(RibbonSplitButtonControl), Solvania.JalveTor.KeyTip.HcKeyTipService.KeyTipAccessedEvent, new System.Windows.Controls.KeyTipAccessedEventHandler(OnKeyTipAccessedThunk));
 
@@ -118,7 +118,7 @@ namespace Solvania.Private.Windows
                 {
                     ClearAllItemsCheckable(ribbonListButtonData);
                 }
-                RibbonMenuItem ribbonMenuItem = e.OriginalSource as RibbonMenuItem;
+                System.Windows.Controls.Ribbon.RibbonMenuItem ribbonMenuItem = e.OriginalSource as System.Windows.Controls.Ribbon.RibbonMenuItem;
                 if (ribbonMenuItem != null)
                 {
                     ribbonMenuItem.Focus();
@@ -188,7 +188,7 @@ namespace Solvania.Private.Windows
         }
         private static void OnMenuItemClick(object sender, RoutedEventArgs e)
         {
-            RibbonMenuItem ribbonMenuItem = e.OriginalSource as RibbonMenuItem;
+            System.Windows.Controls.Ribbon.RibbonMenuItem ribbonMenuItem = e.OriginalSource as System.Windows.Controls.Ribbon.RibbonMenuItem;
             Solvania.Windows.RibbonItem item;
             Solvania.Windows.RibbonListButton ribbonListButtonData;
             if ((ribbonMenuItem != null) && ((item = ribbonMenuItem.DataContext as Solvania.Windows.RibbonItem) != null) && (!(ribbonMenuItem.DataContext is Solvania.Windows.RibbonSeparator)) &&
@@ -444,7 +444,7 @@ namespace Solvania.Private.Windows
         private static RibbonSplitButtonControl GetRibbonSplitButton(object sender)
         {
             RibbonSplitButtonControl ribbonSplitButton = null;
-            RibbonMenuItem ribbonMenuItem = sender as RibbonMenuItem;
+            System.Windows.Controls.Ribbon.RibbonMenuItem ribbonMenuItem = sender as System.Windows.Controls.Ribbon.RibbonMenuItem;
             if (ribbonMenuItem != null)
             {
                 ribbonSplitButton = RibbonUtil.GetAncestor(ribbonMenuItem, typeof(RibbonSplitButtonControl), true) as RibbonSplitButtonControl;

@@ -43,7 +43,7 @@ namespace Solvania.Windows.ToolBars
 			if (ribbonCommandItem != null)
 			{
 				ribbonCommandItem.Text = ComponentManager.QuickAccessToolBarLocation ==
-					Solvania.Internal.Windows.RibbonQuickAccessToolBarLocation.BelowRibbon
+					QuickAccessToolBarLocation.BelowRibbon
 						? ComponentManager.Resources.ResStrHelper["QAT_Customize_ShowBelowRibbon"]
 						: ComponentManager.Resources.ResStrHelper["QAT_Customize_ShowAboveRibbon"];
 			}

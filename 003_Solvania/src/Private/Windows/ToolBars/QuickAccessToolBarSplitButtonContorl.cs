@@ -153,7 +153,7 @@ namespace Solvania.Private.Windows.ToolBars
 		}
 		private void UpdateItemHorizontalAlignment(RibbonButton item, HorizontalAlignment horizontal)
 		{
-			if (ItemContainerGenerator.ContainerFromItem(item) is RibbonMenuItem ribbonMenuItem && ribbonMenuItem.Template.FindName("StackPanel", ribbonMenuItem) is StackPanel stackPanel)
+			if (ItemContainerGenerator.ContainerFromItem(item) is System.Windows.Controls.Ribbon.RibbonMenuItem ribbonMenuItem && ribbonMenuItem.Template.FindName("StackPanel", ribbonMenuItem) is StackPanel stackPanel)
 			{
 				stackPanel.HorizontalAlignment = horizontal;
 			}

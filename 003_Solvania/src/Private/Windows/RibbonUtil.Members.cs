@@ -3,12 +3,13 @@
  * descendant of a given type, the cursor position in screen pixels, the low word of a message
  * parameter, and moving the keyboard focus to the n-th focusable element of a popup.
  */
+using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
 using Solvania.Internal.Windows;
 
-namespace Solvania.Windows
+namespace Solvania.Private.Windows
 {
     internal static class RibbonUtil
     {
