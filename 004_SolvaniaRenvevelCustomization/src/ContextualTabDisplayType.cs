@@ -11,5 +11,7 @@ namespace Solvania.Renvevel.Customization {
         Merged = 0x00000001,		
         [Description("PROP_Value_FullWithoutFocus")]  //"完整（无焦点）"
         FullWithoutFocus = 0x00000002,		
+        /// <summary>No display type: the attribute is not written.</summary>
+        None = -1,
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using System.Linq;
 using System.Collections.Generic;
-using WIN32Native;
 
 namespace Solvania.Renvevel.Customization
 {

@@ -1,6 +1,5 @@
 namespace Solvania.Renvevel.Customization
 {
-    using Solvania.Renvevel.Customization.Utility;
     using System;
     using System.ComponentModel;
     using System.Xml.Serialization;
@@ -35,6 +34,11 @@ namespace Solvania.Renvevel.Customization
     [XmlType]
     public enum ControlType
     {
+        /// <summary>
+        /// No predefined control: the name read is a custom control's
+        /// </summary>
+        None = 0,
+
         /// <summary>
         /// The layer control
         /// </summary>

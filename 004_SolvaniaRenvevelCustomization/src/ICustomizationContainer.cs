@@ -1,6 +1,5 @@
 namespace Solvania.Renvevel.Customization
 {
-    using Solvania.Renvevel.Customization.Utility;
     using System.ComponentModel;
     using System.Resources;
     using System.Xml.Serialization;

@@ -1,6 +1,5 @@
 namespace Solvania.Renvevel.Customization
 {
-    using Solvania.Renvevel.Customization.Properties;
     using System.Diagnostics.CodeAnalysis;
     using System.Windows.Input;    
     

@@ -1,7 +1,5 @@
 namespace Solvania.Renvevel.Customization
 {
-    using Solvania.Renvevel.Customization.Properties;
-    using Solvania.Renvevel.Customization.Utility;
     using System;
     using System.Diagnostics.CodeAnalysis;
     using System.Windows.Automation.Peers;

@@ -7,7 +7,6 @@ using System.Collections;
 using System.Xml;
 using System.Xml.XPath;
 using System.ComponentModel.Design;
-using WIN32Native;
 
 namespace Solvania.Renvevel.Customization
 {

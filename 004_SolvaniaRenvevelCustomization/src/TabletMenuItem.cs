@@ -1,4 +1,5 @@
 namespace Solvania.Renvevel.Customization;
+using System.Xml.Serialization;
 
 /// <summary>
 /// Interface representa o  item do menu.

@@ -1,4 +1,5 @@
 namespace Solvania.Renvevel.Customization;
+using System;
 
 using System.Collections;
 

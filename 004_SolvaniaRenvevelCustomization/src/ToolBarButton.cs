@@ -1,4 +1,5 @@
 namespace Solvania.Renvevel.Customization;
+using System.Xml.Serialization;
 
 /// <summary>
 /// Uma barra de ferramentas botão.

@@ -1,4 +1,6 @@
 namespace Solvania.Renvevel.Customization;
+using System;
+using System.Xml.Serialization;
 
 using System.Collections.Specialized;
 

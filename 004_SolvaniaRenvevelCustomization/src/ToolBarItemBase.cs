@@ -1,4 +1,5 @@
 namespace Solvania.Renvevel.Customization;
+using System.Xml.Serialization;
 
 /// <summary>
 /// Uma base para itens de barra de ferramentas

@@ -6,7 +6,7 @@ namespace Solvania.Renvevel.Customization
     {
         private int _floatingGroup;
         private int _floatingOrder;
-        private Orientation _floatingOrientation = Orientation.Vertical;
+        private Orientation _floatingOrientation = global::Solvania.Renvevel.Customization.Orientation.Vertical;
         private string _panelId;
         private int _panelResizeOrder = 100;
         private RibbonPanelOrient _orientation = RibbonPanelOrient.Docked;

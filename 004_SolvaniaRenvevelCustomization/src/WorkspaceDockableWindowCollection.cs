@@ -4,7 +4,7 @@ namespace Solvania.Renvevel.Customization
 {
     public class WorkspaceDockableWindowCollection : CustomizationCollection
     {
-        internal WorkspaceDockableWindowCollection() : base()
+        internal WorkspaceDockableWindowCollection() : base(null)
         { 
         }
 

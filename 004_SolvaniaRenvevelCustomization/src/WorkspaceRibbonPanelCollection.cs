@@ -4,7 +4,7 @@ namespace Solvania.Renvevel.Customization
 {
     public class WorkspaceRibbonPanelCollection : CustomizationCollection
     {
-        internal WorkspaceRibbonPanelCollection() : base() 
+        internal WorkspaceRibbonPanelCollection() : base(null) 
         { 
         }
 

@@ -4,7 +4,7 @@ namespace Solvania.Renvevel.Customization
 {
     public class WorkspaceRibbonTabCollection : CustomizationCollection
     {
-        internal WorkspaceRibbonTabCollection() : base() 
+        internal WorkspaceRibbonTabCollection() : base(null) 
         { 
         }
 

@@ -12,7 +12,6 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
     using System.Xml.Serialization;
     using System.Xml;
     using System.Xml.Schema;
-    using Solvania.Renvevel.Runtime;
     using System.Windows;
 
     internal partial class XmlSerializationReader1 : System.Xml.Serialization.XmlSerializationReader {

@@ -323,10 +323,10 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                                 && ((object)(base.Reader.NamespaceURI) == (object)(this.id2_Item)))) {
                         if (MenuGroup.currentFileVersion < PostRioFileVer) {
                             object i = this.Read4_Revision(false, true);
-                            o.CompatibilityRevision = ((string)(i));
+                            o.CompatibilityRevision = ((global::Solvania.Renvevel.Customization.Revision)(i));
                         } else {
                             object i = this.Read4_Revision(false, true);
-                            o.Revision = ((string)(i));
+                            o.Revision = ((global::Solvania.Renvevel.Customization.Revision)(i));
                         }
                         paramsRead[0] = true;
                     }
@@ -335,7 +335,7 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                                     && ((object)(base.Reader.LocalName) == (object)(this.id40_ModifiedRev))) 
                                     && ((object)(base.Reader.NamespaceURI) == (object)(this.id2_Item))) {
                             object i = this.Read4_Revision(false, true);
-                            o.Revision = ((string)(i));
+                            o.Revision = ((global::Solvania.Renvevel.Customization.Revision)(i));
                             paramsRead[1] = true;
                         }
                         else {
@@ -424,10 +424,10 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                                 && ((object)(base.Reader.NamespaceURI) == (object)(this.id2_Item)))) {
                         if (MenuGroup.currentFileVersion < PostRioFileVer) {
                             object i = this.Read4_Revision(false, true);
-                            o.CompatibilityRevision = ((string)(i));
+                            o.CompatibilityRevision = ((global::Solvania.Renvevel.Customization.Revision)(i));
                         } else {
                             object i = this.Read4_Revision(false, true);
-                            o.Revision = ((string)(i));
+                            o.Revision = ((global::Solvania.Renvevel.Customization.Revision)(i));
                         }
                         paramsRead[0] = true;
                     }
@@ -436,7 +436,7 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                                     && ((object)(base.Reader.LocalName) == (object)(this.id40_ModifiedRev))) 
                                     && ((object)(base.Reader.NamespaceURI) == (object)(this.id2_Item))) {
                             object i = this.Read4_Revision(false, true);
-                            o.Revision = ((string)(i));
+                            o.Revision = ((global::Solvania.Renvevel.Customization.Revision)(i));
                             paramsRead[1] = true;
                         }
                         else {
@@ -444,7 +444,7 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                                         && ((object)(base.Reader.LocalName) == (object)(this.id37_Name))) 
                                         && ((object)(base.Reader.NamespaceURI) == (object)(this.id2_Item))) {
                                 object i = this.Read15_XlateString(false, true);
-                                o.SerializedName = ((string)(i));
+                                o.SerializedName = ((global::Solvania.Renvevel.Customization.XlateString)(i));
                                 paramsRead[3] = true;
                             }
                             else {
@@ -452,7 +452,7 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                                             && ((object)(base.Reader.LocalName) == (object)(this.id82_Description))) 
                                             && ((object)(base.Reader.NamespaceURI) == (object)(this.id2_Item))) {
                                     object i = this.Read15_XlateString(false, true);
-                                    o.SerializedDescription = ((string)(i));
+                                    o.SerializedDescription = ((global::Solvania.Renvevel.Customization.XlateString)(i));
                                     paramsRead[4] = true;
                                 }
                                 else {
@@ -569,10 +569,10 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                                 && ((object)(base.Reader.NamespaceURI) == (object)(this.id2_Item)))) {
                         if (MenuGroup.currentFileVersion < PostRioFileVer) {
                             object i = this.Read4_Revision(false, true);
-                            o.CompatibilityRevision = ((string)(i));
+                            o.CompatibilityRevision = ((global::Solvania.Renvevel.Customization.Revision)(i));
                         } else {
                             object i = this.Read4_Revision(false, true);
-                            o.Revision = ((string)(i));
+                            o.Revision = ((global::Solvania.Renvevel.Customization.Revision)(i));
                         }
                         paramsRead[0] = true;
                     }
@@ -581,7 +581,7 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                                     && ((object)(base.Reader.LocalName) == (object)(this.id40_ModifiedRev))) 
                                     && ((object)(base.Reader.NamespaceURI) == (object)(this.id2_Item))) {
                             object i = this.Read4_Revision(false, true);
-                            o.Revision = ((string)(i));
+                            o.Revision = ((global::Solvania.Renvevel.Customization.Revision)(i));
                             paramsRead[1] = true;
                         }
                         else {
@@ -700,10 +700,10 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                                 && ((object)(base.Reader.NamespaceURI) == (object)(this.id2_Item)))) {
                         if (MenuGroup.currentFileVersion < PostRioFileVer) {
                             object i = this.Read4_Revision(false, true);
-                            o.CompatibilityRevision = ((string)(i));
+                            o.CompatibilityRevision = ((global::Solvania.Renvevel.Customization.Revision)(i));
                         } else {
                             object i = this.Read4_Revision(false, true);
-                            o.Revision = ((string)(i));
+                            o.Revision = ((global::Solvania.Renvevel.Customization.Revision)(i));
                         }
                         paramsRead[0] = true;
                     }
@@ -712,7 +712,7 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                                     && ((object)(base.Reader.LocalName) == (object)(this.id40_ModifiedRev))) 
                                     && ((object)(base.Reader.NamespaceURI) == (object)(this.id2_Item))) {
                             object i = this.Read4_Revision(false, true);
-                            o.Revision = ((string)(i));
+                            o.Revision = ((global::Solvania.Renvevel.Customization.Revision)(i));
                             paramsRead[1] = true;
                         }
                         else {
@@ -725,7 +725,7 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                                             && ((object)(base.Reader.LocalName) == (object)(this.id82_Description))) 
                                             && ((object)(base.Reader.NamespaceURI) == (object)(this.id2_Item))) {
                                     object i = this.Read15_XlateString(false, true);
-                                    o.SerializedDescription = ((string)(i));
+                                    o.SerializedDescription = ((global::Solvania.Renvevel.Customization.XlateString)(i));
                                     paramsRead[4] = true;
                                 }
                                 else {
@@ -733,7 +733,7 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                                                 && ((object)(base.Reader.LocalName) == (object)(this.id37_Name))) 
                                                 && ((object)(base.Reader.NamespaceURI) == (object)(this.id2_Item))) {
                                         object i = this.Read15_XlateString(false, true);
-                                        o.SerializedName = ((string)(i));
+                                        o.SerializedName = ((global::Solvania.Renvevel.Customization.XlateString)(i));
                                         paramsRead[5] = true;
                                     }
                                     else {
@@ -866,10 +866,10 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                                 && ((object)(base.Reader.NamespaceURI) == (object)(this.id2_Item)))) {
                         if (MenuGroup.currentFileVersion < PostRioFileVer) {
                             object i = this.Read4_Revision(false, true);
-                            o.CompatibilityRevision = ((string)(i));
+                            o.CompatibilityRevision = ((global::Solvania.Renvevel.Customization.Revision)(i));
                         } else {
                             object i = this.Read4_Revision(false, true);
-                            o.Revision = ((string)(i));
+                            o.Revision = ((global::Solvania.Renvevel.Customization.Revision)(i));
                         }
                         paramsRead[0] = true;
                     }
@@ -878,7 +878,7 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                                     && ((object)(base.Reader.LocalName) == (object)(this.id40_ModifiedRev))) 
                                     && ((object)(base.Reader.NamespaceURI) == (object)(this.id2_Item))) {
                             object i = this.Read4_Revision(false, true);
-                            o.Revision = ((string)(i));
+                            o.Revision = ((global::Solvania.Renvevel.Customization.Revision)(i));
                             paramsRead[1] = true;
                         }
                         else {

@@ -103,7 +103,7 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                     return ControlType.TextHeightComboControl;
                 
                 default:
-                    return ControlType.LayerControl;
+                    return ControlType.None;
             }
         }
         

@@ -4,7 +4,6 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
     using System.Xml;
     using System.Collections.Generic;
     using Solvania.Renvevel.Customization;
-    using Solvania.Renvevel.Windows;
     using System;
     using System.Xml.Serialization;
     using System.ComponentModel;

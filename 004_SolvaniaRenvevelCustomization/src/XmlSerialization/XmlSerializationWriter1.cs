@@ -1114,7 +1114,7 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
             WriteAttribute(@"MenuGroup", @"", ((string)(o.MenuGroup)));
             WriteAttribute(@"pUID", @"", ((string)(o.ToolbarId)));
             WriteAttribute(@"RevisionLabel", @"", o.RevisionLabel);
-            WriteAttribute(@"Display", "", System.Xml.XmlConvert.ToString(((bool)(o.Display))));
+            WriteAttribute(@"Display", "", System.Xml.XmlConvert.ToString(((int)(o.Display))));
             WriteAttribute(@"ToolbarOrient", @"", Write25_ToolbarOrient(((global::Solvania.Renvevel.Customization.ToolbarOrient)(o.ToolbarOrient))));
             WriteAttribute(@"xval", "", System.Xml.XmlConvert.ToString(((int)(o.XCoordinate))));
             WriteAttribute(@"yval", "", System.Xml.XmlConvert.ToString(((int)(o.YCoordinate))));
@@ -1158,7 +1158,7 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
             WriteAttribute(@"MenuGroup", @"", ((string)(o.MenuGroup)));
             WriteAttribute(@"pUID", @"", ((string)(o.PopMenuID)));
             WriteAttribute(@"RevisionLabel", @"", o.RevisionLabel);
-            WriteAttribute(@"Display", "", System.Xml.XmlConvert.ToString(((bool)(o.Display))));
+            WriteAttribute(@"Display", "", System.Xml.XmlConvert.ToString(((int)(o.Display))));
             WriteAttribute(@"UID", @"", o.ElementID);
             Write4_Revision(@"Revision", @"", ((global::Solvania.Renvevel.Customization.Revision)(o.CompatibilityRevision)), false, false);
             Write4_Revision(@"ModifiedRev", @"", ((global::Solvania.Renvevel.Customization.Revision)(o.Revision)), false, false);
