@@ -1,0 +1,39 @@
+/*
+ * net48 compatibility for the shell's files: the few framework members that the code calls and
+ * .NET Framework 4.8 lacks, as extension members, so the calls stay as they were written.
+ */
+using System;
+using System.Collections.Concurrent;
+
+internal static class Net48Compatibility
+{
+    extension(Array)
+    {
+        /// <summary>Sets every element of the array to the value.</summary>
+        public static void Fill<T>(T[] array, T value)
+        {
+            for (int i = 0; i < array.Length; i++)
+                array[i] = value;
+        }
+    }
+
+    /// <summary>Whether the string holds the character.</summary>
+    public static bool Contains(this string text, char value)
+    {
+        return text.IndexOf(value) >= 0;
+    }
+
+    /// <summary>Whether the string holds the value, compared as the comparison says.</summary>
+    public static bool Contains(this string text, string value, StringComparison comparisonType)
+    {
+        return text.IndexOf(value, comparisonType) >= 0;
+    }
+
+    /// <summary>Takes every item out of the queue.</summary>
+    public static void Clear<T>(this ConcurrentQueue<T> queue)
+    {
+        while (queue.TryDequeue(out _))
+        {
+        }
+    }
+}
