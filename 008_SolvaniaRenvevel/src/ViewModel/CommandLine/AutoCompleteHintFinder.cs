@@ -47,7 +47,7 @@ namespace Solvania.Renvevel.ViewModel.CommandLine
                 if (matchType == HintNameCompareType.StartsMatch)
                 {
                     exactSysvarItem = hint as CmdSysvarHintItem;
-                    if (hint.Type == HintCategoryType.Sysvar)
+                    if (hint.Type == HintCategoryType.SysVar)
                     {
                         break;
                     }

@@ -116,7 +116,7 @@ namespace Solvania.Renvevel.ViewModel.CommandLine
                     continue;
 
                 //命令类型
-                if (hintitem.Type == HintType.Command)
+                if (hintitem.Type == HintCategoryType.Command)
                 {
                     item = hintitem as CmdSysvarHintItem;
                     break;
