@@ -18,7 +18,7 @@ namespace Solvania.Renvevel.Internal
             // Support controls of real Ribbon Button.
             RibbonSupport.AddSupportControl("AcDrawOrderRibbonToggleButton", new RibbonToggleButton());
 
-            RibbonSupport.AddSupportControl("AcCompareIncludeTextToggleButton", new Windows.RibbonToggleButton());
+            RibbonSupport.AddSupportControl("AcCompareIncludeTextToggleButton", new Solvania.Windows.RibbonToggleButton());
             RibbonSupport.AddSupportControl("AcCompareIncludeHatchToggleButton", new RibbonToggleButton());
 
             RibbonSupport.AddSupportControl("AcAutoRevCloudToggleButton", new RibbonToggleButton());

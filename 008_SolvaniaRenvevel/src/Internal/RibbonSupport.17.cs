@@ -17,15 +17,6 @@ namespace Solvania.Renvevel.Internal
 {
     internal partial class RibbonSupport
     {
-        private readonly ControlToolTipSupport _ribbonToolTip = null;
-
-        private System.Windows.ResourceDictionary _dataTemplateResource;
-        private QATItemCollection _docQAT;
-        private QATItemCollection _noDocQAT;
-        private QATItemCollection _CustomsQAT;
-
-
-
         private void InitRibbonCompositeItemControl()
         {
             AddSupportControl("AcRibbonExtension", new Solvania.Internal.Windows.RibbonCompositeItem()

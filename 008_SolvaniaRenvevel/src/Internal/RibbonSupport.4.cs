@@ -135,7 +135,7 @@ namespace Solvania.Renvevel.Internal
             ReplaceConverter frontBoundaryConverter = new ReplaceConverter();
             frontBoundaryConverter.TargetValue = sendToFrontBoundary;
             frontBoundaryConverter.SourceValue = (short)4;
-            Windows.Data.MultiReplaceConverter converter = new Windows.Data.MultiReplaceConverter();
+            Solvania.Renvevel.Windows.Data.MultiReplaceConverter converter = new Solvania.Renvevel.Windows.Data.MultiReplaceConverter();
             converter.Filters.Add(noneAssignConverter);
             converter.Filters.Add(sendToBackConverter);
             converter.Filters.Add(bringToFrontConverter);

@@ -124,7 +124,7 @@ namespace Solvania.Renvevel.Internal
             {
                 Text = ComponentManager.Resources.ResStrHelper["RibbonControl_ObjectColorCombo_RibbonMenuItem_Header"],
                 CommandParameter = "_$$_HATCH_PATTERNCOLOR_SELECTOR_$$_",
-                CommandHandler = new Windows.MoreColorsCommand(),
+                CommandHandler = new Solvania.Renvevel.Windows.MoreColorsCommand(),
                 Image = ObservableThemedImageSource.Instance.Images["RCDATA_16_COLOR"]
             };
 
@@ -197,7 +197,7 @@ namespace Solvania.Renvevel.Internal
             {
                 Text = ComponentManager.Resources.ResStrHelper["RibbonControl_ObjectColorCombo_RibbonMenuItem_Header"],
                 CommandParameter = "_$$_HATCH_GRADIENTCOLOR_SELECTOR_$$_",
-                CommandHandler = new Windows.MoreColorsCommand(),
+                CommandHandler = new Solvania.Renvevel.Windows.MoreColorsCommand(),
                 Image = ObservableThemedImageSource.Instance.Images["RCDATA_16_COLOR"]
             };
 
@@ -295,7 +295,7 @@ namespace Solvania.Renvevel.Internal
             {
                 Text = ComponentManager.Resources.ResStrHelper["RibbonControl_ObjectColorCombo_RibbonMenuItem_Header"],
                 CommandParameter = "_$$_HATCH_PATTERNBGCOLOR_SELECTOR_$$_",
-                CommandHandler = new Windows.MoreColorsCommand(),
+                CommandHandler = new Solvania.Renvevel.Windows.MoreColorsCommand(),
                 Image = ObservableThemedImageSource.Instance.Images["RCDATA_16_COLOR"]
             };
 
@@ -410,7 +410,7 @@ namespace Solvania.Renvevel.Internal
             {
                 Text = ComponentManager.Resources.ResStrHelper["RibbonControl_ObjectColorCombo_RibbonMenuItem_Header"],
                 CommandParameter = "_$$_HATCH_GRADIENTCOLOR2_SELECTOR_$$_",
-                CommandHandler = new Windows.MoreColorsCommand(),
+                CommandHandler = new Solvania.Renvevel.Windows.MoreColorsCommand(),
                 Image = ObservableThemedImageSource.Instance.Images["RCDATA_16_COLOR"]
             };
 

@@ -78,7 +78,7 @@ namespace Solvania.Renvevel.Ribbon
             // 创建系统变量绑定关系
             _SysvarBindingMgr = new SysvarBindingManager();
             // 设置快速访问工具栏样式
-            Uri uri = new Uri("/PelriVex;component/Themes/generic.xaml", UriKind.Relative);
+            Uri uri = new Uri("/GcWindows;component/Themes/generic.xaml", UriKind.Relative);
             _ribbonControl.Resources.MergedDictionaries.Add((ResourceDictionary)System.Windows.Application.LoadComponent(uri));
 
 

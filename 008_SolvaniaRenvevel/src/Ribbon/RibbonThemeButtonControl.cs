@@ -377,7 +377,7 @@ namespace Solvania.Renvevel.Ribbon
             // Each load merges the shared resource dictionary into this control's resources before
             // the theme resources are initialized from ThemeManager's current theme.
             base.Resources.MergedDictionaries.Add ((ResourceDictionary)System.Windows.Application.LoadComponent (new Uri (
-               "/GdWindows;component/Controls/Common/CommonResources.xaml", UriKind.Relative)));
+               "/FenneZo;component/Controls/Common/CommonResources.xaml", UriKind.Relative)));
 
             ThemeManager.Instance.ThemeChanged += new ThemeChangedEventHandler (Instance_ThemeChanged);
             ModuleThemeHelp.InitModuleThemeResource (Resources, ThemeManager.Instance.Themes [ThemeManager.Instance.CurrentTheme].ThemeResource);

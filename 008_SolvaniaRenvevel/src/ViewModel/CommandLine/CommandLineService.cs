@@ -88,7 +88,7 @@ namespace Solvania.Renvevel.ViewModel.CommandLine
         static CommandLineService()
         {
             Application.Idle += Application_Idle;
-            PelriVexService.EnablePrintPreviewEvent += OnEnablePrintPreviewEvent;
+            GcWindowsService.EnablePrintPreviewEvent += OnEnablePrintPreviewEvent;
         }
 
         private static void OnEnablePrintPreviewEvent(bool enable)

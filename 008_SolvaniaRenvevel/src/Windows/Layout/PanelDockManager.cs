@@ -200,7 +200,7 @@ namespace Solvania.Renvevel.Windows.Layout
 
             // The flags follow these services for the life of the process; the handlers are never
             // removed.
-            PelriVexService.EnablePrintPreviewEvent += (enable) => { _isPrintPreview = enable; };
+            GcWindowsService.EnablePrintPreviewEvent += (enable) => { _isPrintPreview = enable; };
             FullScreenTipService.EnterFullScreenEvent += (enter) => { _isFullScreen = enter; };
         }
 
