@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using Solvania.Renvevel.Colors;
 using Solvania.Renvevel.DatabaseServices;
 using Solvania.Renvevel.Runtime;
-using Solvania.Renvevel.UCX.Other;
 using Solvania.Renvevel.Geometry;
 using Solvania.Renvevel.Internal;
 using Solvania.Renvevel.Internal.DatabaseServices;

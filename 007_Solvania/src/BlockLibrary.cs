@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Windows;
-using Solvania.Renvevel.BlockLibraryAccess;
 using GcBlockLibrary = BlockLibraryMgd.GcBlockLibrary;
 
 public class BlockLibrary

@@ -25,6 +25,11 @@ public class ControlWrapper : System.Windows.Forms.Control
 		}
 	}
 
+	private protected ControlWrapper(bool createControl)
+	{
+		throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet);
+	}
+
 	protected override void OnHandleCreated(EventArgs e)
 	{
 		throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet);

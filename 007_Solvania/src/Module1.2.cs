@@ -7,7 +7,7 @@ internal partial class Module1
     
     internal static unsafe StringIterator* StoreLongPointer(AbzSource* self, StringIterator* iterator, AcbSlot* _Where)
     {
-        *((long*)(iterator)) = _Where;
+        *((long*)(iterator)) = (long)(_Where);
         return iterator;
     }
     
@@ -37,13 +37,13 @@ internal partial class Module1
     
     internal static unsafe StringSlot._Clear_guard* SetClearGuardTarget(StringSlot._Clear_guard* self, StringSlot* _Target_)
     {
-        *((long*)(self)) = _Target_;
+        *((long*)(self)) = (long)(_Target_);
         return self;
     }
     
     internal static unsafe AbuBase* GetDataPointer(AboSlot* self)
     {
-        return ((*((long*)(self))) + 16);
+        return ((AbuBase*)((*((long*)(self))) + 16));
     }
     
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -60,7 +60,7 @@ internal partial class Module1
     
     internal static unsafe AbuBase* GetHeaderDataPointer(AcfSlot* self)
     {
-        return ((*((long*)(self))) + 16);
+        return ((AbuBase*)((*((long*)(self))) + 16));
     }
     
     internal static unsafe ulong GetMaxStringLength(StringValue* self)
@@ -93,7 +93,7 @@ internal partial class Module1
         return 0x1FFFFFFFFFFFFFFF;
     }
     
-    internal static unsafe AciAllocator* AsAciFromAck(NativeBlock16G* self)
+    internal static unsafe AciAllocator* AsAciFromAck(std.NativeBlock16G* self)
     {
         return ((AciAllocator*)(self));
     }
@@ -131,7 +131,7 @@ internal partial class Module1
     
     internal static unsafe NativeWord8A* SetTupleValue(NativeWord8A* self, GcString* value)
     {
-        *((long*)(self)) = value;
+        *((long*)(self)) = (long)(value);
         return self;
     }
     
@@ -182,7 +182,7 @@ internal partial class Module1
     {
         long _Old_val = *((long*)(_Val));
         *((long*)(_Val)) = *((long*)(_New_val));
-        return _Old_val;
+        return (AcbSlot*)(_Old_val);
     }
     
     internal static unsafe void CopyAcbValue(AcbSlot** _Obj, AcbSlot** source)
@@ -230,7 +230,7 @@ internal partial class Module1
     
     internal static unsafe NativeWord8A* SetTupleThisArg(NativeWord8A* self, GcString* _This_arg)
     {
-        *((long*)(self)) = _This_arg;
+        *((long*)(self)) = (long)(_This_arg);
         return self;
     }
     
@@ -271,7 +271,7 @@ internal partial class Module1
     
     internal static unsafe NativeWord8A* SetTupleExactArgs(NativeWord8A* self, std._Exact_args_t tag, GcString* _This_arg)
     {
-        *((long*)(self)) = _This_arg;
+        *((long*)(self)) = (long)(_This_arg);
         return self;
     }
     
@@ -287,13 +287,13 @@ internal partial class Module1
     
     internal static unsafe std.ada* SetAdaValue(std.ada* self, GcString* _Arg)
     {
-        *((long*)(self)) = _Arg;
+        *((long*)(self)) = (long)(_Arg);
         return self;
     }
     
     internal static unsafe GcString* GetTupleGcString(NativeWord8A* _Tuple)
     {
-        return *((long*)(_Tuple));
+        return (GcString*)(*((long*)(_Tuple)));
     }
     
     internal static unsafe NativeWord8A* ReturnAcwTwo(NativeWord8A* _Arg)
@@ -352,8 +352,8 @@ internal partial class Module1
     
     internal static unsafe void UninitializeModule(DaltaniaModule* self)
     {
-        gcrxSetService(160, 0);
-        gcrxSetService(161, 0);
+        gcrxSetService(160, null);
+        gcrxSetService(161, null);
         Solvania.Renvevel.ApplicationServices.Application.CleanUp();
     }
     
@@ -382,7 +382,7 @@ internal partial class Module1
     
     internal static unsafe void deleteModuleObject()
     {
-        cwh = 0;
+        cwh = null;
     }
     
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -396,15 +396,15 @@ internal partial class Module1
         ulong p = ((ulong)(*((long*)(self))));
         if ((p != 0))
         {
-            return p;
+            return (MSXML2.IXMLDOMElement*)(p);
         }
         _com_issue_error(-2147467261);
-        return 0;
+        return null;
     }
     
     internal static unsafe MSXML2.IXMLDOMElement* GetXmlElementRaw(XmlElementPtr* self)
     {
-        return *((long*)(self));
+        return (MSXML2.IXMLDOMElement*)(*((long*)(self)));
     }
     
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -418,10 +418,10 @@ internal partial class Module1
         ulong p = ((ulong)(*((long*)(self))));
         if ((p != 0))
         {
-            return p;
+            return (MSXML2.IXMLDOMDocument*)(p);
         }
         _com_issue_error(-2147467261);
-        return 0;
+        return null;
     }
     
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -435,10 +435,10 @@ internal partial class Module1
         ulong p = ((ulong)(*((long*)(self))));
         if ((p != 0))
         {
-            return p;
+            return (MSXML2.IXMLDOMNamedNodeMap*)(p);
         }
         _com_issue_error(-2147467261);
-        return 0;
+        return null;
     }
     
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -452,10 +452,10 @@ internal partial class Module1
         ulong p = ((ulong)(*((long*)(self))));
         if ((p != 0))
         {
-            return p;
+            return (MSXML2.IXMLDOMNodeList*)(p);
         }
         _com_issue_error(-2147467261);
-        return 0;
+        return null;
     }
     
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -469,15 +469,15 @@ internal partial class Module1
         ulong p = ((ulong)(*((long*)(self))));
         if ((p != 0))
         {
-            return p;
+            return (MSXML2.IXMLDOMNode*)(p);
         }
         _com_issue_error(-2147467261);
-        return 0;
+        return null;
     }
     
     internal static unsafe MSXML2.IXMLDOMNode* GetXmlNodeRaw(XmlNodePtr* self)
     {
-        return *((long*)(self));
+        return (MSXML2.IXMLDOMNode*)(*((long*)(self)));
     }
     
     internal static unsafe void DestroyNativeStateBlock(NativeStateBlock* self)
@@ -597,7 +597,7 @@ internal partial class Module1
             }
             else
             {
-                data = 0;
+                data = null;
                 _Success = true;
             }
         }
@@ -608,7 +608,7 @@ internal partial class Module1
                 delete(((void*)(_This)), 24);
             }
         }
-        *((long*)(self)) = data;
+        *((long*)(self)) = (long)(data);
         if ((data == null))
         {
             _com_issue_error(-2147024882);
@@ -621,7 +621,7 @@ internal partial class Module1
         ulong s = ((ulong)(*((long*)(self))));
         if ((s != 0))
         {
-            return SysStringLen(s);
+            return SysStringLen((char*)s);
         }
         else
         {
@@ -725,7 +725,7 @@ internal partial class Module1
     
     internal static unsafe GcDbSun* GetAdrObject(HandleRecordN* self)
     {
-        return *((long*)(self));
+        return (GcDbSun*)(*((long*)(self)));
     }
     
     internal static unsafe Dalvivo.ErrorStatus CloseAdrObject(HandleRecordN* self)
@@ -748,7 +748,7 @@ internal partial class Module1
     
     internal static unsafe GcDbObject* GetAdsObject(HandleRecordM* self)
     {
-        return *((long*)(self));
+        return (GcDbObject*)(*((long*)(self)));
     }
     
     internal static unsafe Dalvivo.ErrorStatus CloseAdsObject(HandleRecordM* self)
@@ -776,7 +776,7 @@ internal partial class Module1
     
     internal static unsafe GcDbBackground* GetAdtBackground(HandleRecordI* self)
     {
-        return *((long*)(self));
+        return (GcDbBackground*)(*((long*)(self)));
     }
     
     internal static unsafe Dalvivo.ErrorStatus gcdbOpenObject(GcDbObject** pObj, GcDbObjectId id, GcDb.OpenMode mode, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)] bool openErased)
@@ -793,7 +793,7 @@ internal partial class Module1
         }
         else
         {
-            return 0;
+            return null;
         }
     }
     
@@ -806,7 +806,7 @@ internal partial class Module1
         }
         else
         {
-            return 0;
+            return null;
         }
     }
     
@@ -830,7 +830,7 @@ internal partial class Module1
     {
         ulong _Temp = ((ulong)(*((long*)(self))));
         *((long*)(self)) = 0;
-        return _Temp;
+        return (GcDbObject*)(_Temp);
     }
     
     internal static unsafe OpaqueBlockO* ResetWe(OpaqueBlockO* self)
@@ -841,8 +841,8 @@ internal partial class Module1
     
     internal static unsafe GcString* GetGcStringAt(OpaqueBlockAc* self, int index)
     {
-        return (index * 48) 
-                + *((long*)(self));
+        return (GcString*)((index * 48) 
+                + *((long*)(self)));
     }
     
     internal static unsafe void* DeleteGcString(GcString* self, uint flags)
@@ -988,7 +988,7 @@ internal partial class Module1
     
     internal static unsafe GcDbStub* GetDbStub(GcDbObjectId* self)
     {
-        return *((long*)(self));
+        return (GcDbStub*)(*((long*)(self)));
     }
     
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -1022,14 +1022,14 @@ internal partial class Module1
     
     internal static unsafe GcRxValue* AssignTypedValue(GcRxValue* self, GcRxValueType* type, GcRxValue* value)
     {
-        *((long*)(self)) = type;
+        *((long*)(self)) = (long)(type);
         hpd(self, value, false);
         return self;
     }
     
     internal static unsafe GcRxValueType* GetValueType(GcRxValue* self)
     {
-        return *((long*)(self));
+        return (GcRxValueType*)(*((long*)(self)));
     }
     
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -1053,7 +1053,7 @@ internal partial class Module1
     
     internal static unsafe GcGiToneOperatorParameters* GetToneOperatorParameters(ajc* self)
     {
-        return *((long*)(self));
+        return (GcGiToneOperatorParameters*)(*((long*)(self)));
     }
     
     internal static unsafe void ReleaseAjcRef(ajc* self)
@@ -1098,8 +1098,8 @@ internal partial class Module1
     
     internal static unsafe GcString* GetGcStringByIndex(OpaqueBlockAc* self, int index)
     {
-        return (index * 48) 
-                    + *((long*)(self));
+        return (GcString*)((index * 48) 
+                    + *((long*)(self)));
     }
     
     internal static unsafe void ReleaseRibbonService(IGcRibbonService* self)

@@ -16,7 +16,7 @@ partial class Module1
 
   internal static unsafe void ReleaseTabInfo(CMFCRestoredTabInfo* a)
   {
-    ReleaseAtlRawHandle((AtlRawHandle*)a);
+    ReleaseAtlRawHandle((ATL.AtlRawHandle*)a);
   }
 
   internal static unsafe AsdIterator* SelectFirstAsd(AsdIterator* a, AsdIterator* A_0)
@@ -357,7 +357,7 @@ partial class Module1
 
   internal static unsafe EventsHelperSlot* StoreEventsHelper(EventsHelperSlot* a, CWinFormsEventsHelper t)
   {
-    nint value = GCHandle.ToIntPtr(GCHandle.Alloc(t));
+    IntPtr value = GCHandle.ToIntPtr(GCHandle.Alloc(t));
     *(void**)a = value.ToPointer();
     return a;
   }
@@ -599,7 +599,7 @@ partial class Module1
   internal static unsafe NativeHandle* AssignColorSettings(NativeHandle* a, NativeHandle* r)
   {
     ColorSettings target = GetColorSettingsValue(r);
-    nint ptr = new IntPtr(*(long*)a);
+    IntPtr ptr = new IntPtr(*(long*)a);
     var gCHandle = (GCHandle)ptr;
     gCHandle.Target = target;
     return a;
@@ -609,7 +609,7 @@ partial class Module1
   [SecurityCritical]
   internal static unsafe void FreeColorSettingsHandle(NativeHandle* a)
   {
-    nint ptr = new IntPtr(*(long*)a);
+    IntPtr ptr = new IntPtr(*(long*)a);
     var gCHandle = (GCHandle)ptr;
     gCHandle.Free();
     *(long*)a = 0L;
@@ -619,14 +619,14 @@ partial class Module1
   {
     var ptr = new IntPtr(*(long*)r);
     var gCHandle = (GCHandle)ptr;
-    nint ptr2 = GCHandle.ToIntPtr(GCHandle.Alloc(gCHandle.Target));
+    IntPtr ptr2 = GCHandle.ToIntPtr(GCHandle.Alloc(gCHandle.Target));
     *(void**)a = ptr2.ToPointer();
     return a;
   }
 
   internal static unsafe NativeHandle* StoreColorSettings(NativeHandle* a, ColorSettings t)
   {
-    nint value = GCHandle.ToIntPtr(GCHandle.Alloc(t));
+    IntPtr value = GCHandle.ToIntPtr(GCHandle.Alloc(t));
     *(void**)a = value.ToPointer();
     return a;
   }
@@ -635,7 +635,7 @@ partial class Module1
   [DebuggerStepThrough]
   internal static unsafe NativeHandle* AllocateEmptyColorSettingsHandle(NativeHandle* a)
   {
-    nint value = GCHandle.ToIntPtr(GCHandle.Alloc(null));
+    IntPtr value = GCHandle.ToIntPtr(GCHandle.Alloc(null));
     *(void**)a = value.ToPointer();
     return a;
   }
@@ -671,7 +671,7 @@ partial class Module1
   [DebuggerStepThrough]
   internal static unsafe void FreeCommandEditorHandle(NativeHandle2* a)
   {
-    nint ptr = new IntPtr(*(long*)a);
+    IntPtr ptr = new IntPtr(*(long*)a);
     var gCHandle = (GCHandle)ptr;
     gCHandle.Free();
     *(long*)a = 0L;
@@ -681,14 +681,14 @@ partial class Module1
   {
     var ptr = new IntPtr(*(long*)r);
     var gCHandle = (GCHandle)ptr;
-    nint ptr2 = GCHandle.ToIntPtr(GCHandle.Alloc(gCHandle.Target));
+    IntPtr ptr2 = GCHandle.ToIntPtr(GCHandle.Alloc(gCHandle.Target));
     *(void**)a = ptr2.ToPointer();
     return a;
   }
 
   internal static unsafe NativeHandle2* StoreCommandEditor(NativeHandle2* a, CommandEditor t)
   {
-    nint value = GCHandle.ToIntPtr(GCHandle.Alloc(t));
+    IntPtr value = GCHandle.ToIntPtr(GCHandle.Alloc(t));
     *(void**)a = value.ToPointer();
     return a;
   }
@@ -717,7 +717,7 @@ partial class Module1
   [DebuggerStepThrough]
   internal static unsafe void FreeDataItemCollectionHandle(DataItemCollectionSlot* a)
   {
-    nint ptr = new IntPtr(*(long*)a);
+    IntPtr ptr = new IntPtr(*(long*)a);
     var gCHandle = (GCHandle)ptr;
     gCHandle.Free();
     *(long*)a = 0L;
@@ -725,7 +725,7 @@ partial class Module1
 
   internal static unsafe DataItemCollectionSlot* StoreDataItemCollection(DataItemCollectionSlot* a, DataItemCollection t)
   {
-    nint value = GCHandle.ToIntPtr(GCHandle.Alloc(t));
+    IntPtr value = GCHandle.ToIntPtr(GCHandle.Alloc(t));
     *(void**)a = value.ToPointer();
     return a;
   }
@@ -770,7 +770,7 @@ partial class Module1
   [DebuggerStepThrough]
   internal static unsafe void FreeDataItemContextHandle(NativeHandle3* a)
   {
-    nint ptr = new IntPtr(*(long*)a);
+    IntPtr ptr = new IntPtr(*(long*)a);
     var gCHandle = (GCHandle)ptr;
     gCHandle.Free();
     *(long*)a = 0L;
@@ -780,14 +780,14 @@ partial class Module1
   {
     var ptr = new IntPtr(*(long*)r);
     var gCHandle = (GCHandle)ptr;
-    nint ptr2 = GCHandle.ToIntPtr(GCHandle.Alloc(gCHandle.Target));
+    IntPtr ptr2 = GCHandle.ToIntPtr(GCHandle.Alloc(gCHandle.Target));
     *(void**)a = ptr2.ToPointer();
     return a;
   }
 
   internal static unsafe NativeHandle3* StoreDataItemContext(NativeHandle3* a, DataItemContext t)
   {
-    nint value = GCHandle.ToIntPtr(GCHandle.Alloc(t));
+    IntPtr value = GCHandle.ToIntPtr(GCHandle.Alloc(t));
     *(void**)a = value.ToPointer();
     return a;
   }
@@ -1009,7 +1009,7 @@ partial class Module1
   [DebuggerStepThrough]
   internal static unsafe void FreeEffectiveSourceHandle(NativeHandleBlock* a)
   {
-    nint ptr = new IntPtr(*(long*)a);
+    IntPtr ptr = new IntPtr(*(long*)a);
     var gCHandle = (GCHandle)ptr;
     gCHandle.Free();
     *(long*)a = 0L;
@@ -1019,14 +1019,14 @@ partial class Module1
   {
     var ptr = new IntPtr(*(long*)r);
     var gCHandle = (GCHandle)ptr;
-    nint ptr2 = GCHandle.ToIntPtr(GCHandle.Alloc(gCHandle.Target));
+    IntPtr ptr2 = GCHandle.ToIntPtr(GCHandle.Alloc(gCHandle.Target));
     *(void**)a = ptr2.ToPointer();
     return a;
   }
 
   internal static unsafe NativeHandleBlock* StoreEffectivePropertySource(NativeHandleBlock* a, EffectivePropertySource t)
   {
-    nint value = GCHandle.ToIntPtr(GCHandle.Alloc(t));
+    IntPtr value = GCHandle.ToIntPtr(GCHandle.Alloc(t));
     *(void**)a = value.ToPointer();
     return a;
   }

@@ -44,7 +44,7 @@ internal unsafe partial class Module1
 	[System.Security.SecuritySafeCritical]
 	internal static unsafe EnumItemCollection GetEnumItemCollectionFromHandle(EnumItemHandle* a)
 	{
-		GCHandle handle = (GCHandle)new nint(*(long*)a);
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)a);
 
 		return (EnumItemCollection)handle.Target;
 	}
@@ -53,7 +53,7 @@ internal unsafe partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
 	internal static unsafe void FreeEnumItemHandle(EnumItemHandle* a)
 	{
-		GCHandle handle = (GCHandle)new nint(*(long*)a);
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)a);
 
 		handle.Free();
 		*(long*)a = 0L;
@@ -61,7 +61,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe EnumItemHandle* AllocEnumItemHandle(EnumItemHandle* a, EnumItemCollection t)
 	{
-		nint intPtr = (nint)GCHandle.Alloc(t);
+		IntPtr intPtr = (nint)GCHandle.Alloc(t);
 
 		*(long*)a = (long)intPtr;
 		return a;
@@ -70,7 +70,7 @@ internal unsafe partial class Module1
 	[System.Security.SecuritySafeCritical]
 	internal static unsafe DataItemContext GetDataItemContextFromHandle(NativeHandle3* a)
 	{
-		GCHandle handle = (GCHandle)new nint(*(long*)a);
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)a);
 
 		return (DataItemContext)handle.Target;
 	}
@@ -78,7 +78,7 @@ internal unsafe partial class Module1
 	[System.Security.SecuritySafeCritical]
 	internal static unsafe EffectivePropertySource GetEffectivePropertySourceFromHandle(NativeHandleBlock* a)
 	{
-		GCHandle handle = (GCHandle)new nint(*(long*)a);
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)a);
 
 		return (EffectivePropertySource)handle.Target;
 	}
@@ -86,7 +86,7 @@ internal unsafe partial class Module1
 	[System.Security.SecuritySafeCritical]
 	internal static unsafe SystemVariable GetSystemVariableFromHandle(NativeRecordBlock* a)
 	{
-		GCHandle handle = (GCHandle)new nint(*(long*)a);
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)a);
 
 		return (SystemVariable)handle.Target;
 	}
@@ -95,7 +95,7 @@ internal unsafe partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
 	internal static unsafe void FreeSystemVariableHandle(NativeRecordBlock* a)
 	{
-		GCHandle handle = (GCHandle)new nint(*(long*)a);
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)a);
 
 		handle.Free();
 		*(long*)a = 0L;
@@ -104,7 +104,7 @@ internal unsafe partial class Module1
 	[SpecialName]
 	internal static unsafe NativeRecordBlock* CopySystemVariableHandle(NativeRecordBlock* a, NativeRecordBlock* r)
 	{
-		nint intPtr = (nint)GCHandle.Alloc(((GCHandle)new nint(*(long*)r)).Target);
+		IntPtr intPtr = (nint)GCHandle.Alloc(((GCHandle)new IntPtr(*(long*)r)).Target);
 
 		*(long*)a = (long)intPtr;
 		return a;
@@ -213,7 +213,7 @@ internal unsafe partial class Module1
 	[System.Security.SecuritySafeCritical]
 	internal static unsafe CommandEditor GetCommandEditorFromHandle(NativeHandle2* a)
 	{
-		GCHandle handle = (GCHandle)new nint(*(long*)a);
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)a);
 
 		return (CommandEditor)handle.Target;
 	}
@@ -225,7 +225,7 @@ internal unsafe partial class Module1
 	[System.Security.SecuritySafeCritical]
 	internal static unsafe NewDataItem GetNewDataItemFromHandle(NewDataItemHandle* a)
 	{
-		GCHandle handle = (GCHandle)new nint(*(long*)a);
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)a);
 
 		return (NewDataItem)handle.Target;
 	}
@@ -233,7 +233,7 @@ internal unsafe partial class Module1
 	[System.Security.SecuritySafeCritical]
 	internal static unsafe NewDataItem GetPendingNewDataItem(NewDataItemHandle* a)
 	{
-		GCHandle handle = (GCHandle)new nint(*(long*)a);
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)a);
 
 		return (NewDataItem)handle.Target;
 	}
@@ -242,7 +242,7 @@ internal unsafe partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
 	internal static unsafe NewDataItemHandle* SetNewDataItemHandleTarget(NewDataItemHandle* a, NewDataItem t)
 	{
-		GCHandle handle = (GCHandle)new nint(*(long*)a);
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)a);
 
 		handle.Target = t;
 		return a;
@@ -252,7 +252,7 @@ internal unsafe partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
 	internal static unsafe void FreeNewDataItemHandle(NewDataItemHandle* a)
 	{
-		GCHandle handle = (GCHandle)new nint(*(long*)a);
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)a);
 
 		handle.Free();
 		*(long*)a = 0L;
@@ -260,7 +260,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe NewDataItemHandle* AllocNewDataItemHandle(NewDataItemHandle* a, NewDataItem t)
 	{
-		nint intPtr = (nint)GCHandle.Alloc(t);
+		IntPtr intPtr = (nint)GCHandle.Alloc(t);
 
 		*(long*)a = (long)intPtr;
 		return a;
@@ -783,7 +783,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe NativeRecordBlock* SetSystemVariableHandle(NativeRecordBlock* a, SystemVariable t)
 	{
-		nint intPtr = (nint)GCHandle.Alloc(t);
+		IntPtr intPtr = (nint)GCHandle.Alloc(t);
 
 		*(long*)a = (long)intPtr;
 		return a;
@@ -830,7 +830,7 @@ internal unsafe partial class Module1
 	[System.Security.SecuritySafeCritical]
 	internal static unsafe DocumentWindow GetDocumentWindowFromHandle(DocWindowHandle* a)
 	{
-		GCHandle handle = (GCHandle)new nint(*(long*)a);
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)a);
 
 		return (DocumentWindow)handle.Target;
 	}
@@ -839,7 +839,7 @@ internal unsafe partial class Module1
 	[System.Security.SecurityCritical]
 	internal static unsafe DocWindowHandle* SetDocumentWindowHandle(DocWindowHandle* a, DocumentWindow t)
 	{
-		GCHandle handle = (GCHandle)new nint(*(long*)a);
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)a);
 
 		handle.Target = t;
 		return a;
@@ -848,7 +848,7 @@ internal unsafe partial class Module1
 	[System.Security.SecuritySafeCritical]
 	internal static unsafe DropTarget GetDropTargetFromHandle(DropTargetHandle* a)
 	{
-		GCHandle handle = (GCHandle)new nint(*(long*)a);
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)a);
 
 		return (DropTarget)handle.Target;
 	}
@@ -856,7 +856,7 @@ internal unsafe partial class Module1
 	internal static unsafe DropTargetHandle* AssignDropTargetHandle(DropTargetHandle* a, DropTargetHandle* r)
 	{
 		DropTarget dropTarget = ReadDropTarget(r);
-		GCHandle handle = (GCHandle)new nint(*(long*)a);
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)a);
 
 		handle.Target = dropTarget;
 		return a;
@@ -866,7 +866,7 @@ internal unsafe partial class Module1
 	[System.Security.SecuritySafeCritical]
 	internal static unsafe DropTargetHandle* AllocateEmptyHandle(DropTargetHandle* a)
 	{
-		nint intPtr = (nint)GCHandle.Alloc(null);
+		IntPtr intPtr = (nint)GCHandle.Alloc(null);
 
 		*(long*)a = (long)intPtr;
 		return a;
@@ -875,7 +875,7 @@ internal unsafe partial class Module1
 	[System.Security.SecuritySafeCritical]
 	internal static unsafe DropTarget ReadDropTarget(DropTargetHandle* a)
 	{
-		GCHandle handle = (GCHandle)new nint(*(long*)a);
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)a);
 
 		return (DropTarget)handle.Target;
 	}
@@ -942,7 +942,7 @@ internal unsafe partial class Module1
 	[System.Security.SecuritySafeCritical]
 	internal static unsafe HwndSource GetHwndSourceFromHandle(HwndSourceHandle* a)
 	{
-		GCHandle handle = (GCHandle)new nint(*(long*)a);
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)a);
 
 		return (HwndSource)handle.Target;
 	}
@@ -950,7 +950,7 @@ internal unsafe partial class Module1
 	[System.Security.SecuritySafeCritical]
 	internal static unsafe HwndSource ReadHwndSource(HwndSourceHandle* a)
 	{
-		GCHandle handle = (GCHandle)new nint(*(long*)a);
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)a);
 
 		return (HwndSource)handle.Target;
 	}
@@ -959,7 +959,7 @@ internal unsafe partial class Module1
 	[System.Security.SecurityCritical]
 	internal static unsafe HwndSourceHandle* SetHwndSourceHandle(HwndSourceHandle* a, HwndSource t)
 	{
-		GCHandle handle = (GCHandle)new nint(*(long*)a);
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)a);
 
 		handle.Target = t;
 		return a;
@@ -969,7 +969,7 @@ internal unsafe partial class Module1
 	[System.Security.SecurityCritical]
 	internal static unsafe void FreeHwndSourceHandle(HwndSourceHandle* a)
 	{
-		GCHandle handle = (GCHandle)new nint(*(long*)a);
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)a);
 
 		handle.Free();
 		*(long*)a = 0L;
@@ -979,7 +979,7 @@ internal unsafe partial class Module1
 	[System.Security.SecuritySafeCritical]
 	internal static unsafe HwndSourceHandle* AllocHwndSourceHandle(HwndSourceHandle* a)
 	{
-		nint intPtr = (nint)GCHandle.Alloc(null);
+		IntPtr intPtr = (nint)GCHandle.Alloc(null);
 
 		*(long*)a = (long)intPtr;
 		return a;
@@ -988,7 +988,7 @@ internal unsafe partial class Module1
 	[System.Security.SecuritySafeCritical]
 	internal static unsafe Visual GetVisualFromHandle(VisualHandle* a)
 	{
-		GCHandle handle = (GCHandle)new nint(*(long*)a);
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)a);
 
 		return (Visual)handle.Target;
 	}
@@ -997,7 +997,7 @@ internal unsafe partial class Module1
 	[System.Security.SecurityCritical]
 	internal static unsafe VisualHandle* SetVisualHandle(VisualHandle* a, Visual t)
 	{
-		GCHandle handle = (GCHandle)new nint(*(long*)a);
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)a);
 
 		handle.Target = t;
 		return a;
@@ -1007,7 +1007,7 @@ internal unsafe partial class Module1
 	[System.Security.SecurityCritical]
 	internal static unsafe void FreeVisualHandle(VisualHandle* a)
 	{
-		GCHandle handle = (GCHandle)new nint(*(long*)a);
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)a);
 
 		handle.Free();
 		*(long*)a = 0L;
@@ -1017,7 +1017,7 @@ internal unsafe partial class Module1
 	[System.Security.SecuritySafeCritical]
 	internal static unsafe VisualHandle* AllocVisualHandle(VisualHandle* a)
 	{
-		nint intPtr = (nint)GCHandle.Alloc(null);
+		IntPtr intPtr = (nint)GCHandle.Alloc(null);
 
 		*(long*)a = (long)intPtr;
 		return a;
@@ -1026,7 +1026,7 @@ internal unsafe partial class Module1
 	[System.Security.SecuritySafeCritical]
 	internal static unsafe Control GetControlFromHandle(ControlHandle* a)
 	{
-		GCHandle handle = (GCHandle)new nint(*(long*)a);
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)a);
 
 		return (Control)handle.Target;
 	}
@@ -1035,7 +1035,7 @@ internal unsafe partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
 	internal static unsafe ControlHandle* SetControlHandle(ControlHandle* a, Control t)
 	{
-		GCHandle handle = (GCHandle)new nint(*(long*)a);
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)a);
 
 		handle.Target = t;
 		return a;
@@ -1045,7 +1045,7 @@ internal unsafe partial class Module1
 	[System.Security.SecurityCritical]
 	internal static unsafe void FreeControlHandle(ControlHandle* a)
 	{
-		GCHandle handle = (GCHandle)new nint(*(long*)a);
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)a);
 
 		handle.Free();
 		*(long*)a = 0L;
@@ -1055,7 +1055,7 @@ internal unsafe partial class Module1
 	[System.Security.SecuritySafeCritical]
 	internal static unsafe ControlHandle* AllocControlHandle(ControlHandle* a)
 	{
-		nint intPtr = (nint)GCHandle.Alloc(null);
+		IntPtr intPtr = (nint)GCHandle.Alloc(null);
 
 		*(long*)a = (long)intPtr;
 		return a;

@@ -204,7 +204,7 @@ internal partial class Module1 {
 
     internal static unsafe DocWindowCollectionHandle* AllocDocWindowCollectionHandle(DocWindowCollectionHandle* A_0, Solvania.Renvevel.ApplicationServices.DocumentWindowCollection t)
     {
-        nint intPtr = (nint)GCHandle.Alloc((object)t);
+        IntPtr intPtr = (nint)GCHandle.Alloc((object)t);
         *(long*)A_0 = (long)intPtr.ToPointer();
         return A_0;
     }
@@ -285,7 +285,7 @@ internal partial class Module1 {
 
     internal static unsafe DocWindowHandle* AllocDocWindowHandle(DocWindowHandle* a, Solvania.Renvevel.Windows.DocumentWindow t)
     {
-        nint intPtr = (nint)GCHandle.Alloc((object)t);
+        IntPtr intPtr = (nint)GCHandle.Alloc((object)t);
         *(long*)a = (long)intPtr.ToPointer();
         return a;
     }
@@ -427,7 +427,7 @@ internal partial class Module1 {
     [SpecialName]
     internal static unsafe DocWindowHandle* AssignDocWindowHandle(DocWindowHandle* a, DocWindowHandle* r)
     {
-        nint intPtr = (nint)GCHandle.Alloc(GCHandle.FromIntPtr(new IntPtr(*(long*)r)).Target);
+        IntPtr intPtr = (nint)GCHandle.Alloc(GCHandle.FromIntPtr(new IntPtr(*(long*)r)).Target);
         *(long*)a = (long)intPtr.ToPointer();
         return a;
     }
@@ -630,7 +630,7 @@ internal partial class Module1 {
     [SpecialName]
     internal static unsafe ManagedHandle* AssignManagedHandle(ManagedHandle* a, ManagedHandle* r)
     {
-        nint intPtr = (nint)GCHandle.Alloc(GCHandle.FromIntPtr(new IntPtr(*(long*)r)).Target);
+        IntPtr intPtr = (nint)GCHandle.Alloc(GCHandle.FromIntPtr(new IntPtr(*(long*)r)).Target);
         *(long*)a = (long)intPtr.ToPointer();
         return a;
     }

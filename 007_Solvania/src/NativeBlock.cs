@@ -9,6 +9,6 @@ internal struct NativeBlock {
     long m_value;
 
     public static unsafe void Release(NativeBlock * block) {
-        Module1.FreePaletteSetHandle(block);
+        Module1.FreePaletteSetHandle((NativeHandleO*)block);
     }
 }

@@ -4,7 +4,6 @@
  */
 using System.Windows;
 using System.Windows.Controls;
-using Autodesk.Windows;
 using Solvania.Renvevel.Runtime;
 
 public class QPRibbonFrameManager

@@ -11,7 +11,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Media.Animation;
-using Autodesk.Windows;
 using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.Windows.Data;
 using Solvania.Renvevel.Colors;

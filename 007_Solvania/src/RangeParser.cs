@@ -6,7 +6,6 @@
 using System;
 using Solvania.Renvevel.Runtime;
 using Solvania.Renvevel.Geometry;
-using Solvania.Renvevel.PlottingServices;
 
 [Wrapper("")]
 public class RangeParser

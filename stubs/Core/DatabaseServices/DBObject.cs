@@ -6,8 +6,22 @@ namespace Solvania.Renvevel.DatabaseServices
 {
     public abstract class DBObject : RXObject
     {
+        protected DBObject()
+        {
+        }
+
         protected internal DBObject(IntPtr unmanagedObject, bool autoDelete)
             : base(unmanagedObject, autoDelete)
+        {
+        }
+
+        /// <summary>Ends an open of the object and keeps its changes (the stand-in's objects live in memory).</summary>
+        public void Close()
+        {
+        }
+
+        /// <summary>Ends an open of the object; the stand-in keeps no undo record, so nothing is rolled back.</summary>
+        public void Cancel()
         {
         }
     }

@@ -5,6 +5,10 @@ namespace Solvania.Renvevel.DatabaseServices
 {
     public abstract class Entity : DBObject
     {
+        protected Entity()
+        {
+        }
+
         protected internal Entity(IntPtr unmanagedObject, bool autoDelete)
             : base(unmanagedObject, autoDelete)
         {

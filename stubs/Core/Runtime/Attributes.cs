@@ -4,7 +4,7 @@ using System;
 namespace Solvania.Renvevel.Runtime
 {
     /// <summary>Names the native class a managed class wraps.</summary>
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct, Inherited = false)]
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Enum | AttributeTargets.Interface | AttributeTargets.Delegate, Inherited = false)]
     public sealed class WrapperAttribute : Attribute
     {
         public WrapperAttribute(string wrappedClass)

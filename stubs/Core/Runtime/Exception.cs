@@ -8,6 +8,10 @@ namespace Solvania.Renvevel.Runtime
     {
         OK = 0,
         NotImplementedYet = 3,
+        NullObjectPointer = 5,
+        InvalidInput = 6,
+        NullObjectId = 7,
+        UnknownHandle = 8,
     }
 
     [Serializable]

@@ -25,11 +25,11 @@ namespace Solvania.Renvevel.Internal
 		// ConvertLfHeightToFontSize
 		public static double ConvertLfHeightToFontSize(int lfheight)
 		{
-			HDC__* dc = Module1.GetDC(0);
+			HDC__* dc = Module1.GetDC(null);
 			double result;
 			int deviceCaps = Module1.GetDeviceCaps(dc, 90);
             result = Math.Abs(lfheight) * 96.0 / deviceCaps;
-			Module1.ReleaseDC(0L, dc);
+			Module1.ReleaseDC(null, dc);
 			return result;
 		}
 

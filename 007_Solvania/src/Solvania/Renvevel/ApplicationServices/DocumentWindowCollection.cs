@@ -6,7 +6,7 @@ using System.Windows.Interop;
 using System.Windows.Controls;
 
 using Solvania.Renvevel.Runtime;
-using Solvania.Renvevel.Runtime.Interop.Internals;
+using std;
 using Solvania.Renvevel.Windows;
 
 namespace Solvania.Renvevel.ApplicationServices
@@ -15,8 +15,10 @@ namespace Solvania.Renvevel.ApplicationServices
 	//     Provides data for the DocumentWindowActivatedEventHandler.
 	public class DocumentWindowActivatedEventArgs : System.EventArgs
 	{
+		DocumentWindow m_docWindow;
 		internal DocumentWindowActivatedEventArgs(DocumentWindow docWindow)
 		{
+			m_docWindow = docWindow;
 		}
 	
 		/// <summary>
@@ -27,7 +29,7 @@ namespace Solvania.Renvevel.ApplicationServices
 		
 			get
 			{
-		        throw new Runtime.Exception(ErrorStatus.NotImplementedYet);
+				return m_docWindow;
 			}
 		}
 	}

@@ -2,12 +2,10 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-using Solvania.Renvevel.ApplicationServices.PreferencesInternal;
 using Solvania.Renvevel.DatabaseServices;
 using Solvania.Renvevel.Geometry;
 using Solvania.Renvevel.Runtime;
 using Solvania.Renvevel.Colors;
-using Solvania.Renvevel.DatabaseServices.Filters;
 #pragma warning restore 1591
 
 namespace Solvania.Renvevel.EditorInput

@@ -1,10 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
 using Solvania.Renvevel.Runtime;
-using System.Text.Json;
 using System.Collections.ObjectModel;
 using Solvania.Renvevel;
-using Solvania.Renvevel.Internal.Serialization.Json;
 using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.DatabaseServices;
 using Solvania.Renvevel.Windows;

@@ -38,7 +38,7 @@ namespace Solvania.Renvevel.Internal
 
 		internal unsafe IPECharState* GetImpObj()
 		{
-			nint unmanagedObject = base.UnmanagedObject;
+			IntPtr unmanagedObject = base.UnmanagedObject;
 			void* result = unmanagedObject.ToPointer();
 			GC.KeepAlive(this);
 			return (IPECharState*)result;

@@ -20,7 +20,7 @@ namespace Solvania.Renvevel.Internal
 
 		internal unsafe IPEDimState* GetImpObj()
 		{
-			nint unmanagedObject = base.UnmanagedObject;
+			IntPtr unmanagedObject = base.UnmanagedObject;
 			void* result = unmanagedObject.ToPointer();
 			GC.KeepAlive(this);
 			return (IPEDimState*)result;

@@ -43,7 +43,7 @@ namespace Solvania.Renvevel.Internal
     /// <returns>
     /// Pixel width of the given line weight enum
     /// </returns>
-    public static int LineWeightToPixel(DatabaseServices.LineWeight lineWeight) { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
+    public static int LineWeightToPixel(Solvania.Renvevel.DatabaseServices.LineWeight lineWeight) { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
 
     /// <summary>
     /// Shows the AutoCAD LayerManager dialog.
@@ -59,19 +59,19 @@ namespace Solvania.Renvevel.Internal
     /// Shows the AutoCAD LayerMerge dialog for the specified layers.
     /// </summary>
     /// <param name="layers">ObjectId's of layers to merge.</param>
-    public static void ShowLayerMergeDialog(DatabaseServices.ObjectId[] layers) { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
+    public static void ShowLayerMergeDialog(Solvania.Renvevel.DatabaseServices.ObjectId[] layers) { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
 
     /// <summary>
     /// Sets all layers of the given layer table as 'used'.
     /// </summary>
     /// <param name="layerTable">Layer Table to set all layers as used</param>
-    public static void SetAllLayersUsed(DatabaseServices.LayerTable layerTable) { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
+    public static void SetAllLayersUsed(Solvania.Renvevel.DatabaseServices.LayerTable layerTable) { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
 
     /// <summary>
     /// Sets the specified layer as 'used'.
     /// </summary>
     /// <param name="layerTableRecord">Layer Table Record to set as used</param>
-    public static void SetLayerUsed(DatabaseServices.LayerTableRecord layerTableRecord) { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
+    public static void SetLayerUsed(Solvania.Renvevel.DatabaseServices.LayerTableRecord layerTableRecord) { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
 
     /// <summary>
     /// Brings the AutoCAD focus without ousting modeless forms like POD from focus.
@@ -140,7 +140,7 @@ namespace Solvania.Renvevel.Internal
     /// <param name="dbHost">The database to have its Xref Overrides removed.</param>
     /// <returns>Returns true if successful, otherwise false</returns>
     [return: MarshalAs(UnmanagedType.U1)]
-    public static bool removeXRefLayerOverrides(DatabaseServices.Database dbHost) { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
+    public static bool removeXRefLayerOverrides(Solvania.Renvevel.DatabaseServices.Database dbHost) { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
 
     public unsafe static OpaqueBlockO*  getAllLayersWithXRefOveride(OpaqueBlockO* __unnamed000, GcDbDatabase* pDb) { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
 
@@ -173,7 +173,7 @@ namespace Solvania.Renvevel.Internal
     /// <returns>Restore flags</returns>
     public static int GetRestoreFlags() { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
 
-    public static DatabaseServices.ObjectId GetCurViewportObjectId() { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
+    public static Solvania.Renvevel.DatabaseServices.ObjectId GetCurViewportObjectId() { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
 
     /// <summary>
     /// Is the XrefOverride opened in Active Drawing Window
@@ -181,7 +181,7 @@ namespace Solvania.Renvevel.Internal
     /// <param name="dbHost">The database to check.</param>
     /// <returns>Returns true if XrefOverride is active first opened in Active Drawing Window</returns>
     [return: MarshalAs(UnmanagedType.U1)]
-    public static bool XrefOverridesFilterVisible(DatabaseServices.Database dbHost) { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
+    public static bool XrefOverridesFilterVisible(Solvania.Renvevel.DatabaseServices.Database dbHost) { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
 
     public static int CompareName(string string1, string string2) { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
 
@@ -198,7 +198,7 @@ namespace Solvania.Renvevel.Internal
     /// <param name="database">The database.</param>
     /// <returns>true if the Unreconciled filter is enabled; otherwise, false.</returns>
     [return: MarshalAs(UnmanagedType.U1)]
-    public static bool UnreconciledFilterVisible(DatabaseServices.Database database) { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
+    public static bool UnreconciledFilterVisible(Solvania.Renvevel.DatabaseServices.Database database) { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
 
     /// <summary>
     /// Is the viewport overrides filter visible.
@@ -207,7 +207,7 @@ namespace Solvania.Renvevel.Internal
     /// <param name="viewport">The object of the viewport.</param>
     /// <returns>true if the ViewPort Overrides filter is enabled; otherwise, false.</returns>
     [return: MarshalAs(UnmanagedType.U1)]
-    public static bool VPOverridesFilterVisible(DatabaseServices.Database database, DatabaseServices.ObjectId viewport) { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
+    public static bool VPOverridesFilterVisible(Solvania.Renvevel.DatabaseServices.Database database, Solvania.Renvevel.DatabaseServices.ObjectId viewport) { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
 
     /// <summary>
     /// Gets a value indicating whether this instance is multi document activation enabled.

@@ -108,7 +108,7 @@ namespace Solvania.Renvevel.Internal
     /// <param name="ids">List of layout object ids (impl copies)</param>
     /// <param name="current">Current layout index, -1 for None</param>
     /// <param name="selected">Selected tab index (reordering)</param>
-    public void Invoke(Method method, System.Collections.Generic.IEnumerable<DatabaseServices.ObjectId> ids, int current, int selected) { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
+    public void Invoke(Method method, System.Collections.Generic.IEnumerable<Solvania.Renvevel.DatabaseServices.ObjectId> ids, int current, int selected) { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
 
     /// <summary>Accessor to get currently invoked method.</summary>
     public Method Invoking { get { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); } }
@@ -127,7 +127,7 @@ namespace Solvania.Renvevel.Internal
     public void ExecuteMenu(Menu menu) { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
 
     /// <summary>Get the active layout name</summary>
-    public static string ActiveLayoutName(DatabaseServices.Database database) { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
+    public static string ActiveLayoutName(Solvania.Renvevel.DatabaseServices.Database database) { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
 
     unsafe protected virtual void Dispose(bool disposing) { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
 

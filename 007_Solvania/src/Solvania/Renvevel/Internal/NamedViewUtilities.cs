@@ -9,7 +9,7 @@ namespace Solvania.Renvevel.Internal
             throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet);
         }
 
-        public static IntPtr GetNamedViewImage(DatabaseServices.ObjectId objectId, int imageWidth, int imageHeight, Colors.Color backgroundColor)
+        public static IntPtr GetNamedViewImage(Solvania.Renvevel.DatabaseServices.ObjectId objectId, int imageWidth, int imageHeight, Colors.Color backgroundColor)
         {
             throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet);
         }

@@ -1,7 +1,4 @@
-using acBrdr = Solvania.Renvevel.BoundaryRepresentation;
 using AcCm = Solvania.Renvevel.Colors;
-using acLy = Solvania.Renvevel.LayerManager;
-using acLyrTrns = Solvania.Renvevel.LayerTransitioner;
 using System;
 using System.Collections.Specialized;
 using System.Collections.Generic;
@@ -17,24 +14,17 @@ using system = System;
 using Microsoft.Win32;
 using Solvania.Renvevel.Colors;
 using Solvania.Renvevel.EditorInput;
-using Solvania.Renvevel.UI;
 using Solvania.Renvevel.DatabaseServices;
 using Solvania.Renvevel.Geometry;
-using Solvania.Renvevel.Internal.Customization;
-using Solvania.Renvevel.Internal.Policies;
 using Solvania.Renvevel.LayerManager;
-using Solvania.Renvevel.Layouts;
-using Solvania.Renvevel.MacroRecorder;
 using Solvania.Renvevel.Ribbon;
 using Solvania.Renvevel.Runtime;
 using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.Colors;
-using Cui = Solvania.Renvevel.Internal.Customization.Cui;
 using App = Solvania.Renvevel.ApplicationServices.Application;
 using Solvania.Renvevel.Windows;
 using Solvania.Renvevel.Internal.Windows;
 using Solvania.Renvevel.GraphicsInterface;
-using Modeler = Solvania.Renvevel.BoundaryRepresentation.Modeler;
 using Solvania.Renvevel.Geometry;
 using System.Windows.Shapes;
 using System.Runtime.CompilerServices;
@@ -47,9 +37,7 @@ using Size = System.Drawing.Size;
 using Exception = Solvania.Renvevel.Runtime.Exception;
 using Solvania.Renvevel.Geometry;
 using Solvania.Renvevel.Geometry;
-using Solvania.Renvevel.Geometry.Internal;
 using Solvania.Renvevel.DatabaseServices;
-using Solvania.Renvevel.AecArchitectureModeling;
 
 namespace Solvania.Renvevel.Internal
 {

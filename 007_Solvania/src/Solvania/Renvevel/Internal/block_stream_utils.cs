@@ -710,7 +710,7 @@ namespace Solvania.Renvevel.Internal.Calculator
   {
     internal global::GcCalcContext* GetImpObj()
     {
-      nint unmanagedObject = this.UnmanagedObject;
+      System.IntPtr unmanagedObject = this.UnmanagedObject;
       var ptr = (global::GcCalcContext*)unmanagedObject.ToPointer();
       System.GC.KeepAlive(this);
       return ptr;

@@ -8,8 +8,6 @@ using System.Windows;
 using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.Colors;
 using Solvania.Renvevel.DatabaseServices;
-using Solvania.Renvevel.Framework;
-using Autodesk.Windows;
 using Solvania.Renvevel.Runtime;
 
 namespace Solvania.Renvevel.Windows

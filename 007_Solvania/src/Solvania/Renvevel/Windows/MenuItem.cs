@@ -5,6 +5,14 @@ namespace Solvania.Renvevel.Windows
 {
     public unsafe class MenuItem : Menu, Solvania.Renvevel.Runtime.IMenuItem
     {
+        String m_text;
+        bool m_visible;
+        bool m_enabled;
+        bool m_checked;
+        Icon m_icon;
+        uint m_id;
+        EventHandler m_pClickEvent;
+
         internal void FireClick(EventArgs e)
         {
             EventHandler pClickEvent = this.m_pClickEvent;
@@ -14,7 +22,7 @@ namespace Solvania.Renvevel.Windows
             }
         }
 
-        internal void AppendMenuW(Menu cme, CMenu* mainMenu, NativeBitmapList* bitmaps)
+        internal void AppendMenuW(Menu cme, CMenu* mainMenu, std.NativeBitmapList* bitmaps)
         {
             throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet);
         }
@@ -30,7 +38,7 @@ namespace Solvania.Renvevel.Windows
 
         internal virtual void OnClicked(EventArgs e)
         {
-            throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet);
+            this.FireClick(e);
         }
         void Solvania.Renvevel.Runtime.IMenuItem.OnClicked(EventArgs e)
         {

@@ -36,6 +36,15 @@ namespace Solvania.Renvevel.Windows {
         /// The internal array itself is returned, not a copy, so a caller that changes its entries
         /// also changes what Filename reports.
         /// </summary>
+        /// <summary>
+        /// The host shows the dialog with the stored settings; the paths picked are kept for
+        /// GetFilenames and Filename. Cancelling keeps no path.
+        /// </summary>
+        public global::System.Windows.Forms.DialogResult ShowDialog() {
+            this.m_files = Module1.ShowOpenFileDialog(this.m_title, this.m_defaultName, this.m_ext, this.m_dialogName, (int)this.m_flags);
+            return this.m_files == null ? global::System.Windows.Forms.DialogResult.Cancel : global::System.Windows.Forms.DialogResult.OK;
+        }
+
         public string[] GetFilenames() {
             return this.m_files;
         }

@@ -28,6 +28,12 @@ namespace Solvania.Renvevel.Windows {
         void IList.Remove(Object value) {
         }
 
+        void IList.RemoveAt(int index) {
+        }
+
+        void IList.Clear() {
+        }
+
         /// <summary>
         /// Contains always answers false and IndexOf returns -1, so a caller using IList sees no
         /// element present.
@@ -84,6 +90,10 @@ namespace Solvania.Renvevel.Windows {
         /// cannot be replaced by index.
         /// </summary>
         public Pane this[int index] {
+            get {
+                GcPane* item = Module1.GetStatusBarPane(this.m_statusbarImpl, index);
+                return item == null ? null : Pane.Create(new IntPtr(item), false);
+            }
             set {
                 throw new InvalidOperationException();
             }
@@ -105,6 +115,9 @@ namespace Solvania.Renvevel.Windows {
         /// Assigning Count throws InvalidOperationException.
         /// </summary>
         public int Count {
+            get {
+                return Module1.GetStatusBarPaneCount(this.m_statusbarImpl);
+            }
             set {
                 throw new InvalidOperationException();
             }

@@ -3,7 +3,8 @@
  * given to the internal constructor. The explicit IList and ICollection members change nothing:
  * Add and IndexOf return -1, Contains returns false, the object indexer reads null and drops
  * writes. Enumeration is handed to TrayItemCollectionEnumerator, which is given this collection.
- * The public typed indexer and Count have only setters, and both throw InvalidOperationException.
+ * The public typed indexer and Count read the native tray items; assigning either throws
+ * InvalidOperationException.
  */
 using System;
 using Solvania.Renvevel.Runtime;
@@ -27,6 +28,14 @@ namespace Solvania.Renvevel.Windows
         }
 
         void System.Collections.IList.Remove(Object value)
+        {
+        }
+
+        void System.Collections.IList.RemoveAt(int index)
+        {
+        }
+
+        void System.Collections.IList.Clear()
         {
         }
 
@@ -100,11 +109,14 @@ namespace Solvania.Renvevel.Windows
         }
 
         /// <summary>
-        /// Only a setter exists, so any assignment through this indexer throws
-        /// InvalidOperationException.
+        /// Any assignment through this indexer throws InvalidOperationException.
         /// </summary>
         public TrayItem this[int index]
         {
+            get {
+                GcTrayItem* item = Module1.GetStatusBarTrayItem(this.m_statusbarImpl, index);
+                return item == null ? null : TrayItem.Create(new IntPtr(item), false);
+            }
             set
             {
                 throw new InvalidOperationException();
@@ -134,6 +146,9 @@ namespace Solvania.Renvevel.Windows
         /// </summary>
         public int Count
         {
+            get {
+                return Module1.GetStatusBarTrayItemCount(this.m_statusbarImpl);
+            }
             set
             {
                 throw new InvalidOperationException();

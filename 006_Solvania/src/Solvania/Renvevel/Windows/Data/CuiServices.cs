@@ -4,7 +4,6 @@ using System.Runtime;
 using System.Runtime.InteropServices;
 
 using Solvania.Renvevel.Customization;
-using Autodesk.Windows;
 using Solvania.Renvevel.Internal;
 
 namespace Solvania.Renvevel.Windows.Data

@@ -1,4 +1,3 @@
-using Autodesk.Windows;
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;

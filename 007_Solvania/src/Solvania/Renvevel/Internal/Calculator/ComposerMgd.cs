@@ -145,7 +145,7 @@ namespace Solvania.Renvevel.Internal.Calculator
 
 		public new string ToString (System.IFormatProvider provider)
 		{
-			if (m_Type == ValueTypeEnum.POINT)
+			if (m_Type == ValueTypeEnum.VectorType)
 				return string.Format (provider, "[{0},{1},{2}]", m_V.X, m_V.Y, m_V.Z);
 			return string.Format (provider, "{0}", m_R);
 		}

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using Solvania.Renvevel.Runtime;
-using Solvania.Renvevel.RX;
 
 namespace Solvania.Renvevel.Internal.DatabaseServices
 {

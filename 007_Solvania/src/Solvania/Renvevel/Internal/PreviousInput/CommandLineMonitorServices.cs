@@ -1,6 +1,5 @@
 using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.DatabaseServices;
-using Solvania.Renvevel.GraphicsSystem;
 using Solvania.Renvevel.Runtime;
 
 namespace Solvania.Renvevel.Internal.PreviousInput

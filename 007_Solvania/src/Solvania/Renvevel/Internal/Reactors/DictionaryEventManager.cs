@@ -2,7 +2,6 @@ using System;
 using Solvania.Renvevel.Runtime;
 using System.Runtime.InteropServices;
 using Solvania.Renvevel.DatabaseServices;
-using Solvania.Renvevel.Internal.Runtime;
 using System.Runtime.CompilerServices;
 namespace Solvania.Renvevel.Internal.Reactors
 {

@@ -1,6 +1,5 @@
 using System;
 using Solvania.Renvevel.DatabaseServices;
-using Solvania.Renvevel.Internal.Runtime;
 using System.Runtime.InteropServices;
 namespace Solvania.Renvevel.Internal.Reactors
 {

@@ -5,7 +5,6 @@ using Solvania.Renvevel.DatabaseServices;
 using Solvania.Renvevel.EditorInput;
 using Solvania.Renvevel.Geometry;
 using Solvania.Renvevel.Runtime;
-using Solvania.Renvevel.Windows.Data.Interop;
 using Exception = System.Exception;
 
 namespace Solvania.Renvevel.Windows.Data;

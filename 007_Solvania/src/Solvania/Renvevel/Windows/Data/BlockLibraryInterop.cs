@@ -1,7 +1,5 @@
 using System;
 using System.Windows;
-using BlockLibrary;
-using BlockLibrary.BlockLibrarySchema;
 using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.Geometry;
 using Solvania.Renvevel.Runtime;

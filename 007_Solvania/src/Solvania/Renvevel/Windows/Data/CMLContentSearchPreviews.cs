@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Media;
-using EditorInput;
 using Solvania.Renvevel.DatabaseServices;
 using Solvania.Renvevel.Geometry;
 using Solvania.Renvevel.Runtime;

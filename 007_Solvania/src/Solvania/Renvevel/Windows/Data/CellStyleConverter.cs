@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Windows.Data;
-using CellStyles;
 using Solvania.Renvevel.EditorInput;
 
 namespace Solvania.Renvevel.Windows.Data

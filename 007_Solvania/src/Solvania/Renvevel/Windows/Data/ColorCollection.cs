@@ -1,7 +1,6 @@
 using Solvania.Renvevel.Colors;
 using Solvania.Renvevel.Runtime;
 using Solvania.Windows;
-using Module1 = Module1;
 
 namespace Solvania.Renvevel.Windows.Data
 {
@@ -73,7 +72,7 @@ public class ColorCollection : Solvania.Renvevel.Windows.Data.DataItemCollection
     return result;
   }
 
-  public Solvania.Windows.ILookup<System.Windows.Input.ICommand> Commands
+  public Solvania.Renvevel.Windows.Data.ILookup<System.Windows.Input.ICommand> Commands
   {
     get
     {
@@ -83,7 +82,7 @@ public class ColorCollection : Solvania.Renvevel.Windows.Data.DataItemCollection
 
 }
 
-  internal class ColorCommands : Solvania.Windows.ILookup<System.Windows.Input.ICommand>
+  internal class ColorCommands : Solvania.Renvevel.Windows.Data.ILookup<System.Windows.Input.ICommand>
   {
     public virtual System.Windows.Input.ICommand this[string key]
     {

@@ -1,7 +1,6 @@
 using Solvania.Renvevel.Colors;
 using Solvania.Renvevel.EditorInput;
 using Solvania.Renvevel.Runtime;
-using Solvania.Renvevel.UI;
 using Solvania.Windows;
 using System;
 using System.ComponentModel;
@@ -68,7 +67,7 @@ namespace Solvania.Renvevel.Windows.Data
 
     private System.EventHandler m_pCanExecuteChanged;
 
-    private static Solvania.Renvevel.UI.ColorDialog mColorDialog;
+    private static Solvania.Renvevel.Windows.ColorDialog mColorDialog;
 
     public ColorCommand(string colorPropertyName)
     {

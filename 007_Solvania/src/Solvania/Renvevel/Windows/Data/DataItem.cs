@@ -253,6 +253,17 @@ namespace Solvania.Renvevel.Windows.Data
             return false;
         }
 
+        /// <summary>
+        /// Opens the item's object in the given mode; the transaction closes it on Commit and
+        /// cancels the changes when it is disposed without a commit.
+        /// </summary>
+        public virtual IDataItemTransaction StartTransaction(OpenMode mode)
+        {
+            DBObject dbObject = Solvania.Renvevel.Internal.Utils.OpenDbObject(this.ObjectId, mode, false);
+            GC.KeepAlive(this);
+            return dbObject == null ? null : new DataItemTransaction(dbObject, this.Wrapper);
+        }
+
         public virtual ObjectId ObjectId
         {
             get

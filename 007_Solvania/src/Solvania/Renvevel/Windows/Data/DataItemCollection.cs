@@ -4,7 +4,6 @@ using Solvania.Renvevel.Runtime;
 using Exception = System.Exception;
 using Solvania.Renvevel.EditorInput;
 using Solvania.Renvevel.Windows;
-using Module1 = Module1;
 
 namespace Solvania.Renvevel.Windows.Data;
 

@@ -138,6 +138,17 @@ namespace Solvania.Renvevel.Windows.Data
         #endregion
         #region Special Data Item Collections
         /// <summary>
+        /// The objects the user has selected, <see cref="Selection"/>, for more information
+        /// </summary>
+        public Selection Selection
+        {
+            get
+            {
+                return this["SELECTION"] as Selection;
+            }
+        }
+
+        /// <summary>
         /// Block definition collection, <see cref="DataItemCollection"/> for more information
         /// </summary>
         public DataItemCollection Blocks

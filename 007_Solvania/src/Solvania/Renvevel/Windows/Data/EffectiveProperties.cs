@@ -82,6 +82,23 @@ public class EffectiveProperties : ICustomTypeDescriptor, INotifyPropertyChanged
 		raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
 	}
 
+	/// <summary>
+	/// The host reports that the effective value of the named property changed.
+	/// </summary>
+	internal unsafe void Changed(char* name)
+	{
+		InvalidateProperty(new string(name));
+	}
+
+	/// <summary>
+	/// The host reports that every effective property changed: the properties are looked up anew.
+	/// </summary>
+	internal void Reset()
+	{
+		mProperties = new PropertyDescriptorCollection(this);
+		raise_PropertyChanged(this, new PropertyChangedEventArgs(null));
+	}
+
 	public void Invalidate(string propertyName)
 	{
 		Solvania.Renvevel.ApplicationServices.Application.UIBindings.InvalidatePropertyWorker.InvalidateProperty(this, propertyName);

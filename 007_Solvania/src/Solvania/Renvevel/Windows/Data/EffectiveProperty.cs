@@ -63,6 +63,10 @@ public partial class EffectiveProperty : PropertyDescriptor, ITrueValueAble
 			GC.KeepAlive(this);
 			return value;
 		}
+		set
+		{
+			SetValue(null, value);
+		}
 	}
 
 	public TrueValues TrueValues

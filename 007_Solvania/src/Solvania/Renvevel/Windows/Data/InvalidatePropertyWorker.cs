@@ -22,5 +22,21 @@ namespace Solvania.Renvevel.Windows.Data
       }
       System.GC.KeepAlive(this);
     }
+
+    // Carries out the queued invalidations on the targets that are still alive, then forgets them
+    internal void Notify()
+    {
+      if (mInvalidatingProperties.Count == 0)
+        return;
+      var pending = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<System.WeakReference, string>>(mInvalidatingProperties);
+      mInvalidatingProperties.Clear();
+      foreach (var pair in pending)
+      {
+        IInvalidateProperty target = pair.Key.Target as IInvalidateProperty;
+        if (target != null)
+          target.InvalidateProperty(pair.Value);
+      }
+      System.GC.KeepAlive(this);
+    }
   }
 }

@@ -2,10 +2,8 @@ using System;
 using System.ComponentModel;
 using Solvania.Renvevel.Internal;
 using Solvania.Renvevel.Runtime;
-using Solvania.Renvevel.Gscui;
 using Solvania.Renvevel.DatabaseServices;
 using Solvania.Renvevel.Colors;
-using Solvania.Renvevel.Internal.Runtime;
 
 namespace Solvania.Renvevel.Windows.Data
 {

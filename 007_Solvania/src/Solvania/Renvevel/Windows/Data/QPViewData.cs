@@ -7,7 +7,6 @@
  */
 using Solvania.Renvevel.Runtime;
 using Solvania.Renvevel.Colors;
-using Autodesk.Windows;
 using Solvania.Renvevel.GraphicsInterface;
 using Solvania.Renvevel.Geometry;
 using System;

@@ -10,19 +10,15 @@ using System.Runtime.CompilerServices;
 using Solvania.Renvevel.DatabaseServices;
 using System;
 using Solvania.Renvevel.Runtime;
-using Solvania.Renvevel.Framework;
 using System.Windows;
-using Solvania.Renvevel.Interop.Windows;
 using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.EditorInput;
 using Solvania.Renvevel.Geometry;
 using Solvania.Renvevel.Colors;
 using Solvania.Renvevel.GraphicsInterface;
 using Solvania.Renvevel.LayerManager;
-using Solvania.Renvevel.Publishing;
 using std;
 using System.Windows.Controls;
-using ComponentManager = Solvania.Renvevel.Interop.Windows.ComponentManager;
 
 namespace Solvania.Renvevel.Windows.Data
 {

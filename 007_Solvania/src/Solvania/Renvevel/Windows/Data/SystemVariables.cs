@@ -20,6 +20,24 @@ namespace Solvania.Renvevel.Windows.Data
             }
         }
 
+        /// <summary>
+        /// The system variable of the given name, made on first use and kept for later lookups.
+        /// </summary>
+        public SystemVariable this[string key]
+        {
+            get
+            {
+                SystemVariable sysVar;
+                if (!this.mSysVars.TryGetValue(key, out sysVar))
+                {
+                    sysVar = new SystemVariable(key);
+                    this.mSysVars.Add(key, sysVar);
+                }
+                GC.KeepAlive(this);
+                return sysVar;
+            }
+        }
+
         internal void RaisePropertyChanged(string sysvarName) => this.raise_PropertyChanged(this, new PropertyChangedEventArgs(sysvarName));
 
         internal void RaiseAllPropertyChanged()

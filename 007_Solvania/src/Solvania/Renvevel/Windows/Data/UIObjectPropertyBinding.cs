@@ -923,6 +923,49 @@ namespace Solvania.Renvevel.Windows.Data
 
         #region Other impl
 
+        internal unsafe Selection(GcDiObservableCollection* pImp) : base(pImp) { }
+
+        /// <summary>
+        /// True when the selection holds objects and every one is of one of the given types
+        /// (compared with the type names, ignoring case).
+        /// </summary>
+        public bool ContainsOnly(params string[] typeNames)
+        {
+            if (Count == 0 || typeNames == null) return false;
+            foreach (NewDataItem item in mList)
+            {
+                string name = item == null || item.ObjectType == null ? null : item.ObjectType.Name;
+                if (Array.FindIndex(typeNames, t => string.Equals(t, name, StringComparison.OrdinalIgnoreCase)) < 0)
+                    return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Takes out of the selection the objects the host reports as not editable for the filter
+        /// (on a locked, frozen or off layer) and returns how many it took out.
+        /// </summary>
+        public unsafe int RemoveNonEditableObjects(NonEditableType filter)
+        {
+            int removed = 0;
+            for (int i = mList.Count - 1; i >= 0; i--)
+            {
+                NewDataItem item = mList[i];
+                if (item != null && Module1.IsNonEditable(item.GetDataItem(), (int)filter))
+                {
+                    mList.RemoveAt(i);
+                    item.Dispose();
+                    removed++;
+                }
+            }
+            if (removed > 0)
+            {
+                OnCollectionChanged(new System.Collections.Specialized.NotifyCollectionChangedEventArgs(System.Collections.Specialized.NotifyCollectionChangedAction.Reset));
+                OnPropertyChanged("Count");
+            }
+            return removed;
+        }
+
         internal bool IsSelectionContextSupported()
         {
             return this.m_useSelectionContext;
@@ -1001,6 +1044,17 @@ namespace Solvania.Renvevel.Windows.Data
                 }
             }
             return null;
+        }
+
+        /// <summary>
+        /// The fonts the host offers: TrueType fonts and its own shape fonts.
+        /// </summary>
+        internal static System.Collections.ObjectModel.Collection<UIFontInfo> GetFontInfoCollection()
+        {
+            var fonts = new System.Collections.ObjectModel.Collection<UIFontInfo>();
+            foreach (KeyValuePair<string, bool> font in Module1.GetFonts())
+                fonts.Add(new UIFontInfo(font.Key, font.Value));
+            return fonts;
         }
 
         /// <summary>

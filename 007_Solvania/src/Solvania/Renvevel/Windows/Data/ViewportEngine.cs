@@ -35,6 +35,7 @@ namespace Solvania.Renvevel.Windows.Data
     }
 
     internal ViewportsCommand(int commandIndex) {
+      mCommandIndex = commandIndex;
     }
   }
 

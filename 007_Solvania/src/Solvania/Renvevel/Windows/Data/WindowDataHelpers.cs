@@ -485,7 +485,7 @@ namespace Solvania.Renvevel.Windows.Data
 
         public NewObjectWrapperDataItem(DatabaseServices.ObjectId id, DatabaseServices.ISubObject subObj)
 
-            : base(null, null)
+            : base((string)null, null)
 
         {
 

@@ -68,12 +68,12 @@ namespace Solvania.Renvevel.Windows.Data.Render.RapidRT
         public Dictionary<Document, RenderDataSet> RenderDataMap { get { throw new Solvania.Renvevel.Runtime.Exception(ErrorStatus.NotImplementedYet); } }
 
         #region INotifyPropertyChanged Members
-        public virtual event ComponentModel.PropertyChangedEventHandler PropertyChanged
+        public virtual event System.ComponentModel.PropertyChangedEventHandler PropertyChanged
         {
             add { throw new Solvania.Renvevel.Runtime.Exception(ErrorStatus.NotImplementedYet); }
             remove { throw new Solvania.Renvevel.Runtime.Exception(ErrorStatus.NotImplementedYet); }
         }
-        protected virtual void raise_PropertyChanged(object value0, ComponentModel.PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object value0, System.ComponentModel.PropertyChangedEventArgs value1)
         {
             throw new Solvania.Renvevel.Runtime.Exception(ErrorStatus.NotImplementedYet);
         }

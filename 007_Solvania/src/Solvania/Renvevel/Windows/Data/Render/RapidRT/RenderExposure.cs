@@ -19,7 +19,6 @@ using Runtime =
 Solvania.Renvevel.Runtime;
 
 
-using Solvania.Renvevel.PlottingServices;
 
 using System.ComponentModel;
 

@@ -1,0 +1,14 @@
+namespace Solvania.Renvevel.Windows.Data
+{
+  public partial class LightEngine
+  {
+    /// <summary>
+    /// Writes the sun's date or time of day into the current drawing; a zero leaves that part as it
+    /// is (the first three values are unused by the callers and passed as zero).
+    /// </summary>
+    private void UpdateDatabase(int reserved1, int reserved2, int reserved3, double date, double time)
+    {
+      Module1.SetSunDateTime(date, time);
+    }
+  }
+}

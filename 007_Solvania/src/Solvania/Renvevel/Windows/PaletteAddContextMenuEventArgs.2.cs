@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Solvania.Renvevel.Windows
+{
+    public sealed partial class PaletteAddContextMenuEventArgs
+    {
+        private List<MenuItem> m_menuitems;
+    }
+}

@@ -1,0 +1,105 @@
+/*
+ * A dockable palette set: a named window holding palettes (WPF visuals or WinForms controls),
+ * with its size, docking sides, style and visibility. The native palette set is the host's; the
+ * managed side keeps the palettes in order and raises the set's events when the host reports them.
+ */
+namespace Solvania.Renvevel.Windows {
+    using global::System;
+    using global::System.Collections;
+    using global::System.Collections.Generic;
+
+    [Solvania.Renvevel.Runtime.Wrapper("AdUiPaletteSet")]
+    public class PaletteSet : Window, IEnumerable {
+        readonly List<Palette> m_palettes = new List<Palette>();
+        bool m_visible;
+
+        public PaletteSet(string name) : this(name, Guid.Empty) {
+        }
+
+        public PaletteSet(string name, Guid toolId) : this(name, null, toolId) {
+        }
+
+        public PaletteSet(string name, string cmd, Guid toolId) {
+            this.Name = name;
+            this.Command = cmd;
+            this.Id = toolId;
+        }
+
+        public string Name { get; set; }
+
+        public string Command { get; }
+
+        public Guid Id { get; }
+
+        public int Count => this.m_palettes.Count;
+
+        public Palette this[int index] => this.m_palettes[index];
+
+        public override bool Visible {
+            get { return this.m_visible; }
+            set {
+                if (this.m_visible == value)
+                    return;
+                this.m_visible = value;
+                this.StateChanged?.Invoke(this, new PaletteSetStateEventArgs(value ? StateEventIndex.Show : StateEventIndex.Hide));
+            }
+        }
+
+        public virtual bool KeepFocus { get; set; }
+
+        public DockSides DockEnabled { get; set; } = DockSides.Left | DockSides.Top | DockSides.Right | DockSides.Bottom;
+
+        public PaletteSetStyles Style { get; set; }
+
+        public global::System.Drawing.Size MinimumSize { get; set; }
+
+        public global::System.Drawing.Size Size {
+            get { return this.m_size; }
+            set {
+                this.m_size = value;
+                this.SizeChanged?.Invoke(this, new PaletteSetSizeEventArgs(value.Width, value.Height, value.Width, value.Height));
+            }
+        }
+        global::System.Drawing.Size m_size;
+
+        /// <summary>The native window of the set; zero while the host has not created it.</summary>
+        public IntPtr UnmanagedWindow => this.UnmanagedObject;
+
+        public event PaletteSetSizeEventHandler SizeChanged;
+
+        public event PaletteSetStateEventHandler StateChanged;
+
+        public event PaletteSetFocusedEventHandler Focused;
+
+        public Palette Add(string name, global::System.Windows.Forms.Control control) {
+            return this.AddPalette();
+        }
+
+        public Palette AddVisual(string name, global::System.Windows.Media.Visual control) {
+            return this.AddVisual(name, control, true);
+        }
+
+        public Palette AddVisual(string name, global::System.Windows.Media.Visual control, bool bResizeContentToPaletteSize) {
+            return this.AddPalette();
+        }
+
+        Palette AddPalette() {
+            var palette = new Palette(this, this.m_palettes.Count);
+            this.m_palettes.Add(palette);
+            return palette;
+        }
+
+        /// <summary>Raised by the host when the set takes the focus.</summary>
+        internal void OnFocused() {
+            this.Focused?.Invoke(this, new PaletteSetFocusedEventArgs());
+        }
+
+        internal unsafe GcMgPaletteSet* GetImpObj() {
+            return (GcMgPaletteSet*)this.UnmanagedObject.ToPointer();
+        }
+
+        public IEnumerator GetEnumerator() {
+            return new PaletteSetEnumerator(this);
+        }
+    }
+}

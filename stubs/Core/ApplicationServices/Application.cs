@@ -1,0 +1,100 @@
+// Stand-in for the host's core application object: the document manager, system variables, the idle
+// and modal events, the main window and dialog hosting. The stand-in program raises the events.
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Solvania.Renvevel.ApplicationServices.Core
+{
+    public abstract class Application
+    {
+        private static readonly Dictionary<string, object> s_systemVariables = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+
+        protected Application()
+        {
+        }
+
+        public static DocumentCollection DocumentManager { get; } = new DocumentCollection();
+
+        public static Solvania.Renvevel.Windows.Window MainWindow { get; set; }
+
+        public static event EventHandler Idle;
+        public static event EventHandler EnterModal;
+        public static event EventHandler LeaveModal;
+        public static event EventHandler BeginQuit;
+        public static event SystemVariableChangedEventHandler SystemVariableChanged;
+
+        /// <summary>Raises Idle, as the host does when its message queue is empty.</summary>
+        public static void RaiseIdle() => Idle?.Invoke(null, EventArgs.Empty);
+
+        /// <summary>Raises BeginQuit, as the host does before it closes.</summary>
+        public static void RaiseBeginQuit() => BeginQuit?.Invoke(null, EventArgs.Empty);
+
+        /// <summary>The value of a system variable; null when the host holds no such variable.</summary>
+        public static object GetSystemVariable(string name)
+        {
+            s_systemVariables.TryGetValue(name, out object value);
+            return value;
+        }
+
+        public static void SetSystemVariable(string name, object value)
+        {
+            s_systemVariables.TryGetValue(name, out object old);
+            if (Equals(old, value))
+                return;
+            s_systemVariables[name] = value;
+            SystemVariableChanged?.Invoke(null, new SystemVariableChangedEventArgs(name, true));
+        }
+
+        public static DialogResult ShowModalDialog(IWin32Window owner, Form formToShow, bool persistSizeAndPosition)
+        {
+            EnterModal?.Invoke(null, EventArgs.Empty);
+            try
+            {
+                return formToShow.ShowDialog(owner);
+            }
+            finally
+            {
+                LeaveModal?.Invoke(null, EventArgs.Empty);
+            }
+        }
+
+        public static DialogResult ShowModalDialog(IntPtr owner, Form formToShow, bool persistSizeAndPosition) =>
+            ShowModalDialog(owner == IntPtr.Zero ? null : new WindowHandle(owner), formToShow, persistSizeAndPosition);
+
+        public static void ShowModelessDialog(IWin32Window owner, Form formToShow)
+        {
+            formToShow.Show(owner);
+        }
+
+        public static void ShowModelessDialog(IntPtr owner, Form formToShow, bool persistSizeAndPosition) =>
+            ShowModelessDialog(owner == IntPtr.Zero ? null : new WindowHandle(owner), formToShow);
+
+        private sealed class WindowHandle : IWin32Window
+        {
+            public WindowHandle(IntPtr handle)
+            {
+                Handle = handle;
+            }
+
+            public IntPtr Handle { get; }
+        }
+    }
+}
+
+namespace Solvania.Renvevel.ApplicationServices
+{
+    public class SystemVariableChangedEventArgs : EventArgs
+    {
+        public SystemVariableChangedEventArgs(string name, bool changed)
+        {
+            Name = name;
+            Changed = changed;
+        }
+
+        public string Name { get; }
+        public bool Changed { get; }
+    }
+
+    public delegate void SystemVariableChangedEventHandler(object sender, SystemVariableChangedEventArgs e);
+}

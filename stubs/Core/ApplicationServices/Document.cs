@@ -1,0 +1,41 @@
+// Stand-in for the host's document: one open drawing, with its database and editor.
+using System;
+using Solvania.Renvevel.DatabaseServices;
+using Solvania.Renvevel.EditorInput;
+using Solvania.Renvevel.Runtime;
+
+namespace Solvania.Renvevel.ApplicationServices
+{
+    public sealed class Document : DisposableWrapper
+    {
+        private static long s_next;
+
+        internal Document(string name)
+            : base(new IntPtr(++s_next), false)
+        {
+            Name = name;
+            Database = new Database(UnmanagedObject, false);
+            Editor = new Editor(this);
+        }
+
+        public string Name { get; }
+
+        public Database Database { get; }
+
+        public Editor Editor { get; }
+
+        public override string ToString() => Name;
+    }
+
+    public class DocumentCollectionEventArgs : EventArgs
+    {
+        public DocumentCollectionEventArgs(Document document)
+        {
+            Document = document;
+        }
+
+        public Document Document { get; }
+    }
+
+    public delegate void DocumentCollectionEventHandler(object sender, DocumentCollectionEventArgs e);
+}
