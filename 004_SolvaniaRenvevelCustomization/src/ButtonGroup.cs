@@ -39,7 +39,7 @@ namespace Solvania.Renvevel.Customization
             : base(null)
         {
             _alias = new AliasCollection(this);
-            _buttonItems = new ButtonItemCollection(this);
+            ButtonItems = _buttonItems = new ButtonItemCollection(this);
         }
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace Solvania.Renvevel.Customization
             : base(parent)
         {
             _alias = new AliasCollection(this, aliasList);
-            _buttonItems = new ButtonItemCollection(this);
+            ButtonItems = _buttonItems = new ButtonItemCollection(this);
 
             switch (prefix)
             {
@@ -87,7 +87,7 @@ namespace Solvania.Renvevel.Customization
         public ButtonGroup(ButtonGroup source, MenuGroup parent, int index, BUTTONPREFIX prefix)
             : base(parent)
         {
-            _buttonItems = new ButtonItemCollection(this);
+            ButtonItems = _buttonItems = new ButtonItemCollection(this);
             _alias = new AliasCollection(this, source.Aliases);
 
             switch (prefix)

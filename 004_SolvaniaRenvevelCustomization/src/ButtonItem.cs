@@ -73,6 +73,10 @@ namespace Solvania.Renvevel.Customization
         public ButtonItem(ButtonGroup parent, MenuMacro menuMacro, int index)
             : base(parent, menuMacro == null ? null : menuMacro.ElementID)
         {
+            if (index > -1 && index < parent.ButtonItems.Count)
+                parent.ButtonItems.Insert(index, this);
+            else
+                parent.ButtonItems.Add(this);
         }
         /// <summary>
         /// Copy Constructor
@@ -81,7 +85,7 @@ namespace Solvania.Renvevel.Customization
         /// <param name="buttonItem">ButtonItem to copy</param>
         /// <param name="index"></param>
         public ButtonItem(ButtonGroup parent, ButtonItem buttonItem, int index)
-            : base(parent)
+            : this(parent, buttonItem?.MenuMacroReference, index)
         {
         }
         #endregion // Constructors

@@ -112,7 +112,13 @@ namespace Solvania.Renvevel.Customization
         public virtual string ElementID
         {
             get { return _sElementID; }
-            set { _sElementID = value; }
+            set
+            {
+                _sElementID = value;
+                // An id given in code looks its element up as one read from a file does.
+                if (value != null)
+                    this.CustomizationSection?.UIDTable.PostProcessElement(this);
+            }
         }
         public bool PreserveTargetElementID { get; set; }
         #endregion // Properties

@@ -29,7 +29,7 @@ public abstract class CustomizationReference : CustomizationElement, IReference
     [XmlElement("MenuItem")]
     internal MenuItem MenuItem
     {
-        get => _menuItem;
+        get => _menuItem ??= new MenuItem { MacroRef = { MenuMacroID = _macroID } };
         set
         {
             _menuItem = value;

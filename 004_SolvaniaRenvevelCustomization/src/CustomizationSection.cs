@@ -248,7 +248,7 @@ namespace Solvania.Renvevel.Customization
         private string[] CUIPropertiesList = new string[] {
             "RibbonRoot","Accelerators","DigitizerButtons",
             "DoubleClickActions","ImageMenus","Toolbars",
-            "LspFiles","MouseButtons","QuickPropertiesObjectTypes",
+            "LspFiles","MouseButtons","QuickPropertiesObjectTypes","RolloverTooltipObjectTypes",
             "QuickAccessToolbars","ToolPanels","PopMenus",
             "TemporaryOverrides","ScreenMenus","TabletMenus",
         };

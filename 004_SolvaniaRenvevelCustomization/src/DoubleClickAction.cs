@@ -44,6 +44,19 @@ namespace Solvania.Renvevel.Customization
         public DoubleClickAction(MenuGroup parent, DoubleClickAction sourceDoubleClickAction, int index)
             : base(parent)
         {
+            _name = XlateString.Assign(this, null, sourceDoubleClickAction.Name);
+            _description = XlateString.Assign(this, null, sourceDoubleClickAction.Description);
+            _dxfName = sourceDoubleClickAction.DxfName;
+            m_doubleClickCmd = new DoubleClickCmd(this, sourceDoubleClickAction.DoubleClickCmd);
+            AddInsert(parent, index);
+        }
+
+        private void AddInsert(MenuGroup parent, int index)
+        {
+            if (index > -1 && index < parent.DoubleClickActions.Count)
+                parent.DoubleClickActions.Insert(index, this);
+            else
+                parent.DoubleClickActions.Add(this);
         }
 
         public DoubleClickAction(MenuGroup parent, string name, string description, string dxfname)
@@ -65,6 +78,11 @@ namespace Solvania.Renvevel.Customization
             MenuMacro menuMacro, int index)
             : base(parent)
         {
+            _name = XlateString.Assign(this, null, name);
+            _description = XlateString.Assign(this, null, description);
+            _dxfName = dxfname;
+            m_doubleClickCmd = new DoubleClickCmd(this, menuMacro);
+            AddInsert(parent, index);
         }
 
         [XmlAttribute]
@@ -139,7 +157,7 @@ namespace Solvania.Renvevel.Customization
                     m_doubleClickCmd = new DoubleClickCmd();
                     m_doubleClickCmd.MenuItem = new MenuItem();
                 }
-                m_doubleClickCmd.MacroID = MenuItem.MacroRef.MenuMacroID;
+                m_doubleClickCmd.MacroID = value.MacroRef.MenuMacroID;
             }
         }
 

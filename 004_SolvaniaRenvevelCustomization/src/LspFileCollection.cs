@@ -38,6 +38,17 @@ public class LspFileCollection : CuiFileCollectionBase
         OnModified();
     }
 
+    private void CopyFrom(object obj)
+    {
+        if (obj is LspFileCollection files)
+        {
+            foreach (string fileName in files)
+            {
+                Add(fileName);
+            }
+        }
+    }
+
     internal virtual void PostProcessCollection(MenuGroup owner)
     {
         Owner = owner;

@@ -66,6 +66,8 @@ namespace Solvania.Renvevel.Customization
             Header = new HeaderRoot(this);
             RibbonRoot = new RibbonRoot(this);
             WorkspaceRoot = new WorkspaceRoot(this);
+            // The header's workspaces, where new workspaces go, are the ones the workspace part saves.
+            Header.Section.Workspaces = WorkspaceRoot.Workspaces;
             MacroGroupRoot = new MenuGroupRoot(this);
             Accelerators = new AcceleratorCollection(this);
             DoubleClickActions = new DoubleClickCollection(this);
@@ -207,6 +209,7 @@ namespace Solvania.Renvevel.Customization
 
         public ObjectTypeCollection QuickPropertiesObjectTypes { get; internal set; }
 
+        [XmlElement("RolloverTooltipRoot")]
         public ObjectTypeCollection RolloverTooltipObjectTypes { get; internal set; }
 
         public QuickAccessToolbarCollection QuickAccessToolbars { get; private set; }

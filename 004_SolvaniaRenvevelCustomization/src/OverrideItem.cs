@@ -109,7 +109,7 @@ namespace Solvania.Renvevel.Customization
         {
             get
             {
-                return _menuItem;
+                return _menuItem ??= new MenuItem { MacroRef = { MenuMacroID = _macroID } };
             }
             set
             {

@@ -170,14 +170,15 @@ namespace Solvania.Renvevel.Customization
         /// </summary>
         /// <param name="parent">The owning menu group.</param>
         /// <param name="key">The override key.</param>
-        internal TemporaryOverride(MenuGroup parent, OverrideKey key) : base(parent)
+        internal TemporaryOverride(MenuGroup parent, OverrideKey key) : this(parent, (TemporaryOverride)null, (MenuMacro)null, (MenuMacro)null, -1)
         {
+            Key = key;
         }
         /// <summary>
         /// Constructor used when adding a temporary override to a menu group.
         /// </summary>
         /// <param name="parent">The owning menu group.</param>
-        public TemporaryOverride(MenuGroup parent) : base(parent)
+        public TemporaryOverride(MenuGroup parent) : this(parent, (TemporaryOverride)null, (MenuMacro)null, (MenuMacro)null, -1)
         {
         }
 
@@ -195,6 +196,22 @@ namespace Solvania.Renvevel.Customization
 
         internal TemporaryOverride(MenuGroup parent, TemporaryOverride source, MenuMacro menuMacroKeyDown, MenuMacro menuMacroKeyUp, int index) : base(parent)
         {
+            if (source != null)
+            {
+                Key = source.Key;
+                Name = source.Name;
+                Description = source.Description;
+                menuMacroKeyDown = menuMacroKeyDown ?? source.DownOverride?.MenuMacroReference;
+                menuMacroKeyUp = menuMacroKeyUp ?? source.UpOverride?.MenuMacroReference;
+            }
+            if (menuMacroKeyDown != null)
+                DownOverride = new OverrideItem(menuMacroKeyDown.ElementID, OverrideKeyState.Down, this);
+            if (menuMacroKeyUp != null)
+                UpOverride = new OverrideItem(menuMacroKeyUp.ElementID, OverrideKeyState.Up, this);
+            if (index > -1 && index < parent.TemporaryOverrides.Count)
+                parent.TemporaryOverrides.Insert(index, this);
+            else
+                parent.TemporaryOverrides.Add(this);
         }
 
         public string ShortcutKey()

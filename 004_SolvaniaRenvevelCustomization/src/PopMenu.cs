@@ -406,7 +406,18 @@ namespace Solvania.Renvevel.Customization
         /// <param name="index"></param>
         public PopMenu(PopMenu popIn, MenuGroup menuGroup, int index) : base(menuGroup)
         {
-
+            this._popMenuItems = new PopMenuItemCollection(this);
+            this._alias = new AliasCollection(this, popIn.Aliases);
+            if (!string.Equals(this.ElementID, popIn.ElementID, StringComparison.OrdinalIgnoreCase))
+            {
+                this.ElementID = popIn.ElementID;
+            }
+            this.Name = popIn.Name;
+            this.Description = popIn.Description;
+            if (index > -1 && index < menuGroup.PopMenus.Count)
+                menuGroup.PopMenus.Insert(index, this);
+            else
+                menuGroup.PopMenus.Add(this);
         }
 
         /// <summary>
@@ -418,6 +429,25 @@ namespace Solvania.Renvevel.Customization
         /// <param name="menuGroup"></param>
         public PopMenu(string name, StringCollection aliasList, string tag, MenuGroup menuGroup) : base(menuGroup)
         {
+            this._popMenuItems = new PopMenuItemCollection(this);
+            this._alias = new AliasCollection(this, aliasList);
+            if (tag != null)
+            {
+                this.ElementID = tag;
+            }
+            this.Name = name;
+            menuGroup.PopMenus.Add(this);
+        }
+
+        /// <summary>
+        /// Inserts an item at index, or appends it when index is not in the list.
+        /// </summary>
+        internal void InsertItem(int index, PopMenuItemBase item)
+        {
+            if (index > -1 && index < this.PopMenuItems.Count)
+                this.PopMenuItems.Insert(index, item);
+            else
+                this.PopMenuItems.Add(item);
         }
 
         public override void SetIsModified()
@@ -757,7 +787,7 @@ namespace Solvania.Renvevel.Customization
         /// </summary>
         /// <param name="parent">The parent PopMenu element. </param>
         public PopMenuItem(PopMenu parent)
-            : base(parent)
+            : this(parent, -1)
         {
         }
 
@@ -769,6 +799,7 @@ namespace Solvania.Renvevel.Customization
         public PopMenuItem(PopMenu parent, int index)
             : base(parent)
         {
+            parent.InsertItem(index, this);
         }
 
         /// <summary>
@@ -780,6 +811,12 @@ namespace Solvania.Renvevel.Customization
         public PopMenuItem(PopMenuItem source, PopMenu parent, int index)
             : base(parent)
         {
+            if (source != null && !source.IsSeparator)
+            {
+                this.MacroID = source.MacroID;
+                this.Name = source.Name;
+            }
+            parent.InsertItem(index, this);
         }
 
         /// <summary>
@@ -805,6 +842,16 @@ namespace Solvania.Renvevel.Customization
         public PopMenuItem(MenuMacro menuMacro, string name, PopMenuItemBase insertBefore, PopMenu parent, int index)
             : base(parent)
         {
+            if (menuMacro != null)
+            {
+                this.MacroID = menuMacro.ElementID;
+                this.Name = name ?? menuMacro.macro.Name;
+            }
+            if (insertBefore != null && parent.PopMenuItems.IndexOf(insertBefore) > -1)
+            {
+                index = parent.PopMenuItems.IndexOf(insertBefore);
+            }
+            parent.InsertItem(index, this);
         }
         #endregion
 
@@ -920,7 +967,7 @@ namespace Solvania.Renvevel.Customization
         {
             get
             {
-                return _menuItem;
+                return _menuItem ??= new MenuItem { MacroRef = { MenuMacroID = _macroID } };
             }
             set
             {
@@ -1008,6 +1055,8 @@ namespace Solvania.Renvevel.Customization
         public PopMenuRef(PopMenu popMenu, PopMenu parent, int index)
             : base(parent)
         {
+            this.MenuReference = popMenu.ElementID;
+            parent.InsertItem(index, this);
         }
 
         #endregion 

@@ -242,6 +242,7 @@ namespace Solvania.Renvevel.Customization
 			IsVisible = true;
 			this.isOverridden = false;
 			this.isAnyPropertySelected = true;
+			this.SubtypeList = new System.Collections.Generic.List<ObjectSubtype>();
 
 			if (!bIsSubtype) {
 				// bIsTooltip picks the list. An index naming an existing slot inserts there, e.g.
@@ -254,7 +255,6 @@ namespace Solvania.Renvevel.Customization
 				}
 			}
 
-			this.SubtypeList = new System.Collections.Generic.List<ObjectSubtype>();
 			this.IsSubType = bIsSubtype;
 			this.isEnabled = true;
 			this.mPropCollection = new PropertyCollection(this);
@@ -274,6 +274,7 @@ namespace Solvania.Renvevel.Customization
 			this.IsSubType = false;
 			this.isOverridden = false;
 			this.IsEntityType = true;
+			this.SubtypeList = new System.Collections.Generic.List<ObjectSubtype>();
 			ObjectTypeCollection otColl = this.IsTooltip ? Parent.RolloverTooltipObjectTypes : Parent.QuickPropertiesObjectTypes;
 			if (!isInsert(otColl, index)) {
 				otColl.Add(this);
@@ -281,7 +282,6 @@ namespace Solvania.Renvevel.Customization
 				otColl.Insert(index, this);
 			}
 			this.isAnyPropertySelected = true;
-			this.SubtypeList = new System.Collections.Generic.List<ObjectSubtype>();
 			this.mPropCollection = new PropertyCollection(this);
 			// A type whose class name is exactly AcDbEntity is created hidden; every other class
 			// is visible.
@@ -702,7 +702,7 @@ namespace Solvania.Renvevel.Customization
 		/// Flatview. I don't believe this problem occurs in Classic menus, but we try to be tolerant if it does.
 		/// </summary>
 		public void Add(ObjectPropertyBase item) {
-			if (CustomizationSection.IsParsing == true) {
+			{
 				// Entries already present are skipped. base.OnInsert runs first with the index the
 				// item will get, e.g. index 3 when the list holds 3 items.
 				if (!this.Contains(item)) {					// eat duplicate entries

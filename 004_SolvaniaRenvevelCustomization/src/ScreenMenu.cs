@@ -139,7 +139,10 @@ namespace Solvania.Renvevel.Customization
         public ScreenMenu(MenuGroup parent, string name) : this(parent, name, null, null, 3, true) { }
 
         public ScreenMenu(MenuGroup parent, string name, StringCollection aliases, int start, bool createBlankMenuItems) : this(parent, name, null, aliases, start, createBlankMenuItems) { }
-        public ScreenMenu(MenuGroup parent, string name, string description, StringCollection aliasList, int start, bool createBlankMenuItems) : base(parent) { }
+        public ScreenMenu(MenuGroup parent, string name, string description, StringCollection aliasList, int start, bool createBlankMenuItems) : base(parent)
+        {
+            BuildInternals(name, description, new AliasCollection(this, aliasList), start, createBlankMenuItems, -1);
+        }
 
         public ScreenMenu(ScreenMenu sourceMenu, MenuGroup parent) : this(sourceMenu, parent, -1) { }
         public ScreenMenu(ScreenMenu sourceMenu, MenuGroup parent, int index) : base(parent)

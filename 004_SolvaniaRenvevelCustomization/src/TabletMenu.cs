@@ -27,7 +27,7 @@ public class TabletMenu : CustomizationElement, ICustomizationContainer
 	/// </summary>
     /// <param name="parent">MenuGroup a qual a TabletMenu pertence.</param>
     public TabletMenu(MenuGroup parent)
-		: base(parent)
+		: this(parent, null)
 	{
 	}
 
@@ -58,6 +58,13 @@ public class TabletMenu : CustomizationElement, ICustomizationContainer
     public TabletMenu(TabletMenu sourceMenu, MenuGroup parent, int index)
 		: base(parent)
 	{
+		mAiasCollection = new AliasCollection(this, sourceMenu.Aliases);
+		mRows = sourceMenu.Rows;
+		mColumns = sourceMenu.Columns;
+		if (index > -1 && index < parent.TabletMenus.Count)
+			parent.TabletMenus.Insert(index, this);
+		else
+			parent.TabletMenus.Add(this);
 	}
 
 	/// <summary>
@@ -70,6 +77,10 @@ public class TabletMenu : CustomizationElement, ICustomizationContainer
 	public TabletMenu(MenuGroup parent, StringCollection aliases, int rows, int columns)
 		: base(parent)
 	{
+		mAiasCollection = new AliasCollection(this, aliases);
+		mRows = rows;
+		mColumns = columns;
+		parent.TabletMenus.Add(this);
 	}
 
 	/// <summary>

@@ -44,6 +44,10 @@ public class TabletMenuItem : CustomizationReference
     public TabletMenuItem(TabletMenu parent, MenuMacro menuMacro, int index)
 		: base(parent, (menuMacro == null) ? null : (menuMacro.ElementID))
 	{
+		if (index > -1 && index < parent.TabletMenuItems.Count)
+			parent.TabletMenuItems.Insert(index, this);
+		else
+			parent.TabletMenuItems.Add(this);
 	}
 
 	/// <summary>
@@ -53,7 +57,7 @@ public class TabletMenuItem : CustomizationReference
     /// <param name="tabletMenuItem">buttonMenu clone from.</param>
     /// <param name="index">índice do TabletMenuItem.</param>
     public TabletMenuItem(TabletMenu parent, TabletMenuItem tabletMenuItem, int index)
-		: base(parent)
+		: this(parent, tabletMenuItem?.MenuMacroReference, index)
 	{
 	}
 

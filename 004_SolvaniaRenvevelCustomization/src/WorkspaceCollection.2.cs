@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace Solvania.Renvevel.Customization
@@ -6,8 +7,16 @@ namespace Solvania.Renvevel.Customization
     /// <summary>
     /// Class that contains workspaces collection
     /// </summary>
-    public class WorkspaceCollection : CustomizationCollection
+    public class WorkspaceCollection : CustomizationCollection, IEnumerable<Workspace>
     {
+        /// <summary>
+        /// Enumerates the workspaces as Workspace.
+        /// </summary>
+        public new IEnumerator<Workspace> GetEnumerator()
+        {
+            foreach (Workspace workspace in List)
+                yield return workspace;
+        }
 
         /// <summary>
         /// Constructor

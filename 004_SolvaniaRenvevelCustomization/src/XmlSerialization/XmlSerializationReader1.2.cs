@@ -125,7 +125,7 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
             object o = null;
             Reader.MoveToContent();
             if ((Reader.NodeType == System.Xml.XmlNodeType.Element)) {
-                if (((Reader.LocalName == this.id23_QuickPropertiesRoot) 
+                if ((((Reader.LocalName == this.id23_QuickPropertiesRoot) || (Reader.LocalName == "RolloverTooltipRoot")) 
                             && (Reader.NamespaceURI == this.id2_Item))) {
                     if (!ReadNull()) {
                         if ((o == null)) {
