@@ -63,7 +63,7 @@ namespace Solvania.Renvevel.Customization
             int lastIdx = combinedKeys.Length - 1;
 
             //The last part in the combined key is entered key, rest are modifying key.
-            ModifierKey = Util.GetEnumNameByDescription<AcceleratorKey>(keyString);
+            ModifierKey = Util.GetEnumNameByDescription<AcceleratorKey>(string.Join("_", combinedKeys, 0, lastIdx).Trim());
             string key = combinedKeys[lastIdx].Trim();
             if(1 < key.Length)
                 VirtualCharacter = key;

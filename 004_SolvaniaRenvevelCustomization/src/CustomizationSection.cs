@@ -391,9 +391,11 @@ namespace Solvania.Renvevel.Customization
                 }
             }
 
+            bool created = false;
             if (strFileName != null)
             {
                 strFileName = EnforceFileExtension(strFileName);
+                created = bCreate && !File.Exists(strFileName);
                 if (bCreate)
                 {
                     CreateEmptyFile(strFileName);
@@ -412,6 +414,11 @@ namespace Solvania.Renvevel.Customization
             PostProcess(null);
 
             CUIOriginalFileName = strFileName;
+            if (created)
+            {
+                // The new file holds every part of the new section, its name among them.
+                SaveFormatPackageMenu(true);
+            }
         }
 
 
@@ -459,7 +466,11 @@ namespace Solvania.Renvevel.Customization
             {
                 if (!File.Exists(strFileName))
                 {
-                    using (File.Create(strFileName));
+                    // An empty package, which opens and saves as any other.
+                    using (MenuPackage mp = new MenuPackage())
+                    {
+                        mp.CreateCuixPackage(strFileName);
+                    }
                 }
             }
             catch (Exception ex)
@@ -648,6 +659,14 @@ namespace Solvania.Renvevel.Customization
         }
 
 
+        private static bool HasPartEntries(string strFileName)
+        {
+            using (var zip = System.IO.Compression.ZipFile.OpenRead(strFileName))
+            {
+                return zip.Entries.Any(entry => entry.FullName != "[Content_Types].xml");
+            }
+        }
+
         private string? OpenPackageMenu(string strFileName, string[]? partsToLoad, string[]? itemsToSkip)
         {
             System.IO.Packaging.Package? opcPackage = null;
@@ -655,6 +674,12 @@ namespace Solvania.Renvevel.Customization
             try
             {
                 opcPackage = System.IO.Packaging.Package.Open(strFileName, FileMode.Open, FileAccess.Read, FileShare.Read);
+                // Mono opens a package whose [Content_Types].xml is damaged as one with no parts, where .NET throws.
+                if (!opcPackage.GetParts().Any() && HasPartEntries(strFileName))
+                {
+                    opcPackage.Close();
+                    throw new XmlException("[Content_Types].xml");
+                }
             }
             catch (XmlException)   //损坏的xml版本
             {
@@ -737,7 +762,8 @@ namespace Solvania.Renvevel.Customization
                 }
             }
 
-            foreach (System.IO.Packaging.PackagePart part in zipPackage.GetParts())
+            // Header.cui first: its file version decides how the other parts read their revisions.
+            foreach (System.IO.Packaging.PackagePart part in zipPackage.GetParts().OrderBy(p => p.Uri.OriginalString != "/" + HeaderCui))
             {
                 if (part.Uri.ToString().EndsWith(".cui") == true)
                 {

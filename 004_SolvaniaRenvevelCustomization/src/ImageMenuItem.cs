@@ -44,7 +44,7 @@ public class ImageMenuItem : CustomizationReference
     }
 
     public ImageMenuItem(ImageMenu parent, ImageMenuItem imageMenuItem, int index)
-        : base(parent)
+        : this(parent, imageMenuItem?.MenuMacroReference, imageMenuItem?.Name, imageMenuItem?.SlideName, imageMenuItem?.SlideLibrary, index)
     {
     }
 
@@ -54,13 +54,20 @@ public class ImageMenuItem : CustomizationReference
     }
 
     public ImageMenuItem(ImageMenu parent, MenuMacro menuMacro, string slideName, string slideLibrary, int index)
-        : this(parent, menuMacro, null, slideName, slideLibrary, -1)
+        : this(parent, menuMacro, null, slideName, slideLibrary, index)
     {
     }
 
     public ImageMenuItem(ImageMenu parent, MenuMacro menuMacro, string name, string slideName, string slideLibrary, int index)
         : base(parent, menuMacro == null ? null : menuMacro.ElementID)
     {
+        _name = XlateString.Assign(this, null, name);
+        _slideName = slideName;
+        _slideLibrary = slideLibrary;
+        if (index > -1 && index < parent.ImageMenuItems.Count)
+            parent.ImageMenuItems.Insert(index, this);
+        else
+            parent.ImageMenuItems.Add(this);
     }
 
 

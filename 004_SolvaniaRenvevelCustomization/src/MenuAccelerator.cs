@@ -208,7 +208,12 @@ namespace Solvania.Renvevel.Customization
             get
             {
                 if (accelerator_ == null)
+                {
+                    // The key combination and macro given to the constructor are what the part saves.
                     accelerator_ = new Accelerator(this);
+                    accelerator_.KeyCombo = keyCombo_;
+                    accelerator_.MacroID = MacroID;
+                }
                 return accelerator_;
             }
             set
