@@ -79,10 +79,16 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
 
         /// <summary>Passes over the content of an element that holds attributes only.</summary>
         private void SkipContent(object o) {
+            ReadChildren(o, "", () => false);
+        }
+
+        /// <summary>Reads the child elements of o, each through readChild; false from it is an element it does not know.</summary>
+        private void ReadChildren(object o, string expected, System.Func<bool> readChild) {
             int whileIterations = 0;
             int readerCount = ReaderCount;
             while (Reader.NodeType != XmlNodeType.EndElement && Reader.NodeType != XmlNodeType.None) {
-                UnknownNode(o, "");
+                if (!(Reader.NodeType == XmlNodeType.Element && readChild()))
+                    UnknownNode(o, expected);
                 Reader.MoveToContent();
                 CheckReaderCount(ref whileIterations, ref readerCount);
             }
@@ -176,28 +182,19 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                 else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode(o, ":type");
             }
             if (!ReadContentStart()) return o;
-            int whileIterations = 0;
-            int readerCount = ReaderCount;
-            while (Reader.NodeType != XmlNodeType.EndElement && Reader.NodeType != XmlNodeType.None) {
-                if (Reader.NodeType == XmlNodeType.Element) {
-                    if (ReadRevisions(o, paramsRead)) { }
-                    else if (IsName(id46_Tags)) o.Tags.Add(Reader.ReadElementString());
-                    else if (IsName(id37_Name)) o.SerializedName = Read15_XlateString(false, true);
-                    else if (IsName(id47_Command)) o.Command = Reader.ReadElementString();
-                    else if (IsName(id48_HelpString)) o.SerializedHelpString = Read15_XlateString(false, true);
-                    else if (IsName(id49_SmallImage)) o.SerializedSmallImage = Read28_ImageName(false, true);
-                    else if (IsName(id50_LargeImage)) o.SerializedLargeImage = Read28_ImageName(false, true);
-                    else if (IsName(id51_CLICommand)) o.SerializedCLICommand = Read15_XlateString(false, true);
-                    else if (IsName(id52_ToolTip)) o.ToolTip = Read118_ToolTip(false, true);
-                    else UnknownNode(o, ":Revision, :ModifiedRev, :Tags, :Name, :Command, :HelpString, :SmallImage, :LargeImage, :CLICommand, :ToolTip");
-                }
-                else {
-                    UnknownNode(o, ":Revision, :ModifiedRev, :Tags, :Name, :Command, :HelpString, :SmallImage, :LargeImage, :CLICommand, :ToolTip");
-                }
-                Reader.MoveToContent();
-                CheckReaderCount(ref whileIterations, ref readerCount);
-            }
-            ReadEndElement();
+            ReadChildren(o, ":Revision, :ModifiedRev, :Tags, :Name, :Command, :HelpString, :SmallImage, :LargeImage, :CLICommand, :ToolTip", () => {
+                if (ReadRevisions(o, paramsRead)) { }
+                else if (IsName(id46_Tags)) o.Tags.Add(Reader.ReadElementString());
+                else if (IsName(id37_Name)) o.SerializedName = Read15_XlateString(false, true);
+                else if (IsName(id47_Command)) o.Command = Reader.ReadElementString();
+                else if (IsName(id48_HelpString)) o.SerializedHelpString = Read15_XlateString(false, true);
+                else if (IsName(id49_SmallImage)) o.SerializedSmallImage = Read28_ImageName(false, true);
+                else if (IsName(id50_LargeImage)) o.SerializedLargeImage = Read28_ImageName(false, true);
+                else if (IsName(id51_CLICommand)) o.SerializedCLICommand = Read15_XlateString(false, true);
+                else if (IsName(id52_ToolTip)) o.ToolTip = Read118_ToolTip(false, true);
+                else return false;
+                return true;
+            });
             return o;
         }
 
@@ -213,16 +210,12 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                 else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode(o, ":CommandName, :EnableHelp, :HelpSource, :HelpTopic");
             }
             if (!ReadContentStart()) return o;
-            int whileIterations = 0;
-            int readerCount = ReaderCount;
-            while (Reader.NodeType != XmlNodeType.EndElement && Reader.NodeType != XmlNodeType.None) {
-                if (Reader.NodeType == XmlNodeType.Element && IsName(id57_BasicContent)) o.SerializedBasicContent = Read15_XlateString(false, true);
-                else if (Reader.NodeType == XmlNodeType.Element && IsName(id58_ExtendedContent)) o.ExtendedContent = Read117_ToolTipContent(false, true);
-                else UnknownNode(o, ":BasicContent, :ExtendedContent");
-                Reader.MoveToContent();
-                CheckReaderCount(ref whileIterations, ref readerCount);
-            }
-            ReadEndElement();
+            ReadChildren(o, ":BasicContent, :ExtendedContent", () => {
+                if (IsName(id57_BasicContent)) o.SerializedBasicContent = Read15_XlateString(false, true);
+                else if (IsName(id58_ExtendedContent)) o.ExtendedContent = Read117_ToolTipContent(false, true);
+                else return false;
+                return true;
+            });
             return o;
         }
 
@@ -249,16 +242,12 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                 else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode(o, ":UID");
             }
             if (!ReadContentStart()) return o;
-            int whileIterations = 0;
-            int readerCount = ReaderCount;
-            while (Reader.NodeType != XmlNodeType.EndElement && Reader.NodeType != XmlNodeType.None) {
-                if (Reader.NodeType == XmlNodeType.Element && ReadRevisions(o, paramsRead)) { }
-                else if (Reader.NodeType == XmlNodeType.Element && IsName(id262_Accelerator)) o.Accelerator = Read12_Accelerator(false, true);
-                else UnknownNode(o, ":Revision, :ModifiedRev, :Accelerator");
-                Reader.MoveToContent();
-                CheckReaderCount(ref whileIterations, ref readerCount);
-            }
-            ReadEndElement();
+            ReadChildren(o, ":Revision, :ModifiedRev, :Accelerator", () => {
+                if (ReadRevisions(o, paramsRead)) { }
+                else if (IsName(id262_Accelerator)) o.Accelerator = Read12_Accelerator(false, true);
+                else return false;
+                return true;
+            });
             return o;
         }
 
@@ -283,15 +272,11 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                 else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode(o, ":KeyState");
             }
             if (!ReadContentStart()) return o;
-            int whileIterations = 0;
-            int readerCount = ReaderCount;
-            while (Reader.NodeType != XmlNodeType.EndElement && Reader.NodeType != XmlNodeType.None) {
-                if (Reader.NodeType == XmlNodeType.Element && IsName(id218_MenuItem)) o.MenuItem = Read8_MenuItem(false, true);
-                else UnknownNode(o, ":MenuItem");
-                Reader.MoveToContent();
-                CheckReaderCount(ref whileIterations, ref readerCount);
-            }
-            ReadEndElement();
+            ReadChildren(o, ":MenuItem", () => {
+                if (IsName(id218_MenuItem)) o.MenuItem = Read8_MenuItem(false, true);
+                else return false;
+                return true;
+            });
             return o;
         }
 
@@ -306,28 +291,19 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                 else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode(o, ":UID");
             }
             if (!ReadContentStart()) return o;
-            int whileIterations = 0;
-            int readerCount = ReaderCount;
-            while (Reader.NodeType != XmlNodeType.EndElement && Reader.NodeType != XmlNodeType.None) {
-                if (Reader.NodeType == XmlNodeType.Element) {
-                    if (ReadRevisions(o, paramsRead)) { }
-                    else if (IsName(id257_Key)) o.Key = Read14_OverrideKey(false, true);
-                    else if (IsName(id37_Name)) o.SerializedName = Read15_XlateString(false, true);
-                    else if (IsName(id82_Description)) o.SerializedDescription = Read15_XlateString(false, true);
-                    else if (IsName(id258_OverrideItem)) {
-                        // The writer puts the key-down item first and the key-up item second.
-                        if (overrideItems++ == 0) o.DownOverride = Read16_OverrideItem(false, true);
-                        else o.UpOverride = Read16_OverrideItem(false, true);
-                    }
-                    else UnknownNode(o, ":Revision, :ModifiedRev, :Key, :Name, :Description, :OverrideItem");
+            ReadChildren(o, ":Revision, :ModifiedRev, :Key, :Name, :Description, :OverrideItem", () => {
+                if (ReadRevisions(o, paramsRead)) { }
+                else if (IsName(id257_Key)) o.Key = Read14_OverrideKey(false, true);
+                else if (IsName(id37_Name)) o.SerializedName = Read15_XlateString(false, true);
+                else if (IsName(id82_Description)) o.SerializedDescription = Read15_XlateString(false, true);
+                else if (IsName(id258_OverrideItem)) {
+                    // The writer puts the key-down item first and the key-up item second.
+                    if (overrideItems++ == 0) o.DownOverride = Read16_OverrideItem(false, true);
+                    else o.UpOverride = Read16_OverrideItem(false, true);
                 }
-                else {
-                    UnknownNode(o, ":Revision, :ModifiedRev, :Key, :Name, :Description, :OverrideItem");
-                }
-                Reader.MoveToContent();
-                CheckReaderCount(ref whileIterations, ref readerCount);
-            }
-            ReadEndElement();
+                else return false;
+                return true;
+            });
             return o;
         }
 
@@ -342,16 +318,12 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                 else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode(o, ":BlankLine, :UID");
             }
             if (!ReadContentStart()) return o;
-            int whileIterations = 0;
-            int readerCount = ReaderCount;
-            while (Reader.NodeType != XmlNodeType.EndElement && Reader.NodeType != XmlNodeType.None) {
-                if (Reader.NodeType == XmlNodeType.Element && ReadRevisions(o, paramsRead)) { }
-                else if (Reader.NodeType == XmlNodeType.Element && IsName(id218_MenuItem)) o.MenuItem = Read8_MenuItem(false, true);
-                else UnknownNode(o, ":Revision, :ModifiedRev, :MenuItem");
-                Reader.MoveToContent();
-                CheckReaderCount(ref whileIterations, ref readerCount);
-            }
-            ReadEndElement();
+            ReadChildren(o, ":Revision, :ModifiedRev, :MenuItem", () => {
+                if (ReadRevisions(o, paramsRead)) { }
+                else if (IsName(id218_MenuItem)) o.MenuItem = Read8_MenuItem(false, true);
+                else return false;
+                return true;
+            });
             return o;
         }
 
@@ -365,25 +337,16 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                 else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode(o, ":UID");
             }
             if (!ReadContentStart()) return o;
-            int whileIterations = 0;
-            int readerCount = ReaderCount;
-            while (Reader.NodeType != XmlNodeType.EndElement && Reader.NodeType != XmlNodeType.None) {
-                if (Reader.NodeType == XmlNodeType.Element) {
-                    if (ReadRevisions(o, paramsRead)) { }
-                    else if (IsName(id155_Alias)) o.Aliases.Add(Reader.ReadElementString());
-                    else if (IsName(id256_ButtonItem)) {
-                        if (o.ButtonItems == null) o.ButtonItems = new ButtonItemCollection(o);
-                        o.ButtonItems.Add(Read18_ButtonItem(false, true));
-                    }
-                    else UnknownNode(o, ":Revision, :ModifiedRev, :Alias, :ButtonItem");
+            ReadChildren(o, ":Revision, :ModifiedRev, :Alias, :ButtonItem", () => {
+                if (ReadRevisions(o, paramsRead)) { }
+                else if (IsName(id155_Alias)) o.Aliases.Add(Reader.ReadElementString());
+                else if (IsName(id256_ButtonItem)) {
+                    if (o.ButtonItems == null) o.ButtonItems = new ButtonItemCollection(o);
+                    o.ButtonItems.Add(Read18_ButtonItem(false, true));
                 }
-                else {
-                    UnknownNode(o, ":Revision, :ModifiedRev, :Alias, :ButtonItem");
-                }
-                Reader.MoveToContent();
-                CheckReaderCount(ref whileIterations, ref readerCount);
-            }
-            ReadEndElement();
+                else return false;
+                return true;
+            });
             return o;
         }
 
@@ -400,17 +363,13 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                 else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode(o, ":IsSeparator, :hasDiesel, :UID, :Loader");
             }
             if (!ReadContentStart()) return o;
-            int whileIterations = 0;
-            int readerCount = ReaderCount;
-            while (Reader.NodeType != XmlNodeType.EndElement && Reader.NodeType != XmlNodeType.None) {
-                if (Reader.NodeType == XmlNodeType.Element && ReadRevisions(o, paramsRead)) { }
-                else if (Reader.NodeType == XmlNodeType.Element && IsName(id254_NameRef)) o.SerializedNameRef = Read21_XlateStringRef(false, true);
-                else if (Reader.NodeType == XmlNodeType.Element && IsName(id218_MenuItem)) o.MenuItem = Read8_MenuItem(false, true);
-                else UnknownNode(o, ":Revision, :ModifiedRev, :NameRef, :MenuItem");
-                Reader.MoveToContent();
-                CheckReaderCount(ref whileIterations, ref readerCount);
-            }
-            ReadEndElement();
+            ReadChildren(o, ":Revision, :ModifiedRev, :NameRef, :MenuItem", () => {
+                if (ReadRevisions(o, paramsRead)) { }
+                else if (IsName(id254_NameRef)) o.SerializedNameRef = Read21_XlateStringRef(false, true);
+                else if (IsName(id218_MenuItem)) o.MenuItem = Read8_MenuItem(false, true);
+                else return false;
+                return true;
+            });
             return o;
         }
 
@@ -425,15 +384,9 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                 else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode(o, ":pUID, :UID");
             }
             if (!ReadContentStart()) return o;
-            int whileIterations = 0;
-            int readerCount = ReaderCount;
-            while (Reader.NodeType != XmlNodeType.EndElement && Reader.NodeType != XmlNodeType.None) {
-                if (!(Reader.NodeType == XmlNodeType.Element && ReadRevisions(o, paramsRead)))
-                    UnknownNode(o, ":Revision, :ModifiedRev");
-                Reader.MoveToContent();
-                CheckReaderCount(ref whileIterations, ref readerCount);
-            }
-            ReadEndElement();
+            ReadChildren(o, ":Revision, :ModifiedRev", () => {
+                return ReadRevisions(o, paramsRead);
+            });
             return o;
         }
 
@@ -445,16 +398,12 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                 if (!IsXmlnsAttribute(Reader.Name)) UnknownNode(o);
             }
             if (!ReadContentStart()) return o;
-            int whileIterations = 0;
-            int readerCount = ReaderCount;
-            while (Reader.NodeType != XmlNodeType.EndElement && Reader.NodeType != XmlNodeType.None) {
-                if (Reader.NodeType == XmlNodeType.Element && IsName(id71_WorkspaceConfigRoot)) o.WorkspaceConfigurations = Read94_Item(false, true);
-                else if (Reader.NodeType == XmlNodeType.Element && IsName(id72_Workspace)) o.Workspaces.Add(Read114_Workspace(false, true));
-                else UnknownNode(o, ":WorkspaceConfigRoot, :Workspace");
-                Reader.MoveToContent();
-                CheckReaderCount(ref whileIterations, ref readerCount);
-            }
-            ReadEndElement();
+            ReadChildren(o, ":WorkspaceConfigRoot, :Workspace", () => {
+                if (IsName(id71_WorkspaceConfigRoot)) o.WorkspaceConfigurations = Read94_Item(false, true);
+                else if (IsName(id72_Workspace)) o.Workspaces.Add(Read114_Workspace(false, true));
+                else return false;
+                return true;
+            });
             return o;
         }
 
@@ -527,15 +476,9 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
         private T ReadRibbonItemContent<T>(T o) where T : RibbonItem {
             if (!ReadContentStart()) return o;
             bool[] paramsRead = new bool[2];
-            int whileIterations = 0;
-            int readerCount = ReaderCount;
-            while (Reader.NodeType != XmlNodeType.EndElement && Reader.NodeType != XmlNodeType.None) {
-                if (!(Reader.NodeType == XmlNodeType.Element && ReadRevisions(o, paramsRead)))
-                    UnknownNode(o, ":Revision, :ModifiedRev");
-                Reader.MoveToContent();
-                CheckReaderCount(ref whileIterations, ref readerCount);
-            }
-            ReadEndElement();
+            ReadChildren(o, ":Revision, :ModifiedRev", () => {
+                return ReadRevisions(o, paramsRead);
+            });
             return o;
         }
 
@@ -554,16 +497,12 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
             }
             if (!ReadContentStart()) return o;
             bool[] paramsRead = new bool[2];
-            int whileIterations = 0;
-            int readerCount = ReaderCount;
-            while (Reader.NodeType != XmlNodeType.EndElement && Reader.NodeType != XmlNodeType.None) {
-                if (Reader.NodeType == XmlNodeType.Element && ReadRevisions(o, paramsRead)) { }
-                else if (Reader.NodeType == XmlNodeType.Element && IsName(id173_GroupName)) o.SerializedGroupName = Read15_XlateString(false, true);
-                else UnknownNode(o, ":Revision, :ModifiedRev, :GroupName");
-                Reader.MoveToContent();
-                CheckReaderCount(ref whileIterations, ref readerCount);
-            }
-            ReadEndElement();
+            ReadChildren(o, ":Revision, :ModifiedRev, :GroupName", () => {
+                if (ReadRevisions(o, paramsRead)) { }
+                else if (IsName(id173_GroupName)) o.SerializedGroupName = Read15_XlateString(false, true);
+                else return false;
+                return true;
+            });
             return o;
         }
 
@@ -649,29 +588,20 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
             if (!ReadContentStart()) return o;
             RibbonItemCollection items = o.Items;
             bool[] paramsRead = new bool[2];
-            int whileIterations = 0;
-            int readerCount = ReaderCount;
-            while (Reader.NodeType != XmlNodeType.EndElement && Reader.NodeType != XmlNodeType.None) {
-                if (Reader.NodeType == XmlNodeType.Element) {
-                    if (ReadRevisions(o, paramsRead)) { }
-                    else if (IsName(id168_RibbonGalleryControl)) items.Add(Read82_RibbonGalleryControl(false, true));
-                    else if (IsName(id167_RibbonControl)) items.Add(Read47_RibbonControl(false, true));
-                    else if (IsName(id166_RibbonRowPanel)) items.Add(Read80_RibbonRowPanel(false, true));
-                    else if (IsName(id169_RibbonDataBoundDropDown)) items.Add(Read48_RibbonDataBoundDropDown(false, true));
-                    else if (IsName(id170_RibbonButton)) items.Add(Read40_RibbonButton(false, true));
-                    else if (IsName(id164_RibbonSeparator)) items.Add(Read45_RibbonSeparator(false, true));
-                    else if (IsName(id163_RibbonCommandButton)) items.Add(Read39_RibbonCommandButton(false, true));
-                    else if (IsName(id162_RibbonSplitButton)) items.Add(Read46_RibbonSplitButton(false, true));
-                    else if (IsName(id165_RibbonToggleButton)) items.Add(Read38_RibbonToggleButton(false, true));
-                    else UnknownNode(o, ":Revision, :ModifiedRev, :RibbonGalleryControl, :RibbonControl, :RibbonRowPanel, :RibbonDataBoundDropDown, :RibbonButton, :RibbonSeparator, :RibbonCommandButton, :RibbonSplitButton, :RibbonToggleButton");
-                }
-                else {
-                    UnknownNode(o, ":Revision, :ModifiedRev, :RibbonGalleryControl, :RibbonControl, :RibbonRowPanel, :RibbonDataBoundDropDown, :RibbonButton, :RibbonSeparator, :RibbonCommandButton, :RibbonSplitButton, :RibbonToggleButton");
-                }
-                Reader.MoveToContent();
-                CheckReaderCount(ref whileIterations, ref readerCount);
-            }
-            ReadEndElement();
+            ReadChildren(o, ":Revision, :ModifiedRev, :RibbonGalleryControl, :RibbonControl, :RibbonRowPanel, :RibbonDataBoundDropDown, :RibbonButton, :RibbonSeparator, :RibbonCommandButton, :RibbonSplitButton, :RibbonToggleButton", () => {
+                if (ReadRevisions(o, paramsRead)) { }
+                else if (IsName(id168_RibbonGalleryControl)) items.Add(Read82_RibbonGalleryControl(false, true));
+                else if (IsName(id167_RibbonControl)) items.Add(Read47_RibbonControl(false, true));
+                else if (IsName(id166_RibbonRowPanel)) items.Add(Read80_RibbonRowPanel(false, true));
+                else if (IsName(id169_RibbonDataBoundDropDown)) items.Add(Read48_RibbonDataBoundDropDown(false, true));
+                else if (IsName(id170_RibbonButton)) items.Add(Read40_RibbonButton(false, true));
+                else if (IsName(id164_RibbonSeparator)) items.Add(Read45_RibbonSeparator(false, true));
+                else if (IsName(id163_RibbonCommandButton)) items.Add(Read39_RibbonCommandButton(false, true));
+                else if (IsName(id162_RibbonSplitButton)) items.Add(Read46_RibbonSplitButton(false, true));
+                else if (IsName(id165_RibbonToggleButton)) items.Add(Read38_RibbonToggleButton(false, true));
+                else return false;
+                return true;
+            });
             return o;
         }
 
@@ -689,25 +619,16 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
             if (!ReadContentStart()) return o;
             RibbonItemCollection items = o.Items;
             bool[] paramsRead = new bool[2];
-            int whileIterations = 0;
-            int readerCount = ReaderCount;
-            while (Reader.NodeType != XmlNodeType.EndElement && Reader.NodeType != XmlNodeType.None) {
-                if (Reader.NodeType == XmlNodeType.Element) {
-                    if (ReadRevisions(o, paramsRead)) { }
-                    else if (IsName(id37_Name)) o.SerializedName = Read15_XlateString(false, true);
-                    else if (IsName(id158_DialogBoxLauncher)) o.DialogBoxLauncher = Read75_RibbonDialogBoxLauncher(false, true);
-                    else if (IsName(id155_Alias)) o.Aliases.Add(Reader.ReadElementString());
-                    else if (IsName(id160_RibbonPanelBreak)) items.Add(Read76_RibbonPanelBreak(false, true));
-                    else if (IsName(id159_RibbonRow)) items.Add(Read83_RibbonRow(false, true));
-                    else UnknownNode(o, ":Revision, :ModifiedRev, :Name, :DialogBoxLauncher, :Alias, :RibbonPanelBreak, :RibbonRow");
-                }
-                else {
-                    UnknownNode(o, ":Revision, :ModifiedRev, :Name, :DialogBoxLauncher, :Alias, :RibbonPanelBreak, :RibbonRow");
-                }
-                Reader.MoveToContent();
-                CheckReaderCount(ref whileIterations, ref readerCount);
-            }
-            ReadEndElement();
+            ReadChildren(o, ":Revision, :ModifiedRev, :Name, :DialogBoxLauncher, :Alias, :RibbonPanelBreak, :RibbonRow", () => {
+                if (ReadRevisions(o, paramsRead)) { }
+                else if (IsName(id37_Name)) o.SerializedName = Read15_XlateString(false, true);
+                else if (IsName(id158_DialogBoxLauncher)) o.DialogBoxLauncher = Read75_RibbonDialogBoxLauncher(false, true);
+                else if (IsName(id155_Alias)) o.Aliases.Add(Reader.ReadElementString());
+                else if (IsName(id160_RibbonPanelBreak)) items.Add(Read76_RibbonPanelBreak(false, true));
+                else if (IsName(id159_RibbonRow)) items.Add(Read83_RibbonRow(false, true));
+                else return false;
+                return true;
+            });
             return o;
         }
 
@@ -739,23 +660,14 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
             }
             if (!ReadContentStart()) return o;
             bool[] paramsRead = new bool[2];
-            int whileIterations = 0;
-            int readerCount = ReaderCount;
-            while (Reader.NodeType != XmlNodeType.EndElement && Reader.NodeType != XmlNodeType.None) {
-                if (Reader.NodeType == XmlNodeType.Element) {
-                    if (ReadRevisions(o, paramsRead)) { }
-                    else if (IsName(id37_Name)) o.SerializedName = Read15_XlateString(false, true);
-                    else if (IsName(id155_Alias)) o.Aliases.Add(Reader.ReadElementString());
-                    else if (IsName(id156_RibbonPanelSourceReference)) o.Items.Add(Read89_RibbonPanelSourceReference(false, true));
-                    else UnknownNode(o, ":Revision, :ModifiedRev, :Name, :Alias, :RibbonPanelSourceReference");
-                }
-                else {
-                    UnknownNode(o, ":Revision, :ModifiedRev, :Name, :Alias, :RibbonPanelSourceReference");
-                }
-                Reader.MoveToContent();
-                CheckReaderCount(ref whileIterations, ref readerCount);
-            }
-            ReadEndElement();
+            ReadChildren(o, ":Revision, :ModifiedRev, :Name, :Alias, :RibbonPanelSourceReference", () => {
+                if (ReadRevisions(o, paramsRead)) { }
+                else if (IsName(id37_Name)) o.SerializedName = Read15_XlateString(false, true);
+                else if (IsName(id155_Alias)) o.Aliases.Add(Reader.ReadElementString());
+                else if (IsName(id156_RibbonPanelSourceReference)) o.Items.Add(Read89_RibbonPanelSourceReference(false, true));
+                else return false;
+                return true;
+            });
             return o;
         }
 
@@ -780,26 +692,22 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                 if (!IsXmlnsAttribute(Reader.Name)) UnknownNode(o);
             }
             if (!ReadContentStart()) return o;
-            int whileIterations = 0;
-            int readerCount = ReaderCount;
-            while (Reader.NodeType != XmlNodeType.EndElement && Reader.NodeType != XmlNodeType.None) {
-                if (Reader.NodeType == XmlNodeType.Element && IsName(id140_RibbonPanelSourceCollection)) {
+            ReadChildren(o, ":RibbonPanelSourceCollection, :RibbonTabSourceCollection, :RibbonTabSelectors", () => {
+                if (IsName(id140_RibbonPanelSourceCollection)) {
                     foreach (RibbonPanelSource item in ReadList(id141_RibbonPanelSource, () => Read84_RibbonPanelSource(true, true)))
                         o.RibbonPanelSources.Add(item);
                 }
-                else if (Reader.NodeType == XmlNodeType.Element && IsName(id142_RibbonTabSourceCollection)) {
+                else if (IsName(id142_RibbonTabSourceCollection)) {
                     foreach (RibbonTabSource item in ReadList(id143_RibbonTabSource, () => Read90_RibbonTabSource(true, true)))
                         o.RibbonTabSources.Add(item);
                 }
-                else if (Reader.NodeType == XmlNodeType.Element && IsName(id144_RibbonTabSelectors)) {
+                else if (IsName(id144_RibbonTabSelectors)) {
                     foreach (RibbonTabSelector item in ReadList(id145_RibbonTabSelector, () => Read91_RibbonTabSelector(true, true)))
                         o.RibbonTabSelectors.Add(item);
                 }
-                else UnknownNode(o, ":RibbonPanelSourceCollection, :RibbonTabSourceCollection, :RibbonTabSelectors");
-                Reader.MoveToContent();
-                CheckReaderCount(ref whileIterations, ref readerCount);
-            }
-            ReadEndElement();
+                else return false;
+                return true;
+            });
             return o;
         }
 
@@ -808,18 +716,12 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
             var list = new System.Collections.Generic.List<T>();
             while (Reader.MoveToNextAttribute()) { }
             if (!ReadContentStart()) return list;
-            int whileIterations = 0;
-            int readerCount = ReaderCount;
-            while (Reader.NodeType != XmlNodeType.EndElement && Reader.NodeType != XmlNodeType.None) {
-                if (Reader.NodeType == XmlNodeType.Element && IsName(id)) {
-                    T item = readItem();
-                    if (item != null) list.Add(item);
-                }
-                else UnknownNode(null, ":" + id);
-                Reader.MoveToContent();
-                CheckReaderCount(ref whileIterations, ref readerCount);
-            }
-            ReadEndElement();
+            ReadChildren(null, ":" + id, () => {
+                if (!IsName(id)) return false;
+                T item = readItem();
+                if (item != null) list.Add(item);
+                return true;
+            });
             return list;
         }
     }
