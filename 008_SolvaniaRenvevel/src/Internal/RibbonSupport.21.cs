@@ -36,7 +36,7 @@ using Solvania.Windows.Ribbon;
 using DataTemplateSelector = Solvania.Renvevel.Ribbon.DataTemplateSelector;
 using XSystemInfo = Solvania.Renvevel.Internal.XSystemInfo;
 using Solvania.Renvevel.Internal;
-using Solvania.Renvevel.Windows.Data.BindingData;
+using static Solvania.Renvevel.Windows.Data.BindingData;
 using Solvania.Renvevel.ViewModel.PrintPreview;
 using DataDynamicInput = Solvania.Renvevel.Internal.DataDynamicInput;
 using Solvania.Renvevel.Ribbon.PurgeBlocks;

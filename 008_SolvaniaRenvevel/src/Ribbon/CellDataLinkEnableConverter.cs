@@ -4,7 +4,7 @@ namespace Solvania.Renvevel.Ribbon
   using System;
   using System.Globalization;
   using System.Windows.Data;
-  using Solvania.Renvevel.Windows.Data.BindingData;
+  using static Solvania.Renvevel.Windows.Data.BindingData;
 
   internal class CellDataLinkEnableConverter : IValueConverter
   {

@@ -5,7 +5,7 @@ namespace Solvania.Renvevel.Ribbon
   using System.Globalization;
   using System.Windows.Data;
   using Solvania.Renvevel.DatabaseServices;
-  using Solvania.Renvevel.Windows.Data.BindingData;
+  using static Solvania.Renvevel.Windows.Data.BindingData;
 
   internal class CellStateCheckedConverter : IValueConverter
   {

@@ -6,7 +6,7 @@ namespace Solvania.Renvevel.Ribbon
   using System.Windows;
   using System.Windows.Data;
   using Solvania.Renvevel.Windows.Data;
-  using Solvania.Renvevel.Windows.Data.BindingData;
+  using static Solvania.Renvevel.Windows.Data.BindingData;
 
   internal class CellStyleSelectionConverter : IMultiValueConverter
   {

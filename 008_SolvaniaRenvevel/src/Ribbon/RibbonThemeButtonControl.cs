@@ -23,8 +23,8 @@ namespace Solvania.Renvevel.Ribbon
     {
         /// <summary>
         /// Follows the COLORTHEME system variable through the binding made in ColorThemeBind. The
-        /// callback maps 0, which is ThemeDark and also the default, to ThemeId.Dalvera, maps every
-        /// other value to ThemeId.LightBlue, and then updates the radio buttons.
+        /// callback maps 0, which is ThemeDark and also the default, to ThemeId.Dark, maps every
+        /// other value to ThemeId.Light, and then updates the radio buttons.
         /// </summary>
         public static readonly DependencyProperty CurThemeProperty =
          DependencyProperty.Register("CurTheme", typeof(short), typeof(RibbonThemeButtonControl),
@@ -187,11 +187,11 @@ namespace Solvania.Renvevel.Ribbon
         // 风格变化回调入口
         private static void PropertyChangedCallback (DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            // Example: COLORTHEME 1 gives ThemeId.LightBlue and checks LightButton, while 0 gives
-            // ThemeId.Dalvera and checks DarkButton.
+            // Example: COLORTHEME 1 gives ThemeId.Light and checks LightButton, while 0 gives
+            // ThemeId.Dark and checks DarkButton.
             ThemeId theme = ((short)e.NewValue == ThemeDark)
-                ? ThemeId.Dalvera
-                : ThemeId.LightBlue;
+                ? ThemeId.Dark
+                : ThemeId.Light;
 
             RibbonThemeButtonControl dropDown = d as RibbonThemeButtonControl;
             if (dropDown != null)
@@ -318,13 +318,13 @@ namespace Solvania.Renvevel.Ribbon
                     // switches the WPF theme; while the control is loaded, its ThemeChanged event
                     // is handled by Instance_ThemeChanged.
                     RibbonInterface.Instance.SetDalvivoThemeIndex(ThemeLight);
-                    ThemeManager.Instance.Switch(ThemeId.LightBlue);
+                    ThemeManager.Instance.Switch(ThemeId.Light);
                 }
 
                 else if (rd.Name == "DarkButton")
                 {
                     RibbonInterface.Instance.SetDalvivoThemeIndex(ThemeDark);
-                    ThemeManager.Instance.Switch(ThemeId.Dalvera);
+                    ThemeManager.Instance.Switch(ThemeId.Dark);
                 }
             }
         }
@@ -332,12 +332,12 @@ namespace Solvania.Renvevel.Ribbon
         // 根据风格设置单选按钮勾选状态
         private void CheckTheme (ThemeId themeId)
         {
-            // Any ThemeId other than LightBlue falls to the dark branch. A radio is only set when
+            // Any ThemeId other than Light falls to the dark branch. A radio is only set when
             // IsChecked is false, so a null state is left alone, and setting it raises Checked,
             // which runs RibbonRadioButton_Checked.
             switch (themeId)
             {
-                case ThemeId.Dalvera:
+                case ThemeId.Dark:
                 default:
                     {
                         if (_darkRadioButton != null)
@@ -350,7 +350,7 @@ namespace Solvania.Renvevel.Ribbon
                         break;
                     }
 
-                case ThemeId.LightBlue:
+                case ThemeId.Light:
                     {
                         if (_lightRadioButton != null)
                         {

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Windows.Markup;
 
 using Solvania.Renvevel.Runtime;
+using Solvania.Renvevel.LivePreview;
 
 namespace Solvania.Renvevel.Ribbon
 {

@@ -4,7 +4,6 @@
  */
 using Solvania.Renvevel.Internal;
 using Solvania.Renvevel.Runtime;
-using Solvania.Renvevel.UndoRedo;
 using System;
 using System.Windows.Input;
 

@@ -237,11 +237,11 @@ namespace Solvania.Renvevel.Internal.Windows
             ThemeManager.Instance.ThemeChanged += StatusBar_ThemeChanged;
             if ((short)Solvania.Renvevel.ApplicationServices.Application.UIBindings.SystemVariables["COLORTHEME"].Value == 0)
             {
-                ThemeManager.Instance.CurrentTheme = ThemeId.light;
+                ThemeManager.Instance.CurrentTheme = ThemeId.Dark;
             }
             else
             {
-                ThemeManager.Instance.CurrentTheme = ThemeId.dark;
+                ThemeManager.Instance.CurrentTheme = ThemeId.Light;
             }
             ThemeManager.Instance.XmlSetColor();
 

@@ -7,7 +7,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Solvania.Renvevel.Ascii;
 using Solvania.Renvevel.Windows.Data;
 using Solvania.Renvevel.Runtime;
 

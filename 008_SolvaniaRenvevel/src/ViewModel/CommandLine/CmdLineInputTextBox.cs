@@ -15,7 +15,6 @@ using System.Windows;
 using System.Windows.Input;
 using PlatformInputLanguage = System.Windows.Forms.InputLanguage;
 using System.Windows.Interop;
-using Solvania.Renvevel.Ascii;
 
 namespace Solvania.Renvevel.ViewModel.CommandLine
 {
