@@ -1,9 +1,9 @@
 /*
  * The base of every status bar entry (panes, popup panes, menu items and tray items). An item is a
- * content element: the status bar's lists show it through their item templates and bind to its
- * image, text, visibility and tool tip. Images and ToolTips hold the named states an item can show;
- * the host picks one by key through SetItemActiveStateImage and SetItemActiveToolTip. A press on
- * the item's container reaches OnMouseDown, which raises the item's MouseDown event for the host.
+ * dependency object that the status bar's lists show through their item templates, which bind to
+ * its image, text, visibility and tool tip. Images and ToolTips hold the named states an item can
+ * show; the host picks one by key through SetItemActiveStateImage and SetItemActiveToolTip. A press
+ * on the item's container reaches OnMouseDown, which raises the item's MouseDown event for the host.
  */
 using System;
 using System.Collections.Generic;
@@ -14,23 +14,26 @@ using System.Windows.Media;
 
 namespace Solvania.Renvevel.StatusBar
 {
-    public class StatusBarItem : FrameworkContentElement
+    public class StatusBarItem : DependencyObject
     {
         public static readonly DependencyProperty ImageProperty =
-            DependencyProperty.Register("Image", typeof(ImageSource), typeof(StatusBarItem), new FrameworkPropertyMetadata(null));
+            DependencyProperty.Register("Image", typeof(ImageSource), typeof(StatusBarItem), new PropertyMetadata(null));
 
         public static readonly DependencyProperty TextProperty =
-            DependencyProperty.Register("Text", typeof(string), typeof(StatusBarItem), new FrameworkPropertyMetadata(string.Empty));
+            DependencyProperty.Register("Text", typeof(string), typeof(StatusBarItem), new PropertyMetadata(string.Empty));
 
         public static readonly DependencyProperty VisibleProperty =
             DependencyProperty.Register("Visible", typeof(bool), typeof(StatusBarItem),
-                new FrameworkPropertyMetadata(true, (d, e) => ((StatusBarItem)d).OnIsVisibleChanged((bool)e.NewValue)));
+                new PropertyMetadata(true, (d, e) => ((StatusBarItem)d).OnIsVisibleChanged((bool)e.NewValue)));
+
+        public static readonly DependencyProperty ToolTipProperty =
+            DependencyProperty.Register("ToolTip", typeof(object), typeof(StatusBarItem), new PropertyMetadata(null));
 
         public static readonly DependencyProperty IsSupportSwitchStatusProperty =
-            DependencyProperty.Register("IsSupportSwitchStatus", typeof(bool), typeof(StatusBarItem), new FrameworkPropertyMetadata(true));
+            DependencyProperty.Register("IsSupportSwitchStatus", typeof(bool), typeof(StatusBarItem), new PropertyMetadata(true));
 
         public static readonly DependencyProperty IsSupportTextModeProperty =
-            DependencyProperty.Register("IsSupportTextMode", typeof(bool), typeof(StatusBarItem), new FrameworkPropertyMetadata(true));
+            DependencyProperty.Register("IsSupportTextMode", typeof(bool), typeof(StatusBarItem), new PropertyMetadata(true));
 
         private readonly Dictionary<string, object> _images = new Dictionary<string, object>();
         private readonly Dictionary<string, object> _toolTips = new Dictionary<string, object>();
@@ -47,6 +50,13 @@ namespace Solvania.Renvevel.StatusBar
         {
             get { return (string)GetValue(TextProperty); }
             set { SetValue(TextProperty, value); }
+        }
+
+        /// <summary>The tool tip shown for the item.</summary>
+        public object ToolTip
+        {
+            get { return GetValue(ToolTipProperty); }
+            set { SetValue(ToolTipProperty, value); }
         }
 
         /// <summary>Whether the item is shown on the status bar.</summary>
@@ -82,6 +92,14 @@ namespace Solvania.Renvevel.StatusBar
         /// <summary>The tool tips by state key.</summary>
         public Dictionary<string, object> ToolTips => _toolTips;
 
+        /// <summary>Raised when the item is pressed.</summary>
+        public event MouseButtonEventHandler MouseDown;
+
+        public BindingExpressionBase SetBinding(DependencyProperty property, BindingBase binding)
+        {
+            return BindingOperations.SetBinding(this, property, binding);
+        }
+
         /// <summary>Sets a property on the item's own thread, later.</summary>
         public void SetPropertyAsync(DependencyProperty property, object value)
         {
@@ -112,7 +130,7 @@ namespace Solvania.Renvevel.StatusBar
         /// </summary>
         public virtual void OnMouseDown(object sender, MouseButtonEventArgs e)
         {
-            RaiseEvent(new MouseButtonEventArgs(e.MouseDevice, e.Timestamp, e.ChangedButton) { RoutedEvent = MouseDownEvent, Source = this });
+            MouseDown?.Invoke(this, e);
         }
 
         /// <summary>Called when Visible changes.</summary>
@@ -122,15 +140,20 @@ namespace Solvania.Renvevel.StatusBar
     }
 
     /// <summary>One named state image of a status bar item.</summary>
-    public class StatusBarItemStateImage : FrameworkContentElement
+    public class StatusBarItemStateImage : DependencyObject
     {
         public static readonly DependencyProperty ImageProperty =
-            DependencyProperty.Register("Image", typeof(ImageSource), typeof(StatusBarItemStateImage), new FrameworkPropertyMetadata(null));
+            DependencyProperty.Register("Image", typeof(ImageSource), typeof(StatusBarItemStateImage), new PropertyMetadata(null));
 
         public ImageSource Image
         {
             get { return (ImageSource)GetValue(ImageProperty); }
             set { SetValue(ImageProperty, value); }
+        }
+
+        public BindingExpressionBase SetBinding(DependencyProperty property, BindingBase binding)
+        {
+            return BindingOperations.SetBinding(this, property, binding);
         }
     }
 }
