@@ -18,6 +18,7 @@ using Solvania.Windows;
 using Solvania.Renvevel.Interop;
 using Solvania.Renvevel.Windows.Data;
 using Application = Solvania.Renvevel.ApplicationServices.Core.Application;
+using MenuItem = System.Windows.Controls.MenuItem;
 using Solvania.Renvevel.Internal;
 using Solvania.Renvevel.Internal.Windows;
 
@@ -432,10 +433,22 @@ namespace Solvania.Renvevel.Internal.Windows
 
         static public void RemoveAdditionalItem(string RegKey)
         {
+            IList<Pane> panes = Instance.StatusBar.Panes;
+            for (int i = panes.Count - 1; i >= 0; i--)
+            {
+                if (panes[i].IsExtend && panes[i].RegistryKey == RegKey)
+                    panes.RemoveAt(i);
+            }
         }
 
         static public void RemoveAdditionalItems()
         {
+            IList<Pane> panes = Instance.StatusBar.Panes;
+            for (int i = panes.Count - 1; i >= 0; i--)
+            {
+                if (panes[i].IsExtend)
+                    panes.RemoveAt(i);
+            }
         }
 
         public static StatusBarItem StatusBarControlHitTest()
