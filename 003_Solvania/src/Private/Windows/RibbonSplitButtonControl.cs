@@ -14,8 +14,8 @@ namespace Solvania.Private.Windows
         static RibbonSplitButtonControl()
         {
             EventManager.RegisterClassHandler(typeof(RibbonSplitButtonControl), MenuItem.ClickEvent, new RoutedEventHandler(OnMenuItemClick));
-            EventManager.RegisterClassHandler(typeof(RibbonMenuItem), UIElement.MouseEnterEvent, new RoutedEventHandler(OnRibbonMenuItemMouseEnter));
-            EventManager.RegisterClassHandler(typeof(RibbonSplitButtonControl), Solvania.JalveTor.KeyTip.HcKeyTipService.ActivatingKeyTipEvent, new Solvania.JalveTor.KeyTip.ActivatingKeyTipEventHandler(OnActivatingKeyTipThunk));
+            EventManager.RegisterClassHandler(typeof(System.Windows.Controls.Ribbon.RibbonMenuItem), UIElement.MouseEnterEvent, new RoutedEventHandler(OnRibbonMenuItemMouseEnter));
+            EventManager.RegisterClassHandler(typeof(RibbonSplitButtonControl), Solvania.JalveTor.KeyTip.HcKeyTipService.ActivatingKeyTipEvent, new System.Windows.Controls.ActivatingKeyTipEventHandler(OnActivatingKeyTipThunk));
             EventManager.RegisterClassHandler(typeof(RibbonSplitButtonControl), Solvania.JalveTor.KeyTip.HcKeyTipService.KeyTipAccessedEvent, new System.Windows.Controls.KeyTipAccessedEventHandler(OnKeyTipAccessedThunk));
 
             EventManager.RegisterClassHandler(typeof(RibbonSplitButtonControl), UIElement.PreviewKeyDownEvent, new KeyEventHandler(OnPreviewKeyDown));
@@ -118,7 +118,7 @@ namespace Solvania.Private.Windows
                 {
                     ClearAllItemsCheckable(ribbonListButtonData);
                 }
-                RibbonMenuItem ribbonMenuItem = e.OriginalSource as RibbonMenuItem;
+                System.Windows.Controls.Ribbon.RibbonMenuItem ribbonMenuItem = e.OriginalSource as System.Windows.Controls.Ribbon.RibbonMenuItem;
                 if (ribbonMenuItem != null)
                 {
                     ribbonMenuItem.Focus();
@@ -188,7 +188,7 @@ namespace Solvania.Private.Windows
         }
         private static void OnMenuItemClick(object sender, RoutedEventArgs e)
         {
-            RibbonMenuItem ribbonMenuItem = e.OriginalSource as RibbonMenuItem;
+            System.Windows.Controls.Ribbon.RibbonMenuItem ribbonMenuItem = e.OriginalSource as System.Windows.Controls.Ribbon.RibbonMenuItem;
             Solvania.Windows.RibbonItem item;
             Solvania.Windows.RibbonListButton ribbonListButtonData;
             if ((ribbonMenuItem != null) && ((item = ribbonMenuItem.DataContext as Solvania.Windows.RibbonItem) != null) && (!(ribbonMenuItem.DataContext is Solvania.Windows.RibbonSeparator)) &&
@@ -200,7 +200,7 @@ namespace Solvania.Private.Windows
         }
 #endregion
 #region KeyTip Members
-        private static void OnActivatingKeyTipThunk(object sender, Solvania.JalveTor.KeyTip.ActivatingKeyTipEventArgs e)
+        private static void OnActivatingKeyTipThunk(object sender, System.Windows.Controls.ActivatingKeyTipEventArgs e)
         {
             RibbonSplitButtonControl PARibbonButtonBase;
             if ((PARibbonButtonBase = sender as RibbonSplitButtonControl) != null)
@@ -208,7 +208,7 @@ namespace Solvania.Private.Windows
                 PARibbonButtonBase.OnActivatingKeyTip(e);
             }
         }
-        internal virtual void OnActivatingKeyTip(Solvania.JalveTor.KeyTip.ActivatingKeyTipEventArgs e)
+        internal virtual void OnActivatingKeyTip(System.Windows.Controls.ActivatingKeyTipEventArgs e)
         {
             if (e.OriginalSource == this)
             {
@@ -444,7 +444,7 @@ namespace Solvania.Private.Windows
         private static RibbonSplitButtonControl GetRibbonSplitButton(object sender)
         {
             RibbonSplitButtonControl ribbonSplitButton = null;
-            RibbonMenuItem ribbonMenuItem = sender as RibbonMenuItem;
+            System.Windows.Controls.Ribbon.RibbonMenuItem ribbonMenuItem = sender as System.Windows.Controls.Ribbon.RibbonMenuItem;
             if (ribbonMenuItem != null)
             {
                 ribbonSplitButton = RibbonUtil.GetAncestor(ribbonMenuItem, typeof(RibbonSplitButtonControl), true) as RibbonSplitButtonControl;
