@@ -445,7 +445,7 @@ namespace Solvania.Renvevel.Internal
         private void InitRibbonCommonControl()
         {
             AddSupportControl("AcRibbonSplitButton", new RibbonSplitButton());//分割按钮
-            AddSupportControl("AcRibbonChecklistButton", new RibbonChecklistButton());//检查列表按钮
+            AddSupportControl("AcRibbonChecklistButton", new Renvevel.Ribbon.ToolbarCheckListButton());//检查列表按钮
             AddSupportControl("AcRibbonSeparator", new RibbonSeparator()); //分割
             AddSupportControl("AcRibbonCommandButton", new Renvevel.Ribbon.RibbonCommandButton());//命令按钮
             AddSupportControl("AcRibbonCommandToggleButton", new RibbonToggleButton());//切换按钮

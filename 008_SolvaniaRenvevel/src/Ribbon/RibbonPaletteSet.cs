@@ -1412,7 +1412,7 @@ namespace Solvania.Renvevel.Ribbon
                 RibbonServices._CUIXFileLastWriteTime = File.GetLastWriteTime(cuiFilePath);
             }
 
-            RibbonContent rContent = new RibbonContent(MenuGroupTypeEnum.MainGroup, strKey,
+            RibbonContent rContent = new RibbonContent(MenuGroupTypeEnum.Main, strKey,
                                         curCustomizationSection.CUIFileName,
                                         GetCurrentWorkspace());
 
@@ -1435,7 +1435,7 @@ namespace Solvania.Renvevel.Ribbon
                         string key = curCustomizationSection.MenuGroupName.ToUpper();
                         if (!RibbonConstructor.Instance.RibbonMenuGroup.ContainsKey(key))
                         {
-                            rContent = new RibbonContent(MenuGroupTypeEnum.PartialGroup, key,
+                            rContent = new RibbonContent(MenuGroupTypeEnum.Partial, key,
                                                         curCustomizationSection.CUIFileName, GetCurrentWorkspace());
                             if (rContent.InitializeData(curCustomizationSection, false))
                                 RibbonConstructor.Instance.RibbonMenuGroup.Add(key, rContent);
@@ -1466,7 +1466,7 @@ namespace Solvania.Renvevel.Ribbon
             //CHECK TO SEE IF WE NEED TO UNLOAD THE WHOLE RIBBON
             if (curMenuGroup == null)
                 return false;
-            if (curMenuGroup.MenuGroupType == MenuGroupTypeEnum.MainGroup)
+            if (curMenuGroup.MenuGroupType == MenuGroupTypeEnum.Main)
             {
                 //UNLOAD THE QAT
                 QuickAccessToolbarService.ClearQatData();
