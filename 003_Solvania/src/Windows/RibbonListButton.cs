@@ -17,6 +17,8 @@ namespace Solvania.Windows {
             Image = 0x1,
             Text = 0x2,
             All = Image | Text,
+            /// <summary>The shell's name of Image: the button shows the current item's image.</summary>
+            SynchronizeWithCurrentItemAndImage = Image,
         }
         [HcUseOnly]
         internal class RibbonListButtonImpl : RibbonButtonImpl {

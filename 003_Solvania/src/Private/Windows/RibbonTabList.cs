@@ -9,7 +9,7 @@ using Solvania.Windows;
 
 namespace Solvania.Private.Windows
 {
-    internal class RibbonTabList : ItemsControl
+    internal class RibbonTabList : RibbonTabItemsControl
     {
         static RibbonTabList()
         {
@@ -18,6 +18,23 @@ namespace Solvania.Private.Windows
 
         /// <summary>The ribbon whose tabs the list shows.</summary>
         public RibbonControl RibbonControl { get; set; }
+    }
+
+    /// <summary>
+    /// The tab buttons of a tab bar; the tabs that do not fit go behind the spill button
+    /// (RibbonTabSpillToggleButton) of its template, and ReSetSpillBtn closes that list again.
+    /// </summary>
+    internal class RibbonTabItemsControl : ItemsControl
+    {
+        /// <summary>Closes the list of the tabs that did not fit.</summary>
+        public void ReSetSpillBtn()
+        {
+            if (RibbonUtil.GetDescendantByType(this, typeof(RibbonTabSpillToggleButton)) is RibbonTabSpillToggleButton spillButton)
+            {
+                spillButton.IsChecked = false;
+            }
+            InvalidateMeasure();
+        }
 
         protected override DependencyObject GetContainerForItemOverride()
         {
