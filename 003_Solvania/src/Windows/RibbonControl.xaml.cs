@@ -900,6 +900,7 @@ namespace Solvania.Windows
             new FrameworkPropertyMetadata(typeof(RibbonControl)));
 
             InternalCommandRegisterManager.RegisterGenericCommandTarget(typeof(RibbonControl));
+            MergedContextualTabsProperty = DependencyProperty.Register("MergedContextualTabs", typeof(CollectionViewSource), typeof(RibbonControl));
         }
 
         public RibbonControl()
@@ -1082,6 +1083,11 @@ namespace Solvania.Windows
             // IsMergedContextualTab on a tab already in Tabs does not move it in or out of the
             // view until the view is refreshed.
             MainTabs.View.Filter = new Predicate<object>(FilteTabsMain);
+
+            // The merged contextual tabs, the ones MainTabs leaves out.
+            MergedContextualTabs = new CollectionViewSource();
+            MergedContextualTabs.Source = Tabs;
+            MergedContextualTabs.View.Filter = obj => !FilteTabsMain(obj);
 
             InitEvent();
         }

@@ -149,19 +149,22 @@ namespace Solvania.Windows
         }
 
         /// <summary>The panel's own items, flat, for its layout.</summary>
-        internal RibbonObservableCollection<RibbonItem> MainPanelItems
+        [InternalUseOnly]
+        public RibbonObservableCollection<RibbonItem> MainPanelItems
         {
             get { return _mainPanelItems; }
         }
 
         /// <summary>The slide-out's items, flat, for its layout.</summary>
-        internal RibbonObservableCollection<RibbonItem> SlideOutPanelItems
+        [InternalUseOnly]
+        public RibbonObservableCollection<RibbonItem> SlideOutPanelItems
         {
             get { return _slideOutPanelItems; }
         }
 
         /// <summary>True when items follow a RibbonPanelBreak.</summary>
-        internal bool HasSlideOutPanel
+        [InternalUseOnly]
+        public bool HasSlideOutPanel
         {
             get { return SlideOutPanelItems.Count > 0; }
         }
@@ -210,6 +213,7 @@ namespace Solvania.Windows
         {
             PreRebuildCollections();
             NotifyPropertyChanged(ItemsPropertyName);
+            NotifyPropertyChanged(nameof(HasSlideOutPanel));
         }
 
         #endregion

@@ -16,8 +16,21 @@ namespace Solvania.Private.Windows
             DefaultStyleKeyProperty.OverrideMetadata(typeof(RibbonTabList), new FrameworkPropertyMetadata(typeof(RibbonTabList)));
         }
 
-        /// <summary>The ribbon whose tabs the list shows.</summary>
-        public RibbonControl RibbonControl { get; set; }
+        private RibbonControl _ribbonControl;
+
+        /// <summary>True for the list of the merged contextual tabs, false for the main tabs.</summary>
+        public bool IsContextualList { get; set; }
+
+        /// <summary>The ribbon whose tabs the list shows; setting it shows its main or contextual tabs.</summary>
+        public RibbonControl RibbonControl
+        {
+            get { return _ribbonControl; }
+            set
+            {
+                _ribbonControl = value;
+                ItemsSource = value == null ? null : (IsContextualList ? value.MergedContextualTabs?.View : value.MainTabs?.View);
+            }
+        }
     }
 
     /// <summary>
