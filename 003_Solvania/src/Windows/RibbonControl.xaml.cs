@@ -2444,7 +2444,20 @@ namespace Solvania.Windows
         [InternalUseOnly]
         public RibbonPanel FindPanel(string id, bool searchActiveTabOnly)
         {
-            throw new Exception("NotImplementedYet");
+            // The first panel whose source has the id, in the active tab only or in every tab.
+            if (searchActiveTabOnly)
+            {
+                return ActiveTab?.FindPanel(id);
+            }
+            foreach (RibbonTab tab in Tabs)
+            {
+                RibbonPanel panel = tab.FindPanel(id);
+                if (panel != null)
+                {
+                    return panel;
+                }
+            }
+            return null;
         }
 
         /// <summary>
@@ -2555,7 +2568,31 @@ namespace Solvania.Windows
         [InternalUseOnly]
         public RibbonPanel FindParent(RibbonItem item, bool searchActiveTabOnly, out RibbonTab parentTab)
         {
-            throw new Exception("NotImplementedYet");
+            // The panel that holds the item (row panel items included), and its tab.
+            parentTab = null;
+            foreach (RibbonTab tab in Tabs)
+            {
+                if (searchActiveTabOnly && tab != ActiveTab)
+                {
+                    continue;
+                }
+                foreach (RibbonPanel panel in tab.Panels)
+                {
+                    if (panel.Source == null)
+                    {
+                        continue;
+                    }
+                    foreach (RibbonItem panelItem in new RibbonItemEnumerator(panel.Source.Items))
+                    {
+                        if (panelItem == item)
+                        {
+                            parentTab = tab;
+                            return panel;
+                        }
+                    }
+                }
+            }
+            return null;
         }
 
         [InternalUseOnly]

@@ -20,7 +20,7 @@ namespace Solvania.Windows
 		/// While non-null, MoveNext yields from this child before advancing the outer position.
 		/// </summary>
 		RibbonItemEnumerator _subPanelEnumerator;
-		int? _panelBreakIndex = 0;	// The index for the RibbonPanelBreak in the _items	
+		int? _panelBreakIndex = null;	// The index for the RibbonPanelBreak in the _items	
 		int	_nItem = -1;
 
 		[InternalUseOnly]
@@ -38,6 +38,7 @@ namespace Solvania.Windows
 				throw new ArgumentNullException("items");
 
 			_items = items;
+			_enumOption = nEnumOption;
 		}
 
 		[DefaultValue(null)]
@@ -46,7 +47,13 @@ namespace Solvania.Windows
 		{
 			get
 			{
-			return null;
+				// The sub panel's item while a row panel is being walked, else the item at the
+				// current position; null before the first MoveNext and after the last.
+				if (_subPanelEnumerator != null)
+					return _subPanelEnumerator.Current;
+				if (_nItem < 0 || _nItem >= _items.Count)
+					return null;
+				return _items[_nItem];
 			}
 		}
 
@@ -65,6 +72,7 @@ namespace Solvania.Windows
 		public void Reset()
 		{
 			_nItem = -1;
+			_subPanelEnumerator = null;
 		}
 
 		[PublicApi]

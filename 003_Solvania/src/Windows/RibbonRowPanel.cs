@@ -144,7 +144,7 @@ namespace Solvania.Windows
         [InternalUseOnly]
         public RibbonItemEnumerator GetItemEnumerator()
         {
-            throw new Exception("NotImplementedYet");
+            return new RibbonItemEnumerator(Items);
         }
 
         protected virtual void CheckNewItems(IList newItems)

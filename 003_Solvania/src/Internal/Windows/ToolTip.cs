@@ -92,13 +92,11 @@ namespace Solvania.Internal.Windows
                 typeof(Boolean),
                 typeof(ToolTip),
                 new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.None));
-            throw new Exception("NotImplementedYet");
         }
 
         [InternalUseOnly]
         public ToolTip()
         {
-            throw new Exception("NotImplementedYet");
         }
         #endregion
 
@@ -145,15 +143,20 @@ namespace Solvania.Internal.Windows
         [PrivateUseOnly]
         public Object ContentSource
         {
+            // What the tip shows: a text, a tooltip model or any other content, shown as the
+            // tip's content.
             get
             {
-                throw new Exception("NotImplementedYet");
+                return _contentSource;
             }
             set
             {
-                throw new Exception("NotImplementedYet");
+                _contentSource = value;
+                Content = value;
             }
         }
+
+        private Object _contentSource;
 
         /// <summary>
         /// These four overrides only call the base implementation, so opening, closing, template

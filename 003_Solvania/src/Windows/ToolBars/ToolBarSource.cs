@@ -320,7 +320,9 @@ namespace Solvania.Windows.ToolBars
                 if (_items == value)
                     return;
 
+                DetachItems(_items);
                 _items = value;
+                AttachItems(_items);
 
                 NotifyPropertyChanged(ItemsPropertyName);
             }
@@ -800,6 +802,36 @@ namespace Solvania.Windows.ToolBars
             // own button this same Id.
             _overflowButton.Id = "ID_ToolBarOverflow";
             _overflowButton.ShowText = false;
+            AttachItems(_items);
+        }
+
+        /// <summary>
+        /// The toolbar's rules (OnCanInsertItem ... OnCanClearItems) decide each change of its items.
+        /// </summary>
+        private void AttachItems(ValidatingRibbonItemCollection items)
+        {
+            if (items == null)
+            {
+                return;
+            }
+            items.CanInsertItemEvent += OnCanInsertItem;
+            items.CanSetItemEvent += OnCanSetItem;
+            items.CanMoveItemEvent += OnCanMoveItem;
+            items.CanRemoveItemEvent += OnCanRemoveItem;
+            items.CanClearItemsEvent += OnCanClearItems;
+        }
+
+        private void DetachItems(ValidatingRibbonItemCollection items)
+        {
+            if (items == null)
+            {
+                return;
+            }
+            items.CanInsertItemEvent -= OnCanInsertItem;
+            items.CanSetItemEvent -= OnCanSetItem;
+            items.CanMoveItemEvent -= OnCanMoveItem;
+            items.CanRemoveItemEvent -= OnCanRemoveItem;
+            items.CanClearItemsEvent -= OnCanClearItems;
         }
 
 
@@ -1069,33 +1101,52 @@ namespace Solvania.Windows.ToolBars
         [PrivateUseOnly]
         public virtual RibbonCommandItemCollection GetContextMenuContent(RibbonItem targetItem)
         {
-            throw new Exception("NotImplementedYet");
+            // The menu of the toolbar's items, with the item recorded as the menu's target.
+            return GetContextMenuContent(targetItem, true, true);
         }
 
 
         protected virtual void OnCanInsertItem(object? sender, ValidateItemEventArgs e)
         {
-            throw new Exception("NotImplementedYet");
+            // An item may stand in the toolbar once; null and objects that are not items are refused.
+            RibbonItem item = e.Item as RibbonItem;
+            if (e.Item == null)
+            {
+                HandleNullItemException(e);
+            }
+            else if (item == null)
+            {
+                HandleNotARibbonItemException(e);
+            }
+            else if (_items.Contains(item))
+            {
+                HandleItemExistsException(item, e);
+            }
         }
 
         protected virtual void OnCanSetItem(object? sender, ValidateItemEventArgs e)
         {
-            throw new Exception("NotImplementedYet");
+            // A replacement follows the insert rules.
+            OnCanInsertItem(sender, e);
         }
 
         protected virtual void OnCanMoveItem(object? sender, ValidateItemEventArgs e)
         {
-            throw new Exception("NotImplementedYet");
+            // Items keep their place among the others; any move is allowed.
         }
 
         protected virtual void OnCanRemoveItem(object? sender, ValidateItemEventArgs e)
         {
-            throw new Exception("NotImplementedYet");
+            RibbonItem item = e.Item as RibbonItem;
+            if (item == null || !_items.Contains(item))
+            {
+                HandleItemNotFoundException(item, e);
+            }
         }
 
         protected virtual void OnCanClearItems(object? sender, ValidateItemEventArgs e)
         {
-            throw new Exception("NotImplementedYet");
+            // The toolbar may be emptied.
         }
 
 
@@ -1107,7 +1158,8 @@ namespace Solvania.Windows.ToolBars
         // ReSharper disable once UnusedMember.Local
         protected void HandleNullItemException(ValidateItemEventArgs e)
         {
-            throw new Exception("NotImplementedYet");
+            e.IsValid = false;
+            e.Exception = new ArgumentNullException("item", "A toolbar cannot hold a null item.");
         }
 
         /// <summary>
@@ -1118,7 +1170,8 @@ namespace Solvania.Windows.ToolBars
         // ReSharper disable once UnusedMember.Local
         protected void HandleNotARibbonItemException(ValidateItemEventArgs e)
         {
-            throw new Exception("NotImplementedYet");
+            e.IsValid = false;
+            e.Exception = new ArgumentException("A toolbar holds RibbonItem objects only.", "item");
         }
 
         /// <summary>
@@ -1130,7 +1183,8 @@ namespace Solvania.Windows.ToolBars
         // ReSharper disable once UnusedMember.Local
         protected void HandleItemExistsException(RibbonItem item, ValidateItemEventArgs e)
         {
-            throw new Exception("NotImplementedYet");
+            e.IsValid = false;
+            e.Exception = new InvalidOperationException("The item " + item.Id + " is already in the toolbar.");
         }
 
         /// <summary>
@@ -1142,13 +1196,18 @@ namespace Solvania.Windows.ToolBars
         // ReSharper disable once UnusedMember.Local
         protected void HandleItemNotFoundException(RibbonItem item, ValidateItemEventArgs e)
         {
-            throw new Exception("NotImplementedYet");
+            e.IsValid = false;
+            e.Exception = new InvalidOperationException("The item " + item?.Id + " is not in the toolbar.");
         }
 
         [InternalUseOnly]
         protected void CopyCollection(RibbonItemCollection target, RibbonItemCollection source)
         {
-            throw new Exception("NotImplementedYet");
+            target.Clear();
+            foreach (RibbonItem item in source)
+            {
+                target.Add(item);
+            }
         }
     }
 }

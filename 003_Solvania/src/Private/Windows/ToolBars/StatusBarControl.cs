@@ -1,5 +1,6 @@
 using Solvania.Windows;
 using System;
+using System.Windows;
 
 namespace Solvania.Private.Windows.ToolBars
 {
@@ -9,9 +10,13 @@ namespace Solvania.Private.Windows.ToolBars
 		/// <summary>
 		/// Constructor
 		/// </summary>
+		static StatusBarControl()
+		{
+			DefaultStyleKeyProperty.OverrideMetadata(typeof(StatusBarControl), new FrameworkPropertyMetadata(typeof(StatusBarControl)));
+		}
+
 		public StatusBarControl()
 		{
-			throw new Exception("NotImplementedYet");
 		}
 
 	}

@@ -1,3 +1,4 @@
+using Solvania.Internal.Windows;
 using Solvania.Windows;
 using Solvania.Windows.ToolBars;
 using System;
@@ -37,11 +38,11 @@ namespace Solvania.Private.Windows.ToolBars
 		{
 			get
 			{
-				throw new Exception("NotImplementedYet");
+				return (bool)GetValue(IsOverflowOpenProperty);
 			}
 			set
 			{
-				throw new Exception("NotImplementedYet");
+				SetValue(IsOverflowOpenProperty, value);
 			}
 		}
 		#endregion
@@ -55,7 +56,7 @@ namespace Solvania.Private.Windows.ToolBars
 		/// <summary>
 		/// Read-only property for HasOverflowItems property.
 		/// </summary>
-		public bool HasOverflowItems => throw new Exception("NotImplementedYet");
+		public bool HasOverflowItems => (bool)GetValue(HasOverflowItemsProperty);
 
 		#endregion HasOverflowItems
 
@@ -66,11 +67,11 @@ namespace Solvania.Private.Windows.ToolBars
 		{
 			get
 			{
-				throw new Exception("NotImplementedYet");
+				return (ToolBarSource)GetValue(SourceProperty);
 			}
 			set
 			{
-				throw new Exception("NotImplementedYet");
+				SetValue(SourceProperty, value);
 			}
 		}
 
@@ -84,16 +85,19 @@ namespace Solvania.Private.Windows.ToolBars
 		/// </summary>
 		public ToolBarControl()
 		{
-			throw new Exception("NotImplementedYet");
 		}
 
 		static ToolBarControl()
 		{
-			SourceProperty = null;
-			CustomizeButtonProperty = null;
-			HasOverflowItemsProperty = null;
-			IsOverflowOpenProperty = null;
-			throw new Exception("NotImplementedYet");
+			// The toolbar shows its source's items; the customize button is what its template
+			// shows beside them. A toolbar of this library runs its items' commands.
+			SourceProperty = DependencyProperty.Register("Source", typeof(ToolBarSource), typeof(ToolBarControl),
+				new FrameworkPropertyMetadata(null, (d, e) => ((ToolBarControl)d).OnSourceChanged(e)));
+			CustomizeButtonProperty = DependencyProperty.Register("CustomizeButton", typeof(object), typeof(ToolBarControl));
+			HasOverflowItemsProperty = DependencyProperty.Register("HasOverflowItems", typeof(bool), typeof(ToolBarControl), new FrameworkPropertyMetadata(false));
+			IsOverflowOpenProperty = DependencyProperty.Register("IsOverflowOpen", typeof(bool), typeof(ToolBarControl), new FrameworkPropertyMetadata(false));
+			DefaultStyleKeyProperty.OverrideMetadata(typeof(ToolBarControl), new FrameworkPropertyMetadata(typeof(ToolBarControl)));
+			InternalCommandRegisterManager.RegisterGenericCommandTarget(typeof(ToolBarControl));
 		}
 
 		public override void OnApplyTemplate()
@@ -116,7 +120,8 @@ namespace Solvania.Private.Windows.ToolBars
 
 		protected virtual void OnSourceChanged(DependencyPropertyChangedEventArgs args)
 		{
-			throw new Exception("NotImplementedYet");
+			// The items come from the new source.
+			ItemsSource = (args.NewValue as ToolBarSource)?.Items;
 		}
 
 		void ICommandTarget.OnPreviewExecute(object param)

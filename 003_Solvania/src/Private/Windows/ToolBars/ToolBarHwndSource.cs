@@ -16,7 +16,6 @@ namespace Solvania.Private.Windows.ToolBars
 		public ToolBarHwndSource(HwndSourceParameters srcParams)
 		  : base(srcParams)
 		{
-			throw new Exception("NotImplementedYet");
 		}
 
 	}

@@ -30,14 +30,15 @@ namespace Solvania.Private.Windows.ToolBars
 		/// </summary>
 		public ToolBarTrayControl()
 		{
-			throw new Exception("NotImplementedYet");
 		}
 
 		static ToolBarTrayControl()
 		{
-			SourceProperty = null;
+			// The tray's toolbars come from its source; its template shows a toolbar for each.
+			SourceProperty = DependencyProperty.Register("Source", typeof(ToolBarTraySource), typeof(ToolBarTrayControl),
+				new FrameworkPropertyMetadata(null, (d, e) => ((ToolBarTrayControl)d).OnTraySourceChanged(d, e)));
 			DiagonalBrushProperty = DependencyProperty.Register("DiagonalBrush", typeof(ImageBrush), typeof(ToolBarTrayControl), null);
-			throw new Exception("NotImplementedYet");
+			DefaultStyleKeyProperty.OverrideMetadata(typeof(ToolBarTrayControl), new FrameworkPropertyMetadata(typeof(ToolBarTrayControl)));
 		}
 
 		/// <summary>
@@ -47,11 +48,11 @@ namespace Solvania.Private.Windows.ToolBars
 		{
 			get
 			{
-				throw new Exception("NotImplementedYet");
+				return (ToolBarTraySource)GetValue(SourceProperty);
 			}
 			set
 			{
-				throw new Exception("NotImplementedYet");
+				SetValue(SourceProperty, value);
 			}
 		}
 
@@ -62,12 +63,12 @@ namespace Solvania.Private.Windows.ToolBars
 
 		public override void OnApplyTemplate()
 		{
-			throw new Exception("NotImplementedYet");
+			base.OnApplyTemplate();
 		}
 
 		public void OnTraySourceChanged(object sender, DependencyPropertyChangedEventArgs args)
 		{
-			throw new Exception("NotImplementedYet");
+			InvalidateMeasure();
 		}
 
 		[InternalUseOnly]
