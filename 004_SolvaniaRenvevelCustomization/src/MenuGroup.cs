@@ -7,7 +7,6 @@ using System.Collections;
 using System.Xml;
 using System.Xml.XPath;
 using System.ComponentModel.Design;
-using WIN32Native;
 
 namespace Solvania.Renvevel.Customization
 {
@@ -67,6 +66,8 @@ namespace Solvania.Renvevel.Customization
             Header = new HeaderRoot(this);
             RibbonRoot = new RibbonRoot(this);
             WorkspaceRoot = new WorkspaceRoot(this);
+            // The header's workspaces, where new workspaces go, are the ones the workspace part saves.
+            Header.Section.Workspaces = WorkspaceRoot.Workspaces;
             MacroGroupRoot = new MenuGroupRoot(this);
             Accelerators = new AcceleratorCollection(this);
             DoubleClickActions = new DoubleClickCollection(this);
@@ -208,6 +209,7 @@ namespace Solvania.Renvevel.Customization
 
         public ObjectTypeCollection QuickPropertiesObjectTypes { get; internal set; }
 
+        [XmlElement("RolloverTooltipRoot")]
         public ObjectTypeCollection RolloverTooltipObjectTypes { get; internal set; }
 
         public QuickAccessToolbarCollection QuickAccessToolbars { get; private set; }
