@@ -86,14 +86,7 @@ namespace Solvania.Windows
             public Orientation Orientation
             {
                 get { return _orientation; }
-                set
-                {
-                    if (_orientation != value)
-                    {
-                        _orientation = value;
-                        NotifyRibbonItemPropertyChanged(RibbonButton.OrientationPropertyName);
-                    }
-                }
+                set { SetField(ref _orientation, value, RibbonButton.OrientationPropertyName); }
             }
         }
     }

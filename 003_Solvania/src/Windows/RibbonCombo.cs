@@ -149,14 +149,7 @@ namespace Solvania.Windows
             public bool IsEditable
             {
                 get { return _isEditable; }
-                set
-                {
-                    if (_isEditable != value)
-                    {
-                        _isEditable = value;
-                        NotifyRibbonItemPropertyChanged(RibbonCombo.IsEditablePropertyName);
-                    }
-                }
+                set { SetField(ref _isEditable, value, RibbonCombo.IsEditablePropertyName); }
             }
 
             public string EditableText
@@ -188,27 +181,13 @@ namespace Solvania.Windows
             public string TextPath
             {
                 get { return _textPath; }
-                set
-                {
-                    if (_textPath != value)
-                    {
-                        _textPath = value;
-                        NotifyRibbonItemPropertyChanged(RibbonCombo.TextPathPropertyName);
-                    }
-                }
+                set { SetField(ref _textPath, value, RibbonCombo.TextPathPropertyName); }
             }
 
             public ICommand CommandHandler
             {
                 get { return _commandHandler; }
-                set
-                {
-                    if (_commandHandler != value)
-                    {
-                        _commandHandler = value;
-                        NotifyRibbonItemPropertyChanged(RibbonCombo.CommandHandlerPropertyName);
-                    }
-                }
+                set { SetField(ref _commandHandler, value, RibbonCombo.CommandHandlerPropertyName); }
             }
 
             private void OnEditableTextChanged(object oldText, object newText)

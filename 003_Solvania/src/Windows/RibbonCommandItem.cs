@@ -132,65 +132,25 @@ namespace Solvania.Windows
             public virtual ICommand CommandHandler
             {
                 get { return _commandHandler; }
-                set
-                {
-                    if (_commandHandler != value)
-                    {
-                        _commandHandler = value;
-                        NotifyRibbonItemPropertyChanged(RibbonCommandItem.CommandHandlerPropertyName);
-                    }
-                }
+                set { SetField(ref _commandHandler, value, RibbonCommandItem.CommandHandlerPropertyName); }
             }
 
             public object CommandParameter
             {
                 get { return _commandParameter; }
-                set
-                {
-                    if (_commandParameter != value)
-                    {
-                        _commandParameter = value;
-                        NotifyRibbonItemPropertyChanged(RibbonCommandItem.CommandParameterPropertyName);
-                    }
-                }
+                set { SetField(ref _commandParameter, value, RibbonCommandItem.CommandParameterPropertyName); }
             }
 
             public bool IsCheckable
             {
                 get { return _isCheckable; }
-                set
-                {
-                    if (_isCheckable != value)
-                    {
-                        _isCheckable = value;
-                        NotifyRibbonItemPropertyChanged(RibbonCommandItem.IsCheckablePropertyName);
-                    }
-                }
+                set { SetField(ref _isCheckable, value, RibbonCommandItem.IsCheckablePropertyName); }
             }
 
             public virtual bool IsChecked
             {
-                get
-                {
-                    object value;
-                    if (GetBindingValue(IsCheckedIndirectProperty, BindingDatas[RibbonCommandItem.IsCheckedPropertyName], out value))
-                    {
-                        return value is bool isChecked && isChecked;
-                    }
-                    return _isChecked;
-                }
-                set
-                {
-                    if (SetBindingValue(IsCheckedIndirectProperty, BindingDatas[RibbonCommandItem.IsCheckedPropertyName], value))
-                    {
-                        return;
-                    }
-                    if (_isChecked != value)
-                    {
-                        _isChecked = value;
-                        NotifyRibbonItemPropertyChanged(RibbonCommandItem.IsCheckedPropertyName);
-                    }
-                }
+                get { return GetBound(IsCheckedIndirectProperty, RibbonCommandItem.IsCheckedPropertyName, _isChecked); }
+                set { SetBound(IsCheckedIndirectProperty, RibbonCommandItem.IsCheckedPropertyName, ref _isChecked, value); }
             }
 
             private static readonly string IsCheckedIndirectPropertyName = "IsCheckedIndirect";

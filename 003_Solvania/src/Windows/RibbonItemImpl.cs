@@ -5,6 +5,7 @@
  * BindingDatas under the public name; only when no binding is given is the field used. Changes
  * of the indirect dependency properties are raised under the public names too.
  */
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Data;
@@ -124,6 +125,45 @@ namespace Solvania.Windows
                 }
             }
 
+            /// <summary>
+            /// Stores the value when it differs from the field and raises the change under the
+            /// public property name.
+            /// </summary>
+            protected void SetField<T>(ref T field, T value, string propertyName)
+            {
+                if (!EqualityComparer<T>.Default.Equals(field, value))
+                {
+                    field = value;
+                    NotifyRibbonItemPropertyChanged(propertyName);
+                }
+            }
+
+            /// <summary>
+            /// The value of a property that may be bound indirectly: the bound value when the
+            /// entry of BindingDatas under the public name gives a binding, else the field.
+            /// </summary>
+            protected T GetBound<T>(DependencyProperty indirect, string propertyName, T field)
+            {
+                object value;
+                if (GetBindingValue(indirect, BindingDatas[propertyName], out value))
+                {
+                    return value is T bound ? bound : default(T);
+                }
+                return field;
+            }
+
+            /// <summary>
+            /// Sets a property that may be bound indirectly: through the binding when there is
+            /// one, else into the field with the change raised.
+            /// </summary>
+            protected void SetBound<T>(DependencyProperty indirect, string propertyName, ref T field, T value)
+            {
+                if (!SetBindingValue(indirect, BindingDatas[propertyName], value))
+                {
+                    SetField(ref field, value, propertyName);
+                }
+            }
+
             protected virtual void OnOwnerPropertyChanged(string propertyName)
             {
             }
@@ -185,387 +225,157 @@ namespace Solvania.Windows
             public string Id
             {
                 get { return _id; }
-                set
-                {
-                    if (_id != value)
-                    {
-                        _id = value;
-                        NotifyRibbonItemPropertyChanged(RibbonItem.IdPropertyName);
-                    }
-                }
+                set { SetField(ref _id, value, RibbonItem.IdPropertyName); }
             }
 
             public string Name
             {
                 get { return _name; }
-                set
-                {
-                    if (_name != value)
-                    {
-                        _name = value;
-                        NotifyRibbonItemPropertyChanged(RibbonItem.NamePropertyName);
-                    }
-                }
+                set { SetField(ref _name, value, RibbonItem.NamePropertyName); }
             }
 
             public string Text
             {
                 get { return _text; }
-                set
-                {
-                    if (_text != value)
-                    {
-                        _text = value;
-                        NotifyRibbonItemPropertyChanged(RibbonItem.TextPropertyName);
-                    }
-                }
+                set { SetField(ref _text, value, RibbonItem.TextPropertyName); }
             }
 
             public string Description
             {
                 get { return _description; }
-                set
-                {
-                    if (_description != value)
-                    {
-                        _description = value;
-                        NotifyRibbonItemPropertyChanged(RibbonItem.DescriptionPropertyName);
-                    }
-                }
+                set { SetField(ref _description, value, RibbonItem.DescriptionPropertyName); }
             }
 
             public ImageSource Image
             {
-                get
-                {
-                    object value;
-                    if (GetBindingValue(ImageIndirectProperty, BindingDatas[RibbonItem.ImagePropertyName], out value))
-                    {
-                        return value as ImageSource;
-                    }
-                    return _image;
-                }
-                set
-                {
-                    if (SetBindingValue(ImageIndirectProperty, BindingDatas[RibbonItem.ImagePropertyName], value))
-                    {
-                        return;
-                    }
-                    if (_image != value)
-                    {
-                        _image = value;
-                        NotifyRibbonItemPropertyChanged(RibbonItem.ImagePropertyName);
-                    }
-                }
+                get { return GetBound(ImageIndirectProperty, RibbonItem.ImagePropertyName, _image); }
+                set { SetBound(ImageIndirectProperty, RibbonItem.ImagePropertyName, ref _image, value); }
             }
 
             public ImageSource LargeImage
             {
-                get
-                {
-                    object value;
-                    if (GetBindingValue(LargeImageIndirectProperty, BindingDatas[RibbonItem.LargeImagePropertyName], out value))
-                    {
-                        return value as ImageSource;
-                    }
-                    return _largeImage;
-                }
-                set
-                {
-                    if (SetBindingValue(LargeImageIndirectProperty, BindingDatas[RibbonItem.LargeImagePropertyName], value))
-                    {
-                        return;
-                    }
-                    if (_largeImage != value)
-                    {
-                        _largeImage = value;
-                        NotifyRibbonItemPropertyChanged(RibbonItem.LargeImagePropertyName);
-                    }
-                }
+                get { return GetBound(LargeImageIndirectProperty, RibbonItem.LargeImagePropertyName, _largeImage); }
+                set { SetBound(LargeImageIndirectProperty, RibbonItem.LargeImagePropertyName, ref _largeImage, value); }
             }
 
             public object ToolTip
             {
                 get { return _toolTip; }
-                set
-                {
-                    if (_toolTip != value)
-                    {
-                        _toolTip = value;
-                        NotifyRibbonItemPropertyChanged(RibbonItem.ToolTipPropertyName);
-                    }
-                }
+                set { SetField(ref _toolTip, value, RibbonItem.ToolTipPropertyName); }
             }
 
             public RibbonItemSize Size
             {
                 get { return _size; }
-                set
-                {
-                    if (_size != value)
-                    {
-                        _size = value;
-                        NotifyRibbonItemPropertyChanged(RibbonItem.SizePropertyName);
-                    }
-                }
+                set { SetField(ref _size, value, RibbonItem.SizePropertyName); }
             }
 
             public bool ShowText
             {
                 get { return _showText; }
-                set
-                {
-                    if (_showText != value)
-                    {
-                        _showText = value;
-                        NotifyRibbonItemPropertyChanged(RibbonItem.ShowTextPropertyName);
-                    }
-                }
+                set { SetField(ref _showText, value, RibbonItem.ShowTextPropertyName); }
             }
 
             public bool ShowImage
             {
                 get { return _showImage; }
-                set
-                {
-                    if (_showImage != value)
-                    {
-                        _showImage = value;
-                        NotifyRibbonItemPropertyChanged(RibbonItem.ShowImagePropertyName);
-                    }
-                }
+                set { SetField(ref _showImage, value, RibbonItem.ShowImagePropertyName); }
             }
 
             public bool IsVisible
             {
-                get
-                {
-                    object value;
-                    if (GetBindingValue(IsVisibleIndirectProperty, BindingDatas[RibbonItem.IsVisiblePropertyName], out value))
-                    {
-                        return value is bool visible && visible;
-                    }
-                    return _isVisible;
-                }
-                set
-                {
-                    if (SetBindingValue(IsVisibleIndirectProperty, BindingDatas[RibbonItem.IsVisiblePropertyName], value))
-                    {
-                        return;
-                    }
-                    if (_isVisible != value)
-                    {
-                        _isVisible = value;
-                        NotifyRibbonItemPropertyChanged(RibbonItem.IsVisiblePropertyName);
-                    }
-                }
+                get { return GetBound(IsVisibleIndirectProperty, RibbonItem.IsVisiblePropertyName, _isVisible); }
+                set { SetBound(IsVisibleIndirectProperty, RibbonItem.IsVisiblePropertyName, ref _isVisible, value); }
             }
 
             public bool IsEnabled
             {
-                get
-                {
-                    object value;
-                    if (GetBindingValue(IsEnabledIndirectProperty, BindingDatas[RibbonItem.IsEnabledPropertyName], out value))
-                    {
-                        return value is bool enabled && enabled;
-                    }
-                    return _isEnabled;
-                }
-                set
-                {
-                    if (SetBindingValue(IsEnabledIndirectProperty, BindingDatas[RibbonItem.IsEnabledPropertyName], value))
-                    {
-                        return;
-                    }
-                    if (_isEnabled != value)
-                    {
-                        _isEnabled = value;
-                        NotifyRibbonItemPropertyChanged(RibbonItem.IsEnabledPropertyName);
-                    }
-                }
+                get { return GetBound(IsEnabledIndirectProperty, RibbonItem.IsEnabledPropertyName, _isEnabled); }
+                set { SetBound(IsEnabledIndirectProperty, RibbonItem.IsEnabledPropertyName, ref _isEnabled, value); }
             }
 
             public string KeyTip
             {
                 get { return _keyTip; }
-                set
-                {
-                    if (_keyTip != value)
-                    {
-                        _keyTip = value;
-                        NotifyRibbonItemPropertyChanged(RibbonItem.KeyTipPropertyName);
-                    }
-                }
+                set { SetField(ref _keyTip, value, RibbonItem.KeyTipPropertyName); }
             }
 
             public string HelpTopic
             {
                 get { return _helpTopic; }
-                set
-                {
-                    if (_helpTopic != value)
-                    {
-                        _helpTopic = value;
-                        NotifyRibbonItemPropertyChanged(RibbonItem.HelpTopicPropertyName);
-                    }
-                }
+                set { SetField(ref _helpTopic, value, RibbonItem.HelpTopicPropertyName); }
             }
 
             public Uri HelpSource
             {
                 get { return _helpSource; }
-                set
-                {
-                    if (_helpSource != value)
-                    {
-                        _helpSource = value;
-                        NotifyRibbonItemPropertyChanged(RibbonItem.HelpSourcePropertyName);
-                    }
-                }
+                set { SetField(ref _helpSource, value, RibbonItem.HelpSourcePropertyName); }
             }
 
             public string GroupName
             {
                 get { return _groupName; }
-                set
-                {
-                    if (_groupName != value)
-                    {
-                        _groupName = value;
-                        NotifyRibbonItemPropertyChanged(RibbonItem.GroupNamePropertyName);
-                    }
-                }
+                set { SetField(ref _groupName, value, RibbonItem.GroupNamePropertyName); }
             }
 
             public string UID
             {
                 get { return _uid; }
-                set
-                {
-                    if (_uid != value)
-                    {
-                        _uid = value;
-                        NotifyRibbonItemPropertyChanged(RibbonItem.UIDPropertyName);
-                    }
-                }
+                set { SetField(ref _uid, value, RibbonItem.UIDPropertyName); }
             }
 
             public object Tag
             {
                 get { return _tag; }
-                set
-                {
-                    if (_tag != value)
-                    {
-                        _tag = value;
-                        NotifyRibbonItemPropertyChanged(RibbonItem.TagPropertyName);
-                    }
-                }
+                set { SetField(ref _tag, value, RibbonItem.TagPropertyName); }
             }
 
             public double Width
             {
                 get { return _width; }
-                set
-                {
-                    if (!_width.Equals(value))
-                    {
-                        _width = value;
-                        NotifyRibbonItemPropertyChanged(RibbonItem.WidthPropertyName);
-                    }
-                }
+                set { SetField(ref _width, value, RibbonItem.WidthPropertyName); }
             }
 
             public double MinWidth
             {
                 get { return _minWidth; }
-                set
-                {
-                    if (!_minWidth.Equals(value))
-                    {
-                        _minWidth = value;
-                        NotifyRibbonItemPropertyChanged(RibbonItem.MinWidthPropertyName);
-                    }
-                }
+                set { SetField(ref _minWidth, value, RibbonItem.MinWidthPropertyName); }
             }
 
             public double Height
             {
                 get { return _height; }
-                set
-                {
-                    if (!_height.Equals(value))
-                    {
-                        _height = value;
-                        NotifyRibbonItemPropertyChanged(RibbonItem.HeightPropertyName);
-                    }
-                }
+                set { SetField(ref _height, value, RibbonItem.HeightPropertyName); }
             }
 
             public RibbonItemResizeStyles ResizeStyle
             {
                 get { return _resizeStyle; }
-                set
-                {
-                    if (_resizeStyle != value)
-                    {
-                        _resizeStyle = value;
-                        NotifyRibbonItemPropertyChanged(RibbonItem.ResizeStylePropertyName);
-                    }
-                }
+                set { SetField(ref _resizeStyle, value, RibbonItem.ResizeStylePropertyName); }
             }
 
             public bool IsToolTipEnabled
             {
                 get { return _isToolTipEnabled; }
-                set
-                {
-                    if (_isToolTipEnabled != value)
-                    {
-                        _isToolTipEnabled = value;
-                        NotifyRibbonItemPropertyChanged(RibbonItem.IsToolTipEnabledPropertyName);
-                    }
-                }
+                set { SetField(ref _isToolTipEnabled, value, RibbonItem.IsToolTipEnabledPropertyName); }
             }
 
             public HighlightMode Highlight
             {
                 get { return _highlight; }
-                set
-                {
-                    if (_highlight != value)
-                    {
-                        _highlight = value;
-                        NotifyRibbonItemPropertyChanged(RibbonItem.HighlightPropertyName);
-                    }
-                }
+                set { SetField(ref _highlight, value, RibbonItem.HighlightPropertyName); }
             }
 
             public bool IsInQAT
             {
                 get { return _isInQAT; }
-                set
-                {
-                    if (_isInQAT != value)
-                    {
-                        _isInQAT = value;
-                        NotifyRibbonItemPropertyChanged(RibbonItem.IsInQATPropertyName);
-                    }
-                }
+                set { SetField(ref _isInQAT, value, RibbonItem.IsInQATPropertyName); }
             }
 
             public bool AllowInToolBar
             {
                 get { return _allowInToolBar; }
-                set
-                {
-                    if (_allowInToolBar != value)
-                    {
-                        _allowInToolBar = value;
-                        NotifyRibbonItemPropertyChanged(RibbonItem.AllowInToolBarPropertyName);
-                    }
-                }
+                set { SetField(ref _allowInToolBar, value, RibbonItem.AllowInToolBarPropertyName); }
             }
 
             #endregion

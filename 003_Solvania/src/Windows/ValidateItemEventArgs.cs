@@ -45,5 +45,25 @@ namespace Solvania.Windows
 
         /// <summary>The exception to throw for a veto; null gives the collection's own message.</summary>
         public Exception Exception { get; set; }
+
+        /// <summary>
+        /// Raises a veto event for a pending change when it has subscribers: the args are made
+        /// only then, and a veto throws the handler's exception or an InvalidOperationException
+        /// with the given message, before the collection changes anything.
+        /// </summary>
+        internal static void Raise(object sender, EventHandler<ValidateItemEventArgs> handler,
+                                   Func<ValidateItemEventArgs> makeArgs, string error)
+        {
+            if (handler == null)
+            {
+                return;
+            }
+            ValidateItemEventArgs args = makeArgs();
+            handler(sender, args);
+            if (!args.IsValid)
+            {
+                throw args.Exception ?? new InvalidOperationException(error);
+            }
+        }
     }
 }

@@ -1,8 +1,8 @@
 /*
  * A ribbon item list in which subscribers can veto each insert, replace, move, remove or clear
- * (a toolbar source checks its items this way). Each override builds a ValidateItemEventArgs for
- * the pending change and raises the matching Can...Event; a veto throws the handler's exception,
- * or an InvalidOperationException, and leaves the list unchanged.
+ * (a toolbar source checks its items this way). Each override raises the matching Can...Event
+ * with a ValidateItemEventArgs for the pending change; a veto throws the handler's exception, or
+ * an InvalidOperationException, and leaves the list unchanged.
  */
 using System.Collections.Specialized;
 
@@ -22,67 +22,43 @@ namespace Solvania.Windows
         [InternalUseOnly]
         public event EventHandler<ValidateItemEventArgs> CanClearItemsEvent;
 
-        private static void ValidateItemIsValid(ValidateItemEventArgs args, string error)
-        {
-            if (args.IsValid)
-            {
-                return;
-            }
-            throw args.Exception ?? new InvalidOperationException(error);
-        }
-
         protected override void ClearItems()
         {
-            if (CanClearItemsEvent != null)
-            {
-                ValidateItemEventArgs args = new ValidateItemEventArgs(Items, NotifyCollectionChangedAction.Reset);
-                CanClearItemsEvent(this, args);
-                ValidateItemIsValid(args, "Cannot clear the collection");
-            }
+            ValidateItemEventArgs.Raise(this, CanClearItemsEvent,
+                () => new ValidateItemEventArgs(Items, NotifyCollectionChangedAction.Reset),
+                "Cannot clear the collection");
             base.ClearItems();
         }
 
         protected override void InsertItem(int index, RibbonItem item)
         {
-            if (CanInsertItemEvent != null)
-            {
-                ValidateItemEventArgs args = new ValidateItemEventArgs(item, NotifyCollectionChangedAction.Add, index);
-                CanInsertItemEvent(this, args);
-                ValidateItemIsValid(args, "Cannot insert the specified item at the specified index.");
-            }
+            ValidateItemEventArgs.Raise(this, CanInsertItemEvent,
+                () => new ValidateItemEventArgs(item, NotifyCollectionChangedAction.Add, index),
+                "Cannot insert the specified item at the specified index.");
             base.InsertItem(index, item);
         }
 
         protected override void MoveItem(int oldIndex, int newIndex)
         {
-            if (CanMoveItemEvent != null)
-            {
-                ValidateItemEventArgs args = new ValidateItemEventArgs(Items[oldIndex], NotifyCollectionChangedAction.Move, newIndex);
-                CanMoveItemEvent(this, args);
-                ValidateItemIsValid(args, "Cannot move the item from the old index to the new index.");
-            }
+            ValidateItemEventArgs.Raise(this, CanMoveItemEvent,
+                () => new ValidateItemEventArgs(Items[oldIndex], NotifyCollectionChangedAction.Move, newIndex),
+                "Cannot move the item from the old index to the new index.");
             base.MoveItem(oldIndex, newIndex);
         }
 
         protected override void RemoveItem(int index)
         {
-            if (CanRemoveItemEvent != null)
-            {
-                ValidateItemEventArgs args = new ValidateItemEventArgs(Items[index], NotifyCollectionChangedAction.Remove, index);
-                CanRemoveItemEvent(this, args);
-                ValidateItemIsValid(args, "Cannot remove the item at the specified index.");
-            }
+            ValidateItemEventArgs.Raise(this, CanRemoveItemEvent,
+                () => new ValidateItemEventArgs(Items[index], NotifyCollectionChangedAction.Remove, index),
+                "Cannot remove the item at the specified index.");
             base.RemoveItem(index);
         }
 
         protected override void SetItem(int index, RibbonItem item)
         {
-            if (CanSetItemEvent != null)
-            {
-                ValidateItemEventArgs args = new ValidateItemEventArgs(item, NotifyCollectionChangedAction.Replace, index);
-                CanSetItemEvent(this, args);
-                ValidateItemIsValid(args, "Cannot set the item at the specified index.");
-            }
+            ValidateItemEventArgs.Raise(this, CanSetItemEvent,
+                () => new ValidateItemEventArgs(item, NotifyCollectionChangedAction.Replace, index),
+                "Cannot set the item at the specified index.");
             base.SetItem(index, item);
         }
     }

@@ -11,44 +11,29 @@ namespace Solvania.Internal.Windows
     {
         public static void InitModuleThemeResource(ResourceDictionary resources, ResourceDictionary theme)
         {
-            CopyEntries(theme, resources);
+            ForEachEntry(theme, (key, value) => resources[key] = value);
         }
 
         public static void SetModuleThemeResource(ResourceDictionary resources, ResourceDictionary oldTheme, ResourceDictionary newTheme)
         {
-            RemoveEntries(oldTheme, resources);
-            CopyEntries(newTheme, resources);
+            ForEachEntry(oldTheme, (key, value) => resources.Remove(key));
+            ForEachEntry(newTheme, (key, value) => resources[key] = value);
         }
 
-        private static void CopyEntries(ResourceDictionary from, ResourceDictionary to)
+        /// <summary>Visits the entries of a theme, those of its merged dictionaries first.</summary>
+        private static void ForEachEntry(ResourceDictionary theme, Action<object, object> visit)
         {
-            if (from == null)
+            if (theme == null)
             {
                 return;
             }
-            foreach (ResourceDictionary merged in from.MergedDictionaries)
+            foreach (ResourceDictionary merged in theme.MergedDictionaries)
             {
-                CopyEntries(merged, to);
+                ForEachEntry(merged, visit);
             }
-            foreach (object key in from.Keys)
+            foreach (object key in theme.Keys)
             {
-                to[key] = from[key];
-            }
-        }
-
-        private static void RemoveEntries(ResourceDictionary from, ResourceDictionary to)
-        {
-            if (from == null)
-            {
-                return;
-            }
-            foreach (ResourceDictionary merged in from.MergedDictionaries)
-            {
-                RemoveEntries(merged, to);
-            }
-            foreach (object key in from.Keys)
-            {
-                to.Remove(key);
+                visit(key, theme[key]);
             }
         }
     }

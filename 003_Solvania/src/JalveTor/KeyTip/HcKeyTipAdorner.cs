@@ -99,6 +99,16 @@ namespace Solvania.JalveTor.KeyTip
             return finalSize;
         }
 
+        /// <summary>
+        /// One coordinate of the key tip along an axis. The WPF placement values are numbered
+        /// 3 * (edge of the key tip: start, center, end) + (point of the target: start, center,
+        /// end), so KeyTipCenterAtTargetRight = 5 puts the key tip's center on the target's end.
+        /// </summary>
+        private static double Place(int placement, double targetStart, double targetLength, double tipLength)
+        {
+            return targetStart + (placement % 3) * targetLength / 2 - (placement / 3) * tipLength / 2;
+        }
+
         /// <summary>The top left of the key tip in the adorned element's coordinates.</summary>
         private Point KeyTipPosition()
         {
@@ -108,32 +118,8 @@ namespace Solvania.JalveTor.KeyTip
                 target = _placementTarget.TransformToAncestor(AdornedElement).TransformBounds(target);
             }
             Size size = KeyTipControl.DesiredSize;
-            double x;
-            double y;
-            switch (_horizontalPlacement)
-            {
-                case KeyTipHorizontalPlacement.KeyTipLeftAtTargetLeft: x = target.Left; break;
-                case KeyTipHorizontalPlacement.KeyTipLeftAtTargetCenter: x = target.Left + target.Width / 2; break;
-                case KeyTipHorizontalPlacement.KeyTipLeftAtTargetRight: x = target.Right; break;
-                case KeyTipHorizontalPlacement.KeyTipCenterAtTargetLeft: x = target.Left - size.Width / 2; break;
-                case KeyTipHorizontalPlacement.KeyTipCenterAtTargetCenter: x = target.Left + (target.Width - size.Width) / 2; break;
-                case KeyTipHorizontalPlacement.KeyTipCenterAtTargetRight: x = target.Right - size.Width / 2; break;
-                case KeyTipHorizontalPlacement.KeyTipRightAtTargetLeft: x = target.Left - size.Width; break;
-                case KeyTipHorizontalPlacement.KeyTipRightAtTargetCenter: x = target.Left + target.Width / 2 - size.Width; break;
-                default: x = target.Right - size.Width; break;
-            }
-            switch (_verticalPlacement)
-            {
-                case KeyTipVerticalPlacement.KeyTipTopAtTargetTop: y = target.Top; break;
-                case KeyTipVerticalPlacement.KeyTipTopAtTargetCenter: y = target.Top + target.Height / 2; break;
-                case KeyTipVerticalPlacement.KeyTipTopAtTargetBottom: y = target.Bottom; break;
-                case KeyTipVerticalPlacement.KeyTipCenterAtTargetTop: y = target.Top - size.Height / 2; break;
-                case KeyTipVerticalPlacement.KeyTipCenterAtTargetCenter: y = target.Top + (target.Height - size.Height) / 2; break;
-                case KeyTipVerticalPlacement.KeyTipCenterAtTargetBottom: y = target.Bottom - size.Height / 2; break;
-                case KeyTipVerticalPlacement.KeyTipBottomAtTargetTop: y = target.Top - size.Height; break;
-                case KeyTipVerticalPlacement.KeyTipBottomAtTargetCenter: y = target.Top + target.Height / 2 - size.Height; break;
-                default: y = target.Bottom - size.Height; break;
-            }
+            double x = Place((int)_horizontalPlacement, target.Left, target.Width, size.Width);
+            double y = Place((int)_verticalPlacement, target.Top, target.Height, size.Height);
             if (_ownerRibbonGroup != null && _ownerRibbonGroup.IsDescendantOf(AdornedElement))
             {
                 // Inside a group the key tips stand on the group's lower edge.
