@@ -31,7 +31,6 @@ using Solvania.Internal.Windows;
 using System.Windows.Interop;
 using Solvania.Windows;
 using System.Xml.Serialization;
-using Solvania.Private.Windows.Diagnostics;
 using Solvania.JalveTor.KeyTip;
 
 
@@ -901,6 +900,7 @@ namespace Solvania.Windows
             new FrameworkPropertyMetadata(typeof(RibbonControl)));
 
             InternalCommandRegisterManager.RegisterGenericCommandTarget(typeof(RibbonControl));
+            MergedContextualTabsProperty = DependencyProperty.Register("MergedContextualTabs", typeof(CollectionViewSource), typeof(RibbonControl));
         }
 
         public RibbonControl()
@@ -1083,6 +1083,11 @@ namespace Solvania.Windows
             // IsMergedContextualTab on a tab already in Tabs does not move it in or out of the
             // view until the view is refreshed.
             MainTabs.View.Filter = new Predicate<object>(FilteTabsMain);
+
+            // The merged contextual tabs, the ones MainTabs leaves out.
+            MergedContextualTabs = new CollectionViewSource();
+            MergedContextualTabs.Source = Tabs;
+            MergedContextualTabs.View.Filter = obj => !FilteTabsMain(obj);
 
             InitEvent();
         }
@@ -2439,7 +2444,20 @@ namespace Solvania.Windows
         [InternalUseOnly]
         public RibbonPanel FindPanel(string id, bool searchActiveTabOnly)
         {
-            throw new Exception("NotImplementedYet");
+            // The first panel whose source has the id, in the active tab only or in every tab.
+            if (searchActiveTabOnly)
+            {
+                return ActiveTab?.FindPanel(id);
+            }
+            foreach (RibbonTab tab in Tabs)
+            {
+                RibbonPanel panel = tab.FindPanel(id);
+                if (panel != null)
+                {
+                    return panel;
+                }
+            }
+            return null;
         }
 
         /// <summary>
@@ -2550,7 +2568,31 @@ namespace Solvania.Windows
         [InternalUseOnly]
         public RibbonPanel FindParent(RibbonItem item, bool searchActiveTabOnly, out RibbonTab parentTab)
         {
-            throw new Exception("NotImplementedYet");
+            // The panel that holds the item (row panel items included), and its tab.
+            parentTab = null;
+            foreach (RibbonTab tab in Tabs)
+            {
+                if (searchActiveTabOnly && tab != ActiveTab)
+                {
+                    continue;
+                }
+                foreach (RibbonPanel panel in tab.Panels)
+                {
+                    if (panel.Source == null)
+                    {
+                        continue;
+                    }
+                    foreach (RibbonItem panelItem in new RibbonItemEnumerator(panel.Source.Items))
+                    {
+                        if (panelItem == item)
+                        {
+                            parentTab = tab;
+                            return panel;
+                        }
+                    }
+                }
+            }
+            return null;
         }
 
         [InternalUseOnly]

@@ -10,7 +10,6 @@ using System.ComponentModel;
 using Solvania.Internal.Windows;
 using Solvania.Internal.Windows.ToolBars;
 using Solvania.Private.Windows.ToolBars;
-using Solvania.Private.Windows.Controls;
 
 namespace Solvania.Windows.ToolBars
 {
@@ -44,7 +43,7 @@ namespace Solvania.Windows.ToolBars
 			if (ribbonCommandItem != null)
 			{
 				ribbonCommandItem.Text = ComponentManager.QuickAccessToolBarLocation ==
-					Solvania.Internal.Windows.RibbonQuickAccessToolBarLocation.BelowRibbon
+					QuickAccessToolBarLocation.BelowRibbon
 						? ComponentManager.Resources.ResStrHelper["QAT_Customize_ShowBelowRibbon"]
 						: ComponentManager.Resources.ResStrHelper["QAT_Customize_ShowAboveRibbon"];
 			}
