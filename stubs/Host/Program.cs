@@ -55,6 +55,7 @@ namespace Solvania.Renvevel.Host
                     Console.WriteLine(unreadable + " types of " + name + " could not be read: they need assemblies this machine lacks");
             }
             Console.WriteLine("commands: " + string.Join(" ", commands.Keys.OrderBy(k => k)));
+            PlayShellCallbacks(commands);
 
             string line;
             while ((line = Console.ReadLine()) != null)

@@ -1,7 +1,7 @@
 /*
- * An extension application whose Initialize does nothing, while Terminate and the static
- * LoadInfoCenter throw a Runtime.Exception with NotImplementedYet. It also registers nine commands
- * named with an ai_ prefix, covering downloads, product links and feedback. Each command has an
+ * An extension application whose Initialize loads nothing, so Terminate has nothing to release,
+ * while the static LoadInfoCenter throws a Runtime.Exception with NotImplementedYet. It also
+ * registers nine commands named with an ai_ prefix, covering downloads, product links and feedback. Each command has an
  * empty body, so running one returns at once with no effect.
  */
 using Solvania.Renvevel.Runtime;
@@ -13,7 +13,6 @@ namespace Solvania.Renvevel.GcInfoCenterConn
     {
         public void Terminate()
         {
-            throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet);
         }
 
         /// <summary>
