@@ -2,7 +2,6 @@
  * Holds the shared contract for render list items: a description text and a separator flag.
  */
 using System.Windows;
-using Solvania.Renvevel.Windows.Forms;
 using Solvania.Renvevel.Windows.Features;
 
 namespace Solvania.Renvevel.Windows.Features.Render

@@ -1,0 +1,57 @@
+/*
+ * What a table-cell ribbon button asks the table cell command to do; the button passes it as its
+ * command parameter.
+ */
+namespace Solvania.Renvevel.Windows.Data
+{
+    public enum TableCellOptionType
+    {
+        InsertRowAbove = 1,
+        InsertRowBelow,
+        DeleteRow,
+        InsertColumnLeft,
+        InsertColumnRight,
+        DeleteColumn,
+        MergeAll,
+        MergeByRow,
+        MergeByColumn,
+        UnMerge,
+        Match,
+        ManageCellStyles,
+        CreateNewCellStyle,
+        Border,
+        SubSelection_Alignment_TopLeft,
+        SubSelection_Alignment_TopCenter,
+        SubSelection_Alignment_TopRight,
+        SubSelection_Alignment_MiddleLeft,
+        SubSelection_Alignment_MiddleCenter,
+        SubSelection_Alignment_MiddleRight,
+        SubSelection_Alignment_BottomLeft,
+        SubSelection_Alignment_BottomCenter,
+        SubSelection_Alignment_BottomRight,
+        Unlock,
+        LockContent,
+        LockFormat,
+        LockContentAndFormat,
+        Angle,
+        Currency,
+        Date,
+        DecimalNumber,
+        General,
+        Percentage,
+        Point,
+        Text,
+        WholeNumber,
+        Custom,
+        InsertBlock,
+        InsertField,
+        FormulaSum,
+        FormulaAverage,
+        FormulaCount,
+        FormulaManageCell,
+        FormulaEquation,
+        ManageCellContent,
+        SetLinkCell,
+        UpdateLinkCell,
+    }
+}
