@@ -3,6 +3,7 @@ using Xunit;
 
 namespace Solvania.Tests.Host
 {
+    [Collection("Host")]
     public class HostTests
     {
         internal static string RunHost(string input)

@@ -3,6 +3,7 @@ using Xunit;
 
 namespace Solvania.Tests
 {
+    [Collection("Host")]
     public class ShellHostTests
     {
         [Fact]
