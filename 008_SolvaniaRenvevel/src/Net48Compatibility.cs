@@ -4,6 +4,7 @@
  */
 using System;
 using System.Collections.Concurrent;
+using System.Globalization;
 
 internal static class Net48Compatibility
 {
@@ -14,6 +15,15 @@ internal static class Net48Compatibility
         {
             for (int i = 0; i < array.Length; i++)
                 array[i] = value;
+        }
+    }
+
+    extension(double)
+    {
+        /// <summary>Parses a floating-point number in the given culture's format.</summary>
+        public static bool TryParse(string s, IFormatProvider provider, out double result)
+        {
+            return double.TryParse(s, NumberStyles.Float | NumberStyles.AllowThousands, provider, out result);
         }
     }
 

@@ -22,7 +22,7 @@ using Solvania.Renvevel.Geometry;
 
 using Solvania.Renvevel.Center;
 
-using Solvania.Windows.ComponentManager;
+using static Solvania.Windows.ComponentManager;
 using Solvania.Windows.UI.Gallery;
 using Solvania.Windows.UI.ThemedImage;
 

@@ -10,7 +10,7 @@ using Solvania.Renvevel.Windows.Data;
 using Solvania.JalveTors.Ribbon;
 using Solvania.Internal.Windows;
 using Solvania.Runtime;
-using Solvania.Windows.ComponentManager;
+using static Solvania.Windows.ComponentManager;
 
 namespace Solvania.Renvevel.Ribbon
 {

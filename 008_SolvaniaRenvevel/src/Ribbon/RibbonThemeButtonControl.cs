@@ -7,7 +7,7 @@ using Solvania.Renvevel.Internal;
 using Solvania.Renvevel.Windows.Data;
 using Solvania.JalveTors.Ribbon;
 using Solvania.Internal.Windows;
-using Solvania.Windows.ComponentManager;
+using static Solvania.Windows.ComponentManager;
 using System;
 using System.Diagnostics;
 using System.Windows;

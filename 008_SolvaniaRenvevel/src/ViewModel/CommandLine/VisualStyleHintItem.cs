@@ -3,7 +3,7 @@ using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.DatabaseServices;
 using Solvania.Renvevel.GraphicsInterface;
 using Solvania.Renvevel.Windows.Data;
-using Solvania.Windows.ComponentManager;
+using static Solvania.Windows.ComponentManager;
 
 namespace Solvania.Renvevel.ViewModel.CommandLine
 {

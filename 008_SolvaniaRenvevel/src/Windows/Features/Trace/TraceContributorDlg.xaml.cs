@@ -1,6 +1,5 @@
 using Solvania.Renvevel.Internal;
 using System.Windows;
-using Solvania.Renvevel.Windows.Forms;
 using Windows = System.Windows;
 
 namespace Solvania.Renvevel.Windows.Features.Trace
