@@ -132,25 +132,25 @@ namespace Solvania.Renvevel.Internal
                 );
             lightsTimeSlider.BindingDatas[RibbonSlider.MinimumPropertyName] = CreateBindings(
                 Application.UIBindings,
-                "LightEngine.MinDate",
+                "LightEngine.MinTime",
                 null,
                 Convert("lightsTimeConverter", typeof(LightsTimeConverter))
                 );
             lightsTimeSlider.BindingDatas[RibbonSlider.MaximumPropertyName] = CreateBindings(
                 Application.UIBindings,
-                "LightEngine.MaxDate",
+                "LightEngine.MaxTime",
                 null,
                 Convert("lightsTimeConverter", typeof(LightsTimeConverter))
                 );
             lightsTimeSlider.BindingDatas[RibbonSlider.TextBoxTextPropertyName] = CreateBindings(
                 Application.UIBindings,
-                "LightEngine.Date",
+                "LightEngine.Time",
                 null,
                 Convert("lightsTimeConverter", typeof(LightsTimeConverter))
                 );
             lightsTimeSlider.BindingDatas[RibbonSlider.ValuePropertyName] = CreateBindings(
                 Application.UIBindings,
-                "LightEngine.Date",
+                "LightEngine.Time",
                 null,
                 Convert("lightsTimeConverter", typeof(LightsTimeConverter))
                 );

@@ -4,8 +4,6 @@
  * registered drop-down; a copy whose current entry is not bound otherwise is bound to the variable
  * both ways, so choosing an entry sets the variable and a change of the variable shows its entry.
  */
-using System;
-using System.Globalization;
 using System.Windows.Data;
 using Solvania.Windows;
 
@@ -21,36 +19,10 @@ namespace Solvania.Renvevel.Ribbon
                 BindingDatas[CurrentPropertyName] = new Binding("SystemVariables[" + systemVariable + "].Value")
                 {
                     Source = Solvania.Renvevel.ApplicationServices.Application.UIBindings,
-                    Converter = new ValueToItemConverter(this),
+                    Converter = new ListButtonItemConverter(),
+                    ConverterParameter = this,
                     Mode = BindingMode.TwoWay,
                 };
-            }
-        }
-
-        /// <summary>A variable's value to the entry that stands for it, and back.</summary>
-        private class ValueToItemConverter : IValueConverter
-        {
-            private readonly RibbonDataBoundDropDown _dropDown;
-
-            public ValueToItemConverter(RibbonDataBoundDropDown dropDown)
-            {
-                _dropDown = dropDown;
-            }
-
-            public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-            {
-                foreach (RibbonItem item in _dropDown.Items)
-                {
-                    object itemValue = (item as RibbonCommandButton)?.SystemVariableValue;
-                    if (Equals(itemValue, value) || (itemValue != null && value != null && itemValue.ToString() == value.ToString()))
-                        return item;
-                }
-                return Binding.DoNothing;
-            }
-
-            public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-            {
-                return (value as RibbonCommandButton)?.SystemVariableValue ?? Binding.DoNothing;
             }
         }
     }
