@@ -136,12 +136,19 @@ namespace Solvania.Renvevel.Ribbon
     /// <summary>A palette's state variable (1 open, 0 closed) as the checked state of its toggle.</summary>
     internal class PaletteToggleButtonConverter : GcIsCheckedBoolConverter { }
 
-    /// <summary>CCONSTRAINTFORM 1: constraints are annotational.</summary>
-    internal class ConstraintFormConverter : IValueConverter
+    /// <summary>A one-way check that a system variable holds one value.</summary>
+    internal abstract class SystemVariableIsConverter : IValueConverter
     {
+        private readonly int _expected;
+
+        protected SystemVariableIsConverter(int expected)
+        {
+            _expected = expected;
+        }
+
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return ParameterMatchConverter.Same(value, 1);
+            return ParameterMatchConverter.Same(value, _expected);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
@@ -150,18 +157,16 @@ namespace Solvania.Renvevel.Ribbon
         }
     }
 
-    /// <summary>CCONSTRAINTFORM 0: constraints are dynamic.</summary>
-    internal class ConstraintFormReConverter : IValueConverter
+    /// <summary>CCONSTRAINTFORM 1: constraints are annotational.</summary>
+    internal class ConstraintFormConverter : SystemVariableIsConverter
     {
-        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return ParameterMatchConverter.Same(value, 0);
-        }
+        public ConstraintFormConverter() : base(1) { }
+    }
 
-        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return Binding.DoNothing;
-        }
+    /// <summary>CCONSTRAINTFORM 0: constraints are dynamic.</summary>
+    internal class ConstraintFormReConverter : SystemVariableIsConverter
+    {
+        public ConstraintFormReConverter() : base(0) { }
     }
 
     /// <summary>PICKSTYLE with its group selection bit (1) set.</summary>
@@ -179,17 +184,9 @@ namespace Solvania.Renvevel.Ribbon
     }
 
     /// <summary>GROUPDISPLAYMODE 2: a group shows its bounding box.</summary>
-    internal class GroupBoundBoxButtonConverter : IValueConverter
+    internal class GroupBoundBoxButtonConverter : SystemVariableIsConverter
     {
-        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return ParameterMatchConverter.Same(value, 2);
-        }
-
-        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return Binding.DoNothing;
-        }
+        public GroupBoundBoxButtonConverter() : base(2) { }
     }
 
     /// <summary>The point cloud refresh can be used while its variable exists.</summary>
@@ -207,17 +204,9 @@ namespace Solvania.Renvevel.Ribbon
     }
 
     /// <summary>Viewports can be locked in a layout only: TILEMODE 0.</summary>
-    internal class ControlIsEnableConverter : IValueConverter
+    internal class ControlIsEnableConverter : SystemVariableIsConverter
     {
-        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return ParameterMatchConverter.Same(value, 0);
-        }
-
-        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return Binding.DoNothing;
-        }
+        public ControlIsEnableConverter() : base(0) { }
     }
 
     /// <summary>A system variable's slider works while the variable is enabled and positive.</summary>
