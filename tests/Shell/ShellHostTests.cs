@@ -1,14 +1,38 @@
-using Solvania.Tests.Host;
+using System;
+using System.Diagnostics;
+using System.IO;
 using Xunit;
 
 namespace Solvania.Tests
 {
     public class ShellHostTests
     {
+        // The host runs in its own process: other tests redirect this process's console.
+        static string RunHostProcess(string input)
+        {
+            string host = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SolvaniaHost.exe");
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            var start = new ProcessStartInfo(mono ? "mono" : host, mono ? "\"" + host + "\"" : "")
+            {
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                UseShellExecute = false,
+                WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory,
+            };
+            using (Process process = Process.Start(start))
+            {
+                process.StandardInput.Write(input);
+                process.StandardInput.Close();
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return output;
+            }
+        }
+
         [Fact]
         public void HostPlaysTheShellCallbacksAndRunsItsCommands()
         {
-            string output = HostTests.RunHost("");
+            string output = RunHostProcess("");
 
             Assert.Contains("initialize Solvania.Renvevel.GcInfoCenterConn.GcInfoCenterConn: done", output);
             foreach (string callback in new[] { "CreateRibbonPaletteSet", "SyncRibbonData", "BeginStatusBarProgress", "ShowCommandLine", "EnablePrintPreview" })
