@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
+using NativeMethods = Solvania.Renvevel.Windows.Data.DataBindingNativeMethods;
 
 
 namespace Solvania.Renvevel.Windows.Data

@@ -1,5 +1,6 @@
 using System;
 using Solvania.Renvevel.ApplicationServices;
+using NativeMethods = Solvania.Renvevel.Windows.Data.DataBindingNativeMethods;
 
 namespace Solvania.Renvevel.Windows.Data
 {

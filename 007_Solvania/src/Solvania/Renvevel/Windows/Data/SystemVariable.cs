@@ -19,6 +19,7 @@ using Solvania.Renvevel.GraphicsInterface;
 using Solvania.Renvevel.LayerManager;
 using std;
 using System.Windows.Controls;
+using NativeMethods = Solvania.Renvevel.Windows.Data.DataBindingNativeMethods;
 
 namespace Solvania.Renvevel.Windows.Data
 {
