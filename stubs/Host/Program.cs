@@ -1,11 +1,15 @@
-// Stand-in for the CAD program: it loads the hosted assemblies as the CAD does, initialises their
-// extension applications, runs the [CommandMethod] commands named on standard input and terminates
-// the applications at the end of input.
+// Stand-in for the CAD program: it loads the hosted assemblies as the CAD does, starts GcWindows'
+// module as the native side does (Module1's gcrxCreateModuleObject, then InitializeModule, which
+// reaches Application.Initialize), opens a drawing, initialises the extension applications, runs
+// the [CommandMethod] commands named on standard input, and at the end of input terminates the
+// applications and the module (UninitializeModule, which reaches Application.CleanUp).
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using Solvania.Renvevel.Runtime;
+using CoreApplication = Solvania.Renvevel.ApplicationServices.Core.Application;
 
 namespace Solvania.Renvevel.Host
 {
@@ -30,6 +34,8 @@ namespace Solvania.Renvevel.Host
                     continue;
                 }
                 Console.WriteLine("loaded " + assembly.GetName().Name);
+                if (name == "GcWindows")
+                    StartModule(assembly);
                 int unreadable = 0;
                 foreach (Type type in LoadableTypes(assembly, ref unreadable))
                 {
@@ -54,6 +60,7 @@ namespace Solvania.Renvevel.Host
                 if (unreadable > 0)
                     Console.WriteLine(unreadable + " types of " + name + " could not be read: they need assemblies this machine lacks");
             }
+            Run("open Drawing1.dwg", () => CoreApplication.DocumentManager.Add("Drawing1.dwg"));
             Console.WriteLine("commands: " + string.Join(" ", commands.Keys.OrderBy(k => k)));
             PlayShellCallbacks(commands);
 
@@ -73,7 +80,48 @@ namespace Solvania.Renvevel.Host
 
             foreach (IExtensionApplication app in applications)
                 Run("terminate " + app.GetType().FullName, app.Terminate);
+            if (s_module != IntPtr.Zero)
+                Run("uninitialize module", () => CallModule1("UninitializeModule", s_module));
             return 0;
+        }
+
+        static Type s_module1;
+        static IntPtr s_module;
+
+        /// <summary>
+        /// The native side's start of GcWindows: it makes the module object for the module's
+        /// instance handle, asks for the API version and initialises the module.
+        /// </summary>
+        static unsafe void StartModule(Assembly gcWindows)
+        {
+            s_module1 = gcWindows.GetType("Module1");
+            Run("create module object", () =>
+            {
+                long instance = Marshal.GetHINSTANCE(gcWindows.ManifestModule).ToInt64();
+                s_module = CallModule1("gcrxCreateModuleObject", new IntPtr(&instance));
+            });
+            Run("API version", () =>
+            {
+                int* version = stackalloc int[4];
+                CallModule1("gcrxGetApiVersion", new IntPtr(version), new IntPtr(version + 1), new IntPtr(version + 2), new IntPtr(version + 3));
+                Console.WriteLine("  API " + version[0] + "." + version[1] + " (build " + version[2] + "." + version[3] + ")");
+            });
+            if (s_module != IntPtr.Zero)
+                Run("initialize module", () => CallModule1("InitializeModule", s_module));
+        }
+
+        /// <summary>Calls a Module1 function whose parameters are all native pointers; returns its pointer result.</summary>
+        static unsafe IntPtr CallModule1(string name, params IntPtr[] pointers)
+        {
+            MethodInfo method = s_module1?.GetMethod(name, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+            if (method == null)
+                throw new MissingMethodException("Module1", name);
+            ParameterInfo[] parameters = method.GetParameters();
+            object[] values = new object[parameters.Length];
+            for (int i = 0; i < values.Length; i++)
+                values[i] = Pointer.Box(pointers[i].ToPointer(), parameters[i].ParameterType);
+            object result = method.Invoke(null, values);
+            return result is Pointer ? new IntPtr(Pointer.Unbox(result)) : IntPtr.Zero;
         }
 
         static Type[] LoadableTypes(Assembly assembly, ref int unreadable)

@@ -21,14 +21,14 @@ namespace Solvania.Renvevel.ApplicationServices.Core
         public static event EventHandler Idle;
         public static event EventHandler EnterModal;
         public static event EventHandler LeaveModal;
-        public static event EventHandler BeginQuit;
+        public static event BeginQuitEventHandler BeginQuit;
         public static event SystemVariableChangedEventHandler SystemVariableChanged;
 
         /// <summary>Raises Idle, as the host does when its message queue is empty.</summary>
         public static void RaiseIdle() => Idle?.Invoke(null, EventArgs.Empty);
 
         /// <summary>Raises BeginQuit, as the host does before it closes.</summary>
-        public static void RaiseBeginQuit() => BeginQuit?.Invoke(null, EventArgs.Empty);
+        public static void RaiseBeginQuit() => BeginQuit?.Invoke(null, new BeginQuitEventArgs());
 
         /// <summary>The value of a system variable; null when the host holds no such variable.</summary>
         public static object GetSystemVariable(string name)
@@ -97,4 +97,10 @@ namespace Solvania.Renvevel.ApplicationServices
     }
 
     public delegate void SystemVariableChangedEventHandler(object sender, SystemVariableChangedEventArgs e);
+
+    public class BeginQuitEventArgs : EventArgs
+    {
+    }
+
+    public delegate void BeginQuitEventHandler(object sender, BeginQuitEventArgs e);
 }
