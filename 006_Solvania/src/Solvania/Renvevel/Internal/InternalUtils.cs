@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 
 namespace Solvania.Renvevel.Internal
 {
-	public unsafe class InternalUtils
+	public unsafe partial class InternalUtils
 	{
 		// get the min width of LayoutTab Ctrl
 		public static int GetLayoutTabCtrlMinWidth()

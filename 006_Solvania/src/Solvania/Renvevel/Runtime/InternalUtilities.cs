@@ -1,6 +1,6 @@
 namespace Solvania.Renvevel.Runtime
 {
-    public class InternalUtilities
+    public partial class InternalUtilities
     {
     }
 }

@@ -265,7 +265,7 @@ namespace Solvania.Renvevel.Windows.Data
 
 namespace Solvania.Renvevel.Windows.Data
 {
-    public class PrintPreviewData : INotifyPropertyChanged, IDisposable
+    public partial class PrintPreviewData : INotifyPropertyChanged, IDisposable
     {
 
         private PropertyChangedEventHandler mPropertyChanged;
@@ -416,7 +416,7 @@ namespace Solvania.Renvevel.Windows.Data
         }
     }
 
-    public class TableCellEditor : INotifyPropertyChanged, IDisposable
+    public partial class TableCellEditor : INotifyPropertyChanged, IDisposable
     {
         private PropertyChangedEventHandler mPropertyChanged;
         private TableCellCommand mTableCellCmd;

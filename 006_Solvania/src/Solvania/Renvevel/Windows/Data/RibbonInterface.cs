@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace Solvania.Renvevel.Windows.Data
 {
-	public class RibbonInterface : IDisposable
+	public partial class RibbonInterface : IDisposable
 	{
 		private static RibbonInterface mInstance;
 		
