@@ -1,0 +1,68 @@
+using System.Linq;
+using Solvania.Renvevel.ApplicationServices;
+using Solvania.Renvevel.Windows.Data;
+using Xunit;
+using App = Solvania.Renvevel.ApplicationServices.Application;
+using CoreApplication = Solvania.Renvevel.ApplicationServices.Core.Application;
+
+namespace Solvania.Tests.Bridge
+{
+    // The command line's data bindings: the active document's command editor, its prompt and
+    // keywords, and its history, as the native command-line editor (stand-in) reports them.
+    [Collection("Host")]
+    public class CommandLineTests
+    {
+        static CommandEditor OpenEditor(string drawing, out Document document)
+        {
+            document = CoreApplication.DocumentManager.Add(drawing);
+            return App.UIBindings.CommandEditorManager.ActiveEditor;
+        }
+
+        [Fact]
+        public void PromptKeywordsAreTheBracketedOptionsOfThePrompt()
+        {
+            PromptAndInput prompt = OpenEditor("Keywords.dwg", out Document document).PromptAndInput;
+
+            Module1.SetCommandLinePrompt(document, "Specify next point or [Undo/Close/eXit]:");
+            Assert.Equal(new[] { "Undo", "Close", "eXit" }, prompt.PromptKeywords.ToArray());
+            Assert.Equal("Specify next point or [Undo/Close/eXit]:", prompt.Prompt);
+            Assert.Equal("Specify next point or [".Length, prompt.KeywordsStringStart);
+            Assert.Equal("Undo/Close/eXit".Length, prompt.KeywordsStringLength);
+
+            Module1.SetCommandLinePrompt(document, "Specify first point:");
+            Assert.Empty(prompt.PromptKeywords);
+            Assert.Equal(0, prompt.KeywordsStringLength);
+
+            Module1.SetCommandLinePrompt(document, "Unclosed [A/B:");
+            Assert.Empty(prompt.PromptKeywords);
+            Module1.SetCommandLinePrompt(document, "Reversed ]A/B[:");
+            Assert.Empty(prompt.PromptKeywords);
+            Module1.SetCommandLinePrompt(document, "One [Only]:");
+            Assert.Equal(new[] { "Only" }, prompt.PromptKeywords.ToArray());
+            CoreApplication.DocumentManager.Close(document);
+        }
+
+        [Fact]
+        public void EachDocumentKeepsItsOwnCommandHistoryAndCurrentCommand()
+        {
+            CommandEditor first = OpenEditor("First.dwg", out Document firstDocument);
+            App.UIBindings.Commands["_LINE"].Execute(null);
+            CoreApplication.RaiseIdle();
+
+            CommandEditor second = OpenEditor("Second.dwg", out Document secondDocument);
+            App.UIBindings.Commands["_CIRCLE"].Execute(null);
+            CoreApplication.RaiseIdle();
+
+            Assert.NotSame(first, second);
+            Assert.Equal(new[] { "Command: _LINE" }, first.History.Select(h => h.Command).ToArray());
+            Assert.Equal("_LINE", first.CurrentCommand);
+            Assert.Equal(new[] { "Command: _CIRCLE" }, second.History.Select(h => h.Command).ToArray());
+            Assert.Equal("_CIRCLE", second.CurrentCommand);
+
+            CoreApplication.DocumentManager.Activate(firstDocument);
+            Assert.Same(first, App.UIBindings.CommandEditorManager.ActiveEditor);
+            CoreApplication.DocumentManager.Close(secondDocument);
+            CoreApplication.DocumentManager.Close(firstDocument);
+        }
+    }
+}
