@@ -23,6 +23,15 @@ namespace Solvania.Renvevel.ApplicationServices.Core
         public static event EventHandler LeaveModal;
         public static event BeginQuitEventHandler BeginQuit;
         public static event SystemVariableChangedEventHandler SystemVariableChanged;
+        public static event PreTranslateMessageEventHandler PreTranslateMessage;
+
+        /// <summary>Shows a window message to the handlers before the host translates it; true when a handler handled it.</summary>
+        public static bool RaisePreTranslateMessage(System.Windows.Interop.MSG message)
+        {
+            var e = new PreTranslateMessageEventArgs(message);
+            PreTranslateMessage?.Invoke(null, e);
+            return e.Handled;
+        }
 
         /// <summary>Raises Idle, as the host does when its message queue is empty.</summary>
         public static void RaiseIdle() => Idle?.Invoke(null, EventArgs.Empty);
@@ -97,6 +106,19 @@ namespace Solvania.Renvevel.ApplicationServices
     }
 
     public delegate void SystemVariableChangedEventHandler(object sender, SystemVariableChangedEventArgs e);
+
+    public class PreTranslateMessageEventArgs : EventArgs
+    {
+        public PreTranslateMessageEventArgs(System.Windows.Interop.MSG message)
+        {
+            Message = message;
+        }
+
+        public System.Windows.Interop.MSG Message { get; }
+        public bool Handled { get; set; }
+    }
+
+    public delegate void PreTranslateMessageEventHandler(object sender, PreTranslateMessageEventArgs e);
 
     public class BeginQuitEventArgs : EventArgs
     {

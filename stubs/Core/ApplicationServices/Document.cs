@@ -38,4 +38,16 @@ namespace Solvania.Renvevel.ApplicationServices
     }
 
     public delegate void DocumentCollectionEventHandler(object sender, DocumentCollectionEventArgs e);
+
+    public class DocumentDestroyedEventArgs : EventArgs
+    {
+        public DocumentDestroyedEventArgs(string fileName)
+        {
+            FileName = fileName;
+        }
+
+        public string FileName { get; }
+    }
+
+    public delegate void DocumentDestroyedEventHandler(object sender, DocumentDestroyedEventArgs e);
 }

@@ -24,6 +24,7 @@ namespace Solvania.Renvevel.ApplicationServices
         public event DocumentCollectionEventHandler DocumentBecameCurrent;
         public event DocumentCollectionEventHandler DocumentActivated;
         public event DocumentCollectionEventHandler DocumentToBeDestroyed;
+        public event DocumentDestroyedEventHandler DocumentDestroyed;
 
         public IEnumerator GetEnumerator() => m_documents.GetEnumerator();
 
@@ -56,6 +57,7 @@ namespace Solvania.Renvevel.ApplicationServices
             DocumentToBeDestroyed?.Invoke(this, new DocumentCollectionEventArgs(document));
             m_documents.Remove(document);
             document.Dispose();
+            DocumentDestroyed?.Invoke(this, new DocumentDestroyedEventArgs(document.Name));
             if (MdiActiveDocument == document)
             {
                 MdiActiveDocument = null;
