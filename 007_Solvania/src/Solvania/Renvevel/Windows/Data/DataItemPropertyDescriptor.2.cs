@@ -36,22 +36,28 @@ internal partial class DataItemPropertyDescriptor
 		{
 			value = item.ObjectId;
 		}
-		DataItem dataItem = component as DataItem;
+		SetThroughTransaction(PropertyDesc, component as IDataItem, Unwrap(component), value);
+		OnValueChanged(component, EventArgs.Empty);
+		GC.KeepAlive(this);
+	}
+
+	/// <summary>
+	/// Sets the property on the object an open transaction of the data item holds, and commits; on
+	/// the target itself when the item has no database object to open.
+	/// </summary>
+	internal static void SetThroughTransaction(System.ComponentModel.PropertyDescriptor property, IDataItem dataItem, object target, object value)
+	{
 		IDataItemTransaction transaction = dataItem == null ? null : dataItem.StartTransaction(OpenMode.ForWrite);
 		if (transaction == null)
 		{
-			PropertyDesc.SetValue(Unwrap(component), value);
+			property.SetValue(target, value);
+			return;
 		}
-		else
+		using (transaction)
 		{
-			using (transaction)
-			{
-				PropertyDesc.SetValue(transaction.Item, value);
-				transaction.Commit();
-			}
+			property.SetValue(transaction.Item, value);
+			transaction.Commit();
 		}
-		OnValueChanged(component, EventArgs.Empty);
-		GC.KeepAlive(this);
 	}
 
 	private static object Unwrap(object component)

@@ -32,20 +32,7 @@ namespace Solvania.Renvevel.Windows.Data
         {
             if (value is NewDataItem item && PropertyDesc.PropertyType == typeof(ObjectId))
                 value = item.ObjectId;
-            NewDataItem dataItem = component as NewDataItem;
-            IDataItemTransaction transaction = dataItem == null ? null : dataItem.StartTransaction(OpenMode.ForWrite);
-            if (transaction == null)
-            {
-                PropertyDesc.SetValue(Unwrap(component), value);
-            }
-            else
-            {
-                using (transaction)
-                {
-                    PropertyDesc.SetValue(transaction.Item, value);
-                    transaction.Commit();
-                }
-            }
+            DataItemPropertyDescriptor.SetThroughTransaction(PropertyDesc, component as IDataItem, Unwrap(component), value);
             OnValueChanged(component, EventArgs.Empty);
         }
 
