@@ -21,15 +21,13 @@ namespace Solvania.Renvevel.Colors
     [TypeConverter(typeof(ColorConverter))]
     public sealed class Color : DisposableWrapper, IEquatable<Color>
     {
-        private Color(ColorMethod method, short index, byte red, byte green, byte blue, string colorName, string bookName)
+        private Color(ColorMethod method, short index, byte red, byte green, byte blue)
         {
             ColorMethod = method;
             ColorIndex = index;
             Red = red;
             Green = green;
             Blue = blue;
-            ColorName = colorName ?? "";
-            BookName = bookName ?? "";
         }
 
         public ColorMethod ColorMethod { get; }
@@ -37,26 +35,17 @@ namespace Solvania.Renvevel.Colors
         public byte Red { get; }
         public byte Green { get; }
         public byte Blue { get; }
-        public string ColorName { get; }
-        public string BookName { get; }
+        /// <summary>The colour's name; the stand-in's colours have none.</summary>
+        public string ColorName => "";
 
-        public bool HasColorName => ColorName.Length > 0;
-        public bool HasBookName => BookName.Length > 0;
+        public bool HasColorName => false;
         public bool IsByAci => ColorMethod == ColorMethod.ByAci;
-        public bool IsByColor => ColorMethod == ColorMethod.ByColor;
         public bool IsByLayer => ColorMethod == ColorMethod.ByLayer;
         public bool IsByBlock => ColorMethod == ColorMethod.ByBlock;
         public bool IsNone => ColorMethod == ColorMethod.None;
 
-        public System.Drawing.Color ColorValue => System.Drawing.Color.FromArgb(Red, Green, Blue);
-
         public static Color FromRgb(byte red, byte green, byte blue) =>
-            new Color(ColorMethod.ByColor, 0, red, green, blue, null, null);
-
-        public static Color FromColor(System.Drawing.Color value) => FromRgb(value.R, value.G, value.B);
-
-        public static Color FromNames(string colorName, string bookName) =>
-            new Color(ColorMethod.ByColor, 0, 0, 0, 0, colorName, bookName);
+            new Color(ColorMethod.ByColor, 0, red, green, blue);
 
         public static Color FromColorIndex(ColorMethod colorMethod, short colorIndex)
         {
@@ -64,12 +53,12 @@ namespace Solvania.Renvevel.Colors
                 colorIndex = 256;
             else if (colorMethod == ColorMethod.ByBlock)
                 colorIndex = 0;
-            return new Color(colorMethod, colorIndex, 0, 0, 0, null, null);
+            return new Color(colorMethod, colorIndex, 0, 0, 0);
         }
 
         public bool Equals(Color other) =>
             !ReferenceEquals(other, null) && ColorMethod == other.ColorMethod && ColorIndex == other.ColorIndex &&
-            Red == other.Red && Green == other.Green && Blue == other.Blue && ColorName == other.ColorName && BookName == other.BookName;
+            Red == other.Red && Green == other.Green && Blue == other.Blue;
 
         public override bool Equals(object obj) => Equals(obj as Color);
 
@@ -81,8 +70,6 @@ namespace Solvania.Renvevel.Colors
 
         public override string ToString()
         {
-            if (HasColorName)
-                return HasBookName ? BookName + "$" + ColorName : ColorName;
             switch (ColorMethod)
             {
                 case ColorMethod.ByLayer: return "BYLAYER";

@@ -1,33 +1,15 @@
-// Stand-in for the host's drawing database: it hands out object ids for the objects added to it, and
-// opening an id gives the object back.
+// Stand-in for the host's drawing database. The stand-in host reads no drawing file, so a database
+// holds no objects: no id opens.
 using System;
-using System.Collections.Generic;
 using Solvania.Renvevel.Runtime;
 
 namespace Solvania.Renvevel.DatabaseServices
 {
     public class Database : DisposableWrapper
     {
-        private static readonly Dictionary<IntPtr, DBObject> s_objects = new Dictionary<IntPtr, DBObject>();
-        private static long s_lastId;
-
         public Database(IntPtr unmanagedObject, bool autoDelete)
             : base(unmanagedObject, autoDelete)
         {
-        }
-
-        /// <summary>Adds an object to the database and returns its new id.</summary>
-        public ObjectId Add(DBObject obj)
-        {
-            var id = new ObjectId(new IntPtr(++s_lastId));
-            s_objects.Add(id.OldIdPtr, obj);
-            return id;
-        }
-
-        internal static DBObject Lookup(ObjectId id)
-        {
-            s_objects.TryGetValue(id.OldIdPtr, out DBObject obj);
-            return obj;
         }
     }
 }

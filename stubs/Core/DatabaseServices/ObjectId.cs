@@ -4,7 +4,7 @@ using Solvania.Renvevel.Runtime;
 
 namespace Solvania.Renvevel.DatabaseServices
 {
-    public struct ObjectId : IEquatable<ObjectId>, IComparable<ObjectId>
+    public struct ObjectId : IEquatable<ObjectId>
     {
         public ObjectId(IntPtr id)
         {
@@ -17,34 +17,21 @@ namespace Solvania.Renvevel.DatabaseServices
 
         public bool IsNull => OldIdPtr == IntPtr.Zero;
 
-        public bool IsValid => !IsNull && Database.Lookup(this) != null;
+        /// <summary>Whether the id names an object of a database; the stand-in's databases hold none.</summary>
+        public bool IsValid => false;
 
-        /// <summary>The runtime class of the object; null when no database holds it.</summary>
-        public RXClass ObjectClass
-        {
-            get
-            {
-                DBObject obj = Database.Lookup(this);
-                return obj == null ? null : RXObject.GetClass(obj.GetType());
-            }
-        }
+        /// <summary>The runtime class of the object; null, as no database holds it.</summary>
+        public RXClass ObjectClass => null;
 
-        /// <summary>Opens the object of this id; an id no database holds cannot be opened.</summary>
-        public DBObject Open(OpenMode mode, bool openErased, bool forceOpenOnLockedLayer)
-        {
-            DBObject obj = Database.Lookup(this);
-            if (obj == null)
-                throw new Runtime.Exception(IsNull ? ErrorStatus.NullObjectId : ErrorStatus.UnknownHandle);
-            return obj;
-        }
+        /// <summary>Opens the object of this id; the stand-in's databases hold no object to open.</summary>
+        public DBObject Open(OpenMode mode, bool openErased, bool forceOpenOnLockedLayer) =>
+            throw new Runtime.Exception(IsNull ? ErrorStatus.NullObjectId : ErrorStatus.UnknownHandle);
 
         public bool Equals(ObjectId other) => OldIdPtr == other.OldIdPtr;
 
         public override bool Equals(object obj) => obj is ObjectId other && Equals(other);
 
         public override int GetHashCode() => OldIdPtr.GetHashCode();
-
-        public int CompareTo(ObjectId other) => OldIdPtr.ToInt64().CompareTo(other.OldIdPtr.ToInt64());
 
         public static bool operator ==(ObjectId a, ObjectId b) => a.Equals(b);
 

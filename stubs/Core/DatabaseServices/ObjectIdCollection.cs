@@ -5,14 +5,5 @@ namespace Solvania.Renvevel.DatabaseServices
 {
     public class ObjectIdCollection : Collection<ObjectId>
     {
-        public ObjectIdCollection()
-        {
-        }
-
-        public ObjectIdCollection(ObjectId[] ids)
-        {
-            foreach (ObjectId id in ids)
-                Add(id);
-        }
     }
 }

@@ -1,34 +1,22 @@
-// Stand-in for the host's sub-entity addressing: a sub-entity id and the path of ids that leads to it.
+// Stand-in for the host's sub-entity addressing: a sub-entity id and the path of object ids that
+// leads to it; compared by value.
+using System.Linq;
+
 namespace Solvania.Renvevel.DatabaseServices
 {
-    public enum SubentityType
-    {
-        Null = 0,
-        Face = 1,
-        Edge = 2,
-        Vertex = 3,
-    }
-
     public struct SubentityId
     {
-        public SubentityId(SubentityType type, System.IntPtr index)
-        {
-            Type = type;
-            IndexPtr = index;
-        }
+        private readonly int m_index;
 
         public static SubentityId Null => new SubentityId();
 
-        public SubentityType Type { get; }
-        public System.IntPtr IndexPtr { get; }
-
-        public static bool operator ==(SubentityId a, SubentityId b) => a.Type == b.Type && a.IndexPtr == b.IndexPtr;
+        public static bool operator ==(SubentityId a, SubentityId b) => a.m_index == b.m_index;
 
         public static bool operator !=(SubentityId a, SubentityId b) => !(a == b);
 
         public override bool Equals(object obj) => obj is SubentityId other && this == other;
 
-        public override int GetHashCode() => (int)Type ^ IndexPtr.GetHashCode();
+        public override int GetHashCode() => m_index;
     }
 
     public struct FullSubentityPath
@@ -45,10 +33,11 @@ namespace Solvania.Renvevel.DatabaseServices
 
         public SubentityId SubentId { get; }
 
+        /// <summary>The ids from the outermost object to the one holding the sub-entity; null for the null path.</summary>
         public ObjectId[] GetObjectIds() => m_ids;
 
         public static bool operator ==(FullSubentityPath a, FullSubentityPath b) =>
-            a.SubentId == b.SubentId && System.Linq.Enumerable.SequenceEqual(a.m_ids ?? new ObjectId[0], b.m_ids ?? new ObjectId[0]);
+            a.SubentId == b.SubentId && (a.m_ids ?? new ObjectId[0]).SequenceEqual(b.m_ids ?? new ObjectId[0]);
 
         public static bool operator !=(FullSubentityPath a, FullSubentityPath b) => !(a == b);
 

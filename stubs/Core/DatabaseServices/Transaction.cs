@@ -1,4 +1,4 @@
-// Stand-in for the host's transaction: a scope of database changes, committed or aborted.
+// Stand-in for the host's transaction: a scope of database changes.
 using System;
 using Solvania.Renvevel.Runtime;
 
@@ -9,18 +9,6 @@ namespace Solvania.Renvevel.DatabaseServices
         public Transaction(IntPtr unmanagedObject, bool autoDelete)
             : base(unmanagedObject, autoDelete)
         {
-        }
-
-        public bool IsCommitted { get; private set; }
-
-        public virtual void Commit()
-        {
-            IsCommitted = true;
-        }
-
-        public virtual void Abort()
-        {
-            IsCommitted = false;
         }
     }
 }

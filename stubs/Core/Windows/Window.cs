@@ -21,8 +21,6 @@ namespace Solvania.Renvevel.Windows
 
         public virtual bool Visible { get; set; }
 
-        public virtual string Text { get; set; } = "";
-
         /// <summary>Device pixels per device-independent unit; the stand-in screen runs at 96 dpi.</summary>
         public static System.Windows.Vector GetDeviceIndependentScale(IntPtr hWnd) => new System.Windows.Vector(1.0, 1.0);
     }
