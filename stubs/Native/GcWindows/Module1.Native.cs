@@ -86,7 +86,6 @@ internal partial class Module1
     internal static unsafe void jlp(GcBaseObjectPtr* slot, GcRxObject* obj) { }
     internal static unsafe void jmp(GcRxObject* obj) { }
     internal static unsafe void jrd(GcRxExtendModule* module) { }
-    internal static void jrp(ulong pointer) { }
     internal static unsafe void jrp(void* pointer) { }
     internal static unsafe void ReleaseBaseObjectPtr(GcBaseObjectPtr* slot) { }
     internal static unsafe GcRxObject* DetachObjectPointer(GcBaseObjectPtr* slot) => null;
