@@ -168,7 +168,7 @@ internal partial class Module1 {
 
     internal static unsafe Solvania.Renvevel.StatusBar.StatusBarItem? FindStatusBarItemByKey(GcStatusBarItem* pItem)
     {
-        var key = new string(Module1.GetSourceString((ComVariantSource*)Module1.GetStatusBarItemKey((GcStatusBarItem*)pItem)));
+        var key = new string(Module1.GetSourceString((ATL.ComVariantSource*)Module1.GetStatusBarItemKey((GcStatusBarItem*)pItem)));
         if (!string.IsNullOrEmpty(key))
         {
             var itemByKey = Solvania.Renvevel.Internal.Windows.StatusBarService.Instance.GetItem(key);
@@ -200,9 +200,9 @@ internal partial class Module1 {
         Solvania.Renvevel.Internal.Windows.StatusBarService.Instance.BiDictionary.TryGetValue(statusBarItem, out item);
         if (item != null)
         {
-            var key = new string(Module1.GetSourceString((ComVariantSource*)Module1.GetStatusBarItemActiveStateKey((GcStatusBarItem*)pItem)));
+            var key = new string(Module1.GetSourceString((ATL.ComVariantSource*)Module1.GetStatusBarItemActiveStateKey((GcStatusBarItem*)pItem)));
             item!.SetItemActiveStateImage(key);
-            key = new string(Module1.GetSourceString((ComVariantSource*)Module1.GetStatusBarItemActiveStateKey((GcStatusBarItem*)pItem)));
+            key = new string(Module1.GetSourceString((ATL.ComVariantSource*)Module1.GetStatusBarItemActiveStateKey((GcStatusBarItem*)pItem)));
             item!.SetItemActiveToolTip(key);
         }
     }
@@ -497,7 +497,7 @@ internal partial class Module1 {
         }
         else if (unsignedPointer != 0U)
         {
-            return SysAllocStringByteLen((nint)(*(long*)a), SysStringByteLen(unsignedPointer));
+            return SysAllocStringByteLen((nint)(*(long*)a), SysStringByteLen((char*)unsignedPointer));
         }
         else
         {
@@ -766,7 +766,7 @@ internal partial class Module1 {
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe PointCloudFilterPtr* AssignObjectPtrCopy(PointCloudFilterPtr* a, PointCloudFilterPtr* pObject)
     {
-        Module1.SetBaseObjectPtr((GcBaseObjectPtr*)a, *(GcGiPointCloudFilter**)pObject);
+        Module1.SetBaseObjectPtr((GcBaseObjectPtr*)a, (GcRxObject*)*(GcGiPointCloudFilter**)pObject);
         var pointer = (ulong)(*(GcGiPointCloudFilter**)a);
         if (pointer != 0U)
         {

@@ -246,3 +246,12 @@ public struct CRuntimeClass
 {
     private long value;
 }
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+public struct CArchiveException
+{
+    private long value;
+
+    public const int endOfFile = 3;
+}

@@ -166,4 +166,39 @@ internal partial class Module1
     internal static unsafe bool jyq(GcRxPropertyBase* property, GcRxObject* rxObject) => true;
     internal static unsafe GcDiDynamicObject* jyw(GcDiObservableEnumCollection* collection) => null;
     internal static unsafe void jyv(GcDiObservableEnumCollection* collection, GcDiDynamicObject* item) { }
+
+    // Called by Module1.3 (the status bar bridge and the ATL, MFC and runtime-class helpers).
+    internal static unsafe void gcrxAddRef(GcRxObject* rxObject) { }
+    internal static unsafe void ResizeWideStringArray(OpaqueBlockG* array, int length) { }
+    internal static unsafe void ResizePlotPropertyArray(OpaqueBlockF* array, int length) { }
+    internal static unsafe void CopyOpaqueBlockH(OpaqueBlockH* target, OpaqueBlockH* source) { }
+    internal static unsafe int GetStatusBarItemPosition(GcStatusBarItem* item) => -1;
+    internal static unsafe bool StatusBarItemNeedsSync(GcStatusBarItem* item) => false;
+    internal static unsafe Solvania.Renvevel.StatusBar.StatusBarItem CreateStatusBarItem(GcStatusBarItem* item) => null;
+    internal static unsafe void SyncStatusBarItem(GcStatusBarItem* item, Solvania.Renvevel.StatusBar.StatusBarItem managed) { }
+    internal static unsafe ATL.ComVariantSource* GetStatusBarItemKey(GcStatusBarItem* item) => null;
+    internal static unsafe ATL.ComVariantSource* GetStatusBarItemActiveStateKey(GcStatusBarItem* item) => null;
+    internal static unsafe char* GetSourceString(ATL.ComVariantSource* source) => (char*)s_emptyString.ToPointer();
+    internal static unsafe char* GetGcStringBuffer(GcString* text) => (char*)s_emptyString.ToPointer();
+    internal static unsafe int InitializeCriticalSectionNative(_RTL_CRITICAL_SECTION* section, uint spinCount, uint flags) => 1;
+    internal static unsafe uint ReadArchive(CArchive* archive, void* buffer, uint count) => 0;
+    internal static unsafe void AfxThrowArchiveException(int cause, char* fileName) => throw new System.IO.EndOfStreamException();
+    internal static void _atexit_m(IntPtr callback) { }
+    internal static unsafe void _atexit_m(delegate*<void> callback) { }
+    internal static void OnAtExit() { }
+    internal static void InitializeStringManager() { }
+    internal static void InitializeImageStaticsFirst() { }
+    internal static void InitializeImageStaticsSecond() { }
+    internal static unsafe void StartGdiPlus(ATL.CImage.CInitGDIPlus* gdiPlus) { }
+    internal static unsafe bool IsKindOf(GcRxObject* obj, GcRxClass* cls) => false;
+    internal static unsafe GcRxClass* GetDimensionClassDesc() => null;
+    internal static unsafe void FreeMemory(void* block) => delete(block);
+    internal static unsafe void CopyXmlAttribute(GcDMMXMLAttribute* target, GcDMMXMLAttribute* source) { }
+    internal static unsafe void SetBaseObjectPtr(GcBaseObjectPtr* slot, GcRxObject* obj) { }
+    internal static unsafe void RefreshDatabaseReference(GcDbDatabasePtr* slot, GcDbDatabase* database) { }
+    internal static unsafe void ResetStdStorage(ArmBuffer* buffer, NodeAllocator* allocator) { }
+    internal static unsafe void ReleaseArcResource(ATL.ArcResource* resource) { }
+    internal static unsafe void ReleaseBinaryData(CBinaryData* data) { }
+
+    static readonly IntPtr s_emptyString = System.Runtime.InteropServices.Marshal.StringToHGlobalUni("");
 }
