@@ -39,6 +39,11 @@ namespace Solvania.Tests.Bridge
             Assert.Empty(prompt.PromptKeywords);
             Module1.SetCommandLinePrompt(document, "One [Only]:");
             Assert.Equal(new[] { "Only" }, prompt.PromptKeywords.ToArray());
+
+            prompt.InputBuffer.ExecuteKeyword("Only");
+            CoreApplication.RaiseIdle();
+            Assert.Empty(prompt.PromptKeywords);
+            Assert.Equal("One [Only]: Only", App.UIBindings.CommandEditorManager.ActiveEditor.History.Last().Command);
             CoreApplication.DocumentManager.Close(document);
         }
 

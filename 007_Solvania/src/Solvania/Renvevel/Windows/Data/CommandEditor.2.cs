@@ -51,6 +51,8 @@ namespace Solvania.Renvevel.Windows.Data
             {
                 PromptAndInput.FirePromptPropertyChanged();
                 PromptAndInput.InputBuffer.FireTextPropertyChanged();
+                PromptAndInput.InputBuffer.FirePositionPropertyChanged();
+                PromptAndInput.InputBuffer.FireSelectPositionPropertyChanged();
             }
         }
 
@@ -89,6 +91,37 @@ namespace Solvania.Renvevel.Windows.Data
             _tempCommandHistory.Clear();
             for (int i = lines.Length - count; i < lines.Length; i++)
                 _tempCommandHistory.Add(new CommandHistory(lines[i]));
+        }
+
+        /// <summary>
+        /// The commands run in this document, the latest first.
+        /// </summary>
+        public IEnumerable<string> RecentCommands
+        {
+            get
+            {
+                return _cmdRecentCommands;
+            }
+        }
+
+        /// <summary>
+        /// Empties the temporary history shown above the command line.
+        /// </summary>
+        public void ClearTempHistory()
+        {
+            _tempCommandHistory.Clear();
+        }
+
+        /// <summary>
+        /// Puts the history, one line each, on the clipboard.
+        /// </summary>
+        public void CopyHistoryToClipBoard()
+        {
+            var text = new System.Text.StringBuilder();
+            foreach (CommandHistory line in _commandHistory)
+                text.AppendLine(line.Command);
+            if (text.Length > 0)
+                System.Windows.Forms.Clipboard.SetText(text.ToString());
         }
 
         /// <summary>

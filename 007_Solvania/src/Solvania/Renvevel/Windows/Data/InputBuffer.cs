@@ -8,7 +8,7 @@ using GsException = Solvania.Renvevel.Runtime.Exception;
 namespace Solvania.Renvevel.Windows.Data
 {
 	[Solvania.Renvevel.Runtime.Wrapper(("AcApInputBuffer"))]
-    public sealed class InputBuffer : INotifyPropertyChanged
+    public sealed partial class InputBuffer : INotifyPropertyChanged
     {
         private PropertyChangedEventHandler _propertyChanged; // Event handler
         private unsafe CHcCmdLineEditor* _gcCmdLineEditor; // Native command line editor
