@@ -18,6 +18,13 @@ namespace Solvania.Renvevel.ApplicationServices.Core
 
         public static Solvania.Renvevel.Windows.Window MainWindow { get; set; }
 
+        /// <summary>Whether the host runs as an embedded OLE server, or without its user interface; the stand-in does neither.</summary>
+        public static bool IsInPlaceServer => false;
+        public static bool IsInBackgroundMode => false;
+
+        /// <summary>Opens the host's help at a topic.</summary>
+        public static void InvokeHelpForExternal(string topic) => Console.WriteLine("help: " + topic);
+
         public static event EventHandler Idle;
         public static event EventHandler EnterModal;
         public static event EventHandler LeaveModal;

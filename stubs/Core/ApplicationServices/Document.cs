@@ -24,6 +24,8 @@ namespace Solvania.Renvevel.ApplicationServices
 
         public Editor Editor { get; }
 
+        public TransactionManager TransactionManager => Database.TransactionManager;
+
         public override string ToString() => Name;
     }
 

@@ -18,6 +18,9 @@ namespace Solvania.Renvevel.ApplicationServices
 
         public Document MdiActiveDocument { get; private set; }
 
+        /// <summary>The document commands work on: the active one.</summary>
+        public Document CurrentDocument => MdiActiveDocument;
+
         public event DocumentCollectionEventHandler DocumentCreateStarted;
         public event DocumentCollectionEventHandler DocumentCreated;
         public event DocumentCollectionEventHandler DocumentCreationCanceled;

@@ -11,5 +11,10 @@ namespace Solvania.Renvevel.DatabaseServices
             : base(unmanagedObject, autoDelete)
         {
         }
+
+        public TransactionManager TransactionManager { get; } = new TransactionManager();
+
+        /// <summary>The current layer; the null id, as the stand-in's databases hold no layers.</summary>
+        public ObjectId Clayer => ObjectId.Null;
     }
 }

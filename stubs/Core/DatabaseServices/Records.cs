@@ -38,6 +38,13 @@ namespace Solvania.Renvevel.DatabaseServices
             : base(unmanagedObject, autoDelete)
         {
         }
+
+        public string Name { get; set; } = "";
+        public bool IsOff { get; set; }
+        public bool IsFrozen { get; set; }
+        public bool IsLocked { get; set; }
+        public Solvania.Renvevel.Colors.Color Color { get; set; }
+        public Solvania.Renvevel.Colors.Transparency Transparency { get; set; }
     }
 
     public class BlockTableRecord : SymbolTableRecord

@@ -15,6 +15,9 @@ namespace Solvania.Renvevel.EditorInput
 
         public Document Document { get; }
 
+        /// <summary>The viewport entity of the current layout's active viewport; the null id, as the stand-in's drawings have none.</summary>
+        public Solvania.Renvevel.DatabaseServices.ObjectId CurrentViewportObjectId => Solvania.Renvevel.DatabaseServices.ObjectId.Null;
+
         public int GetViewportNumber(System.Windows.Point point) => 1;
 
         public System.Windows.Point PointToScreen(Point3d point, int viewportNumber) => new System.Windows.Point(point.X, point.Y);
