@@ -11,7 +11,6 @@ using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.Colors;
 using Solvania.Renvevel.Runtime;
 using Solvania.Internal.InfoCenter;
-using Solvania.Windows.Collections;
 
 namespace Solvania.Renvevel.GcInfoCenterConn
 {

@@ -6,7 +6,6 @@ using Solvania.Renvevel.Colors;
 using Solvania.Renvevel.Internal.Windows;
 using Solvania.Renvevel.Runtime;
 using Solvania.Internal.InfoCenter;
-using Solvania.Windows.Collections;
 
 namespace Solvania.Renvevel.GcInfoCenterConn
 {

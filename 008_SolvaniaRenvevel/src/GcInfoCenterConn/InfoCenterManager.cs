@@ -11,7 +11,6 @@ using Solvania.Renvevel.Runtime;
 using Solvania.Internal.InfoCenter;
 using Solvania.Internal.Windows;
 using Solvania.Windows;
-using Solvania.Windows.Collections;
 
 namespace Solvania.Renvevel.GcInfoCenterConn
 {

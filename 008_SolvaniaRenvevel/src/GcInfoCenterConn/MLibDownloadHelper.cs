@@ -11,7 +11,6 @@ using Solvania.Renvevel.Internal;
 using Solvania.Renvevel.Internal.Windows;
 using Solvania.Renvevel.Runtime;
 using Solvania.Internal.InfoCenter;
-using Solvania.Windows.Collections;
 
 namespace Solvania.Renvevel.GcInfoCenterConn
 {

@@ -14,33 +14,20 @@ using Solvania.Renvevel.Colors;
 using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.DatabaseServices;
 using Solvania.Windows;
-using Solvania.Windows.Automation2.Internal;
 using Solvania.Renvevel.Geometry;
-using Solvania.Renvevel.Internal.InternalUtility;
-using Solvania.Renvevel.Internal.Windows.Ribbon;
-using Solvania.Renvevel.Windows.Customizations;
-using Solvania.Renvevel.Windows.Automation;
 using Solvania.Renvevel.Colors.Internal;
-using Solvania.Renvevel.Internal.UIBindings;
 using Solvania.Renvevel.Ribbon;
-using Solvania.Renvevel.ImplementApi;
-using Solvania.Renvevel.Viewer;
-using Solvania.Renvevel.Viewer.Commands;
-using Solvania.Renvevel.Windows.Commands;
 using Environment = Solvania.Renvevel.Runtime.Environment;
 using HostApplicationServices = Solvania.Renvevel.DatabaseServices.HostApplicationServices;
 using ObjectId = Solvania.Renvevel.DatabaseServices.ObjectId;
 using Solvania.Renvevel.DatabaseServices.Services;
 using Solvania.Renvevel.Windows;
-using Solvania.Renvevel.Internal.UIBindings.Debugging;
-using Solvania.Renvevel.Ribbon.PurgeBlocks;
 using Solvania.Renvevel.ViewModel.PrintPreview;
 using Solvania.Renvevel.Windows.Layout;
 using Keyboard = Solvania.Windows.Keyboard;
 using Solvania.Renvevel.Windows.Data;
 using Solvania.Renvevel.Runtime;
 using Window=Solvania.Windows.Window;
-using Solvania.Renvevel.Interface.Base;
 
 namespace Solvania.Renvevel.Internal
 {

@@ -8,19 +8,16 @@ using Solvania.Renvevel.DatabaseServices;
 using Solvania.Renvevel.EditorInput;
 using Solvania.Renvevel.Geometry;
 using Solvania.Renvevel.Internal;
-using Solvania.Renvevel.Internal.ApplicationServices.ExtensionLoader;
 using Solvania.Renvevel.Internal.PlottingServices;
 using Solvania.Renvevel.Runtime;
 using Solvania.Renvevel.Windows;
 using Solvania.Renvevel.Windows.Data;
-using Solvania.Renvevel.Windows.Ribbon;
 using Solvania.Internal;
 using Solvania.Windows;
 using Solvania.Internal.Windows;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media;
 using Solvania.Renvevel.Ribbon;
-using Solvania.Renvevel.Ribbon.Converter;
 using Application = Solvania.Renvevel.ApplicationServices.Application;
 
 namespace Solvania.Renvevel.Internal

@@ -1,5 +1,4 @@
 using System.Windows.Data;
-using Solvania.Renvevel.Numerics;
 using Solvania.Renvevel.Ribbon;
 using Solvania.Windows;
 using Orientation = System.Windows.Controls.Orientation;

@@ -1,13 +1,8 @@
-using AcWindows;
 using Solvania.Renvevel.DatabaseServices;
-using Solvania.Renvevel.Internal.Win.Ribbon;
 using Solvania.Renvevel.Ribbon;
 using Solvania.Renvevel.Runtime;
 using Solvania.Renvevel.Windows.Data;
-using Solvania.Renvevel.Windows.Internal.Runtime;
 using Solvania.Windows;
-using Solvania.Windows.Data;
-using Solvania.Windows.Internal.Ribbon;
 using System;
 using System.IO;
 using System.Windows;

@@ -15,11 +15,8 @@ using System.Windows.Controls;
 using System.Windows.Data;
 
 using Solvania.Windows;
-using Solvania.Windows.Automation;
 using Solvania.Renvevel.Windows;
-using Solvania.Renvevel.Windows.Commands;
 using Solvania.Renvevel.Windows.Data;
-using Solvania.Renvevel.Internal.Windows.Ribbon;
 using ComponentManager = Solvania.Windows.ComponentManager;
 using ItemCommandEventArgs = Solvania.Windows.ItemCommandEventArgs;
 using LayoutEvent = Solvania.Renvevel.Windows.Commands.BindCenter.LayoutCmdEventArgs;
@@ -30,18 +27,13 @@ using PlotSettings = Solvania.Renvevel.DatabaseServices.PlotSettings;
 using EventArgs = System.EventArgs;
 using UIBinding = Solvania.Renvevel.Internal.UIBindings.UIBinding;
 using Solvania.Renvevel.Ribbon;
-using Solvania.Renvevel.Windows.Interface.Layout;
 using Solvania.Renvevel.Windows.Layout;
-using Solvania.Windows.Ribbon;
 using DataTemplateSelector = Solvania.Renvevel.Ribbon.DataTemplateSelector;
 using XSystemInfo = Solvania.Renvevel.Internal.XSystemInfo;
 using Solvania.Renvevel.Internal;
 using static Solvania.Renvevel.Windows.Data.BindingData;
 using Solvania.Renvevel.ViewModel.PrintPreview;
 using DataDynamicInput = Solvania.Renvevel.Internal.DataDynamicInput;
-using Solvania.Renvevel.Ribbon.PurgeBlocks;
-using Solvania.Renvevel.Windows.Ribbon.PaperSizes;
-using Solvania.Renvevel.Viewer;
 
 namespace Solvania.Renvevel.Internal
 {

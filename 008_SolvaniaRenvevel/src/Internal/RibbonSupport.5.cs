@@ -1,6 +1,5 @@
 using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.Windows;
-using Solvania.Renvevel.Windows.Internal;
 using Solvania.Windows;
 using System;
 using System.Windows;

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Data;
 
-using GcWindows;
 
 using Solvania.Renvevel;
 using Solvania.Renvevel.Interop.Windows;
@@ -10,7 +9,6 @@ using Solvania.Renvevel.Ribbon;
 using Solvania.Renvevel.Runtime;
 using Solvania.Renvevel.Windows.Data;
 using Solvania.Windows;
-using ISolvania.Renvevel.Internal;
 
 using Application = Solvania.Renvevel.ApplicationServices.Application;
 

@@ -6,7 +6,6 @@ using System.Windows.Data;
 using System.Windows.Threading;
 using Solvania.Windows;
 using Solvania.Renvevel.ApplicationServices;
-using Solvania.Renvevel.BrxMgd;
 using Solvania.Renvevel.Colors;
 using Solvania.Renvevel.Customization;
 using Solvania.Renvevel.EditorInput;
@@ -14,15 +13,11 @@ using Solvania.Renvevel.GraphicsInterface;
 using Solvania.Renvevel.Internal;
 using Solvania.Renvevel.Ribbon;
 using Solvania.Renvevel.Runtime;
-using Solvania.Renvevel.UI;
 using Solvania.Renvevel.Windows;
 using Solvania.Renvevel.Windows.Data;
 using ComponentManager = Solvania.Windows.ComponentManager;
 using Application = Solvania.Renvevel.ApplicationServices.Application;
-using Autodesk.Renvevel.Internal;
-using Solvania.Renvevel.Internal.Customization;
 using Solvania.Renvevel.DatabaseServices;
-using Solvania.Internal.Colors;
 
 
 namespace Solvania.Renvevel.Internal

@@ -13,18 +13,14 @@ using Solvania.Renvevel.Windows;
 using Solvania.Renvevel.Internal;
 
 using Solvania.Windows;
-using Solvania.Windows.ProxyObject;
 using Solvania.Internal.Windows;
 
 using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.DatabaseServices;
 using Solvania.Renvevel.Geometry;
 
-using Solvania.Renvevel.Center;
 
 using static Solvania.Windows.ComponentManager;
-using Solvania.Windows.UI.Gallery;
-using Solvania.Windows.UI.ThemedImage;
 
 using Solvania.Renvevel;
 
@@ -39,11 +35,9 @@ using Directory = System.IO.Directory;
 using File = System.IO.File;
 using ComponentManagerResources = Solvania.Windows.ComponentManager.Resources;
 
-using Solvania.Renvevel.Ribbon.Extensions;
 
 using Solvania.Renvevel.PlottingServices;
 using Solvania.Renvevel.Windows.ToolPalette;
-using Solvania.Renvevel.Internal.Apps;
 using Solvania.Renvevel.Colors;
 
 namespace Solvania.Renvevel.Internal

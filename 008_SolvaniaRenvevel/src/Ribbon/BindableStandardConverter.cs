@@ -13,8 +13,6 @@ using System.Globalization;
 using System.Windows.Data;
 using System.Windows;
 
-using Solvania.Windows.Ribbon;
-using Solvania.Windows.Ribbon.Converters;
 using Solvania.Renvevel.Windows.Data;
 using Solvania.JalveTors.Ribbon;
 

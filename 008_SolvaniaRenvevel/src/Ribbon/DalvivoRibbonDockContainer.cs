@@ -11,7 +11,6 @@ using System.Windows.Controls;
 using Solvania.Renvevel.EditorInput;
 using Solvania.Renvevel.Runtime;
 using Solvania.Renvevel.Colors;
-using Solvania.DalvivoUI.Internal.Windows;
 using Solvania.Internal.Windows;
 using Solvania.Windows;
 using AcApp = Solvania.Renvevel.ApplicationServices.Core.Application;

@@ -11,7 +11,6 @@ using Solvania.Renvevel.EditorInput;
 using Solvania.Renvevel.Runtime;
 using Solvania.Renvevel.Windows;
 using Solvania.Renvevel.Windows.Data;
-using Solvania.DalvivoUI.Renvevel.Application;
 using AcApp = Solvania.Renvevel.ApplicationServices.Core.Application;
 
 namespace Solvania.Renvevel.Ribbon

@@ -1,3 +1,4 @@
+using Solvania.Windows;
 using Solvania.Renvevel.Runtime;
 
 #nullable disable

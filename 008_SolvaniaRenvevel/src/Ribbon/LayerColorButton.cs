@@ -10,7 +10,6 @@ using Solvania.Renvevel.Colors;
 using Solvania.Renvevel.Internal;
 using Solvania.Renvevel.Runtime;
 using Solvania.Renvevel.Windows.Data;
-using Solvania.DalvivoUI.Renvevel.Layer;
 using Solvania.Windows;
 using AcApp = Solvania.Renvevel.ApplicationServices.Core.Application;
 using Solvania.Renvevel.DatabaseServices;

@@ -6,8 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Solvania.Renvevel.Internal;
 using Solvania.Renvevel.Windows.Data;
-using Solvania.DalvivoUI.Renvevel.Layer;
-using acadLayerPropertiesCS;
 using AcApp = Solvania.Renvevel.ApplicationServices.Core.Application;
 using Solvania.Renvevel.Runtime;
 using Solvania.Renvevel.ApplicationServices;

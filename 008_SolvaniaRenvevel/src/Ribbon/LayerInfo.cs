@@ -7,7 +7,6 @@
  */
 using System.Runtime.Serialization.Formatters;
 using Solvania.Renvevel.Colors;
-using acadLayerPropertiesCS;
 using Solvania.Renvevel.Internal;
 using System.ComponentModel;
 using Solvania.Renvevel.Runtime;

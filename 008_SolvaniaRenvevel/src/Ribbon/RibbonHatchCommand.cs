@@ -10,10 +10,7 @@ using System.Windows.Input;
 using Solvania.Internal;
 using AcApp = Solvania.Renvevel.ApplicationServices.Application;
 using Solvania.Renvevel.ApplicationServices;
-using Solvania.Renvevel.Brix;
-using Solvania.Renvevel.UserInterface;
 using Solvania.Windows.ToolBars;
-using Solvania.Renvevel.Gems;
 using Solvania.Renvevel.Internal;
 using Solvania.Renvevel.Geometry;
 using Solvania.Renvevel.EditorInput;
@@ -22,7 +19,6 @@ using Solvania.Renvevel.Colors;
 using Solvania.Renvevel.Windows;
 using Solvania.Renvevel.DatabaseServices;
 using Solvania.Renvevel.Windows.Data;
-using Solvania.SolvaniaUIPlatform;
 
 namespace Solvania.Renvevel.Ribbon
 {

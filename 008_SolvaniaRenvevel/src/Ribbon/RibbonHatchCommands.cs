@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using Solvania.Renvevel.Windows.Data;
 using Solvania.JalveTors.Ribbon;
 using Solvania.Internal.Windows;
-using Solvania.Runtime;
 using static Solvania.Windows.ComponentManager;
 
 namespace Solvania.Renvevel.Ribbon

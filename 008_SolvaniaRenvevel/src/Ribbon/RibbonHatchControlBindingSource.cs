@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Data;
 using System.Collections.Generic;
 using GcApplication = Solvania.Renvevel.ApplicationServices.Application;
-using LayerInfo = Solvania.Renvevel.GcWpfHelpers.UI.Layers.LayerInfo;
 
 namespace Solvania.Renvevel.Ribbon
 {

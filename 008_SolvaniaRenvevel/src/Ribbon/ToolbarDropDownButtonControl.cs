@@ -18,8 +18,6 @@ using System.Windows.Input;
 
 using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.Windows.Data;
-using Solvania.Internal.Gem.Services;
-using Solvania.JalveTor.Ribbon.Converters;
 using Solvania.Internal.Windows;
 
 using Solvania.JalveTor;

@@ -3,7 +3,6 @@ namespace Solvania.Renvevel.Windows
     using System;
     using System.Collections.Generic;
     using System.Collections.Concurrent;
-    using Solvania.Renvevel.Applications;
     using Solvania.Renvevel.Colors;
     using Solvania.Renvevel.Geometry;
     using System.Runtime.CompilerServices;

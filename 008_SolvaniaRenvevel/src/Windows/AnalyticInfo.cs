@@ -1,5 +1,4 @@
 using System;
-using Solvania.Renvevel.Applications;
 using Solvania.Renvevel.Colors;
 using Solvania.Renvevel.Geometry;
 using System.Runtime.CompilerServices;

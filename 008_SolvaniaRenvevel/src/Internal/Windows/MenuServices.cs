@@ -9,6 +9,7 @@ using System.Windows;
 using System.Windows.Interop;
 using Solvania.Private.Windows.AppMenu;
 using Solvania.Windows;
+using Solvania.Windows.AppMenu;
 using CoreApplication = Solvania.Renvevel.ApplicationServices.Core.Application;
 
 namespace Solvania.Renvevel.Internal.Windows

@@ -19,9 +19,7 @@ using Solvania.Renvevel.Runtime;
 using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.Internal.Reactors;
 using Solvania.Renvevel.Internal.Windows;
-using Solvania.Renvevel.Internal.Runtime;
 using Solvania.Renvevel.Windows.Data;
-using Solvania.Renvevel.Internal.Windows.Data;
 
 namespace Solvania.Renvevel.Internal.Windows
 {

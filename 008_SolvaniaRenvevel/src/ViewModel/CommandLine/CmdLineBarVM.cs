@@ -7,13 +7,14 @@
  * filters hints for the typed text into the shared hint viewer, and moving through those hints
  * writes the chosen value back into the buffer.
  */
+using System;
+using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Input;
 using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.GraphicsInterface;
 using Solvania.Renvevel.GraphicsSystem;
 using Solvania.Renvevel.Interop;
-using Solvania.Renvevel.InternalServices;
 using Solvania.Renvevel.Windows.Data;
 using Solvania.Renvevel.Windows;
 using Solvania.Renvevel.Internal.Windows;
@@ -33,6 +34,7 @@ using GSApp = Solvania.Renvevel.ApplicationServices.Application;
 using Solvania.Renvevel.DatabaseServices;
 using Solvania.Renvevel.Geometry;
 using Bitmap = System.Drawing.Bitmap;
+using Exception = System.Exception;
 
 namespace Solvania.Renvevel.ViewModel.CommandLine
 {

@@ -3,7 +3,6 @@
  * variable name the tuner dialog needs to show one effect row.
  */
 using Solvania.Renvevel.GraphicsSystem;
-using Solvania.Renvevel.Configuration;
 
 namespace Solvania.Renvevel.ViewModel.HWTuner
 {

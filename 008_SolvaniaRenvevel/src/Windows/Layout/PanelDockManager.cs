@@ -9,8 +9,6 @@
  * covers one drag at a time.
  */
 using Solvania.Renvevel.Colors;
-using Solvania.Renvevel.Collections;
-using Solvania.Renvevel.Database;
 using Solvania.Renvevel.Geometry;
 using Solvania.Renvevel.Interop.Common;
 using Solvania.Renvevel.Internal;

@@ -1,7 +1,6 @@
 using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.Internal;
 using Solvania.Renvevel.Windows.Features.DWGCompare;
-using Solvania.Renvevel.Publishing;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;

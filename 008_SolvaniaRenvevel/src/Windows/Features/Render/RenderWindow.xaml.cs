@@ -14,7 +14,6 @@ using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.DatabaseServices;
 using Solvania.Renvevel.EditorInput;
 using Solvania.Renvevel.Windows.Data.Render.RapidRT;
-using Solvania.Renvevel.Windows.PaletteSets;
 
 using Application = System.Windows.Application;
 using Solvania.Renvevel.Runtime;
