@@ -8,7 +8,6 @@ using Solvania.Renvevel.DatabaseServices;
 using Solvania.Renvevel.EditorInput;
 using Solvania.Renvevel.Geometry;
 using Solvania.Renvevel.Internal;
-using Solvania.Renvevel.Internal.PlottingServices;
 using Solvania.Renvevel.Runtime;
 using Solvania.Renvevel.Windows;
 using Solvania.Renvevel.Windows.Data;

@@ -8,7 +8,6 @@ using System.Windows.Threading;
 using Solvania.Windows;
 using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.Colors;
-using Solvania.Renvevel.Interop;
 using Solvania.Renvevel.Runtime;
 using Solvania.Renvevel.Windows;
 using Solvania.Renvevel.Windows.Data;

@@ -4,7 +4,6 @@ using System.Windows.Data;
 
 
 using Solvania.Renvevel;
-using Solvania.Renvevel.Interop.Windows;
 using Solvania.Renvevel.Ribbon;
 using Solvania.Renvevel.Runtime;
 using Solvania.Renvevel.Windows.Data;

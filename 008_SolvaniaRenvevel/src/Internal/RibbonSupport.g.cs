@@ -36,7 +36,6 @@ using File = System.IO.File;
 using ComponentManagerResources = Solvania.Windows.ComponentManager.Resources;
 
 
-using Solvania.Renvevel.PlottingServices;
 using Solvania.Renvevel.Windows.ToolPalette;
 using Solvania.Renvevel.Colors;
 

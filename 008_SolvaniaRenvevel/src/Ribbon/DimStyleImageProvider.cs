@@ -9,7 +9,6 @@ using System.Windows.Media;
 using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.Colors;
 using Solvania.Renvevel.DatabaseServices;
-using Solvania.Renvevel.DatabaseServices.Filters;
 using Solvania.Renvevel.Geometry;
 using Solvania.Renvevel.GraphicsInterface;
 

@@ -15,7 +15,6 @@ using Solvania.Renvevel.StatusBar;
 using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.Runtime;
 using Solvania.Windows;
-using Solvania.Renvevel.Interop;
 using Solvania.Renvevel.Windows.Data;
 using Application = Solvania.Renvevel.ApplicationServices.Core.Application;
 using MenuItem = System.Windows.Controls.MenuItem;

@@ -6,7 +6,6 @@ using System.Windows.Interop;
 
 using Solvania.Renvevel.Colors;
 using Solvania.Renvevel.Customization;
-using Solvania.Renvevel.Interop;
 using Solvania.Renvevel.Runtime;
 using Solvania.Renvevel.Windows;
 using Solvania.Windows;

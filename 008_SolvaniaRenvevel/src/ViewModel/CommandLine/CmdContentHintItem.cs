@@ -1,7 +1,6 @@
 namespace Solvania.Renvevel.ViewModel.CommandLine
 {
     using Solvania.Renvevel.Colors;
-    using Solvania.Renvevel.DatabaseServices.Internal;
     using Solvania.Renvevel.GraphicsInterface;
     using Solvania.Renvevel.Internal;
     using Solvania.Renvevel.Internal.Windows;

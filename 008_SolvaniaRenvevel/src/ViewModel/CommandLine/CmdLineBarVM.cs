@@ -14,7 +14,6 @@ using System.Windows.Input;
 using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.GraphicsInterface;
 using Solvania.Renvevel.GraphicsSystem;
-using Solvania.Renvevel.Interop;
 using Solvania.Renvevel.Windows.Data;
 using Solvania.Renvevel.Windows;
 using Solvania.Renvevel.Internal.Windows;

@@ -11,7 +11,6 @@ namespace Solvania.Renvevel.ViewModel.TextIPEControl
     using Solvania.Renvevel.Windows;
     using Solvania.Renvevel.Runtime;
     using Solvania.Renvevel.Internal;
-    using Solvania.Renvevel.Internal.Interop.MText;
 
     //数字编辑器浮动框
     public partial class TextIPENumberingCtrl : UserControl

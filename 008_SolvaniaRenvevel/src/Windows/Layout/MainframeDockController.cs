@@ -14,7 +14,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Solvania.Renvevel.Interop.Common;
 using Solvania.Renvevel.EditorInput;
 using Solvania.Renvevel.Runtime;
 using Solvania.Renvevel.Colors;

@@ -10,7 +10,6 @@
  */
 using Solvania.Renvevel.Colors;
 using Solvania.Renvevel.Geometry;
-using Solvania.Renvevel.Interop.Common;
 using Solvania.Renvevel.Internal;
 using Solvania.Renvevel.Internal.Windows;
 using Solvania.Renvevel.Runtime;
