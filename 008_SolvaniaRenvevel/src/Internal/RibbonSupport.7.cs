@@ -2,15 +2,12 @@ using System;
 using System.Windows;
 using System.Windows.Data;
 
-using GcWindows;
 
 using Solvania.Renvevel;
-using Solvania.Renvevel.Interop.Windows;
 using Solvania.Renvevel.Ribbon;
 using Solvania.Renvevel.Runtime;
 using Solvania.Renvevel.Windows.Data;
 using Solvania.Windows;
-using ISolvania.Renvevel.Internal;
 
 using Application = Solvania.Renvevel.ApplicationServices.Application;
 
