@@ -16,16 +16,12 @@ using Solvania.Renvevel.DatabaseServices;
 using Solvania.Windows;
 using Solvania.Renvevel.Geometry;
 using Solvania.Renvevel.Ribbon;
-using Environment = Solvania.Renvevel.Runtime.Environment;
-using HostApplicationServices = Solvania.Renvevel.DatabaseServices.HostApplicationServices;
 using ObjectId = Solvania.Renvevel.DatabaseServices.ObjectId;
 using Solvania.Renvevel.Windows;
 using Solvania.Renvevel.ViewModel.PrintPreview;
 using Solvania.Renvevel.Windows.Layout;
-using Keyboard = Solvania.Windows.Keyboard;
 using Solvania.Renvevel.Windows.Data;
 using Solvania.Renvevel.Runtime;
-using Window=Solvania.Windows.Window;
 
 namespace Solvania.Renvevel.Internal
 {

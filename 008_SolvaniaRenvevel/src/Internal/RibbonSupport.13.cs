@@ -18,6 +18,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Media;
 using Solvania.Renvevel.Ribbon;
 using Application = Solvania.Renvevel.ApplicationServices.Application;
+using DoubleCollection = System.Windows.Media.DoubleCollection;
 
 namespace Solvania.Renvevel.Internal
 {

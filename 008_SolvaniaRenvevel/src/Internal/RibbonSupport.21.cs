@@ -18,22 +18,13 @@ using Solvania.Windows;
 using Solvania.Renvevel.Windows;
 using Solvania.Renvevel.Windows.Data;
 using ComponentManager = Solvania.Windows.ComponentManager;
-using ItemCommandEventArgs = Solvania.Windows.ItemCommandEventArgs;
-using LayoutEvent = Solvania.Renvevel.Windows.Commands.BindCenter.LayoutCmdEventArgs;
-using PlotCmd = Solvania.Renvevel.Windows.Commands.BindCenter.PublishPlotCmd;
 using Application = Solvania.Renvevel.ApplicationServices.Application;
-using UIDimensionEditor = Solvania.Renvevel.Internal.InternalUtility.UIDimensionEditor;
-using PlotSettings = Solvania.Renvevel.DatabaseServices.PlotSettings;
 using EventArgs = System.EventArgs;
-using UIBinding = Solvania.Renvevel.Internal.UIBindings.UIBinding;
 using Solvania.Renvevel.Ribbon;
 using Solvania.Renvevel.Windows.Layout;
-using DataTemplateSelector = Solvania.Renvevel.Ribbon.DataTemplateSelector;
-using XSystemInfo = Solvania.Renvevel.Internal.XSystemInfo;
 using Solvania.Renvevel.Internal;
 using static Solvania.Renvevel.Windows.Data.BindingData;
 using Solvania.Renvevel.ViewModel.PrintPreview;
-using DataDynamicInput = Solvania.Renvevel.Internal.DataDynamicInput;
 
 namespace Solvania.Renvevel.Internal
 {
@@ -331,7 +322,7 @@ namespace Solvania.Renvevel.Internal
         /// String-keyed stores for registered ribbon items, single-value converters and multi-value
         /// converters. These are the instance fields shared by the partial parts of RibbonSupport.
         /// </summary>
-        Dictionary<string, RibbonItem> _controlSuports = new Dictionary<string, RibbonItem>();
+        static Dictionary<string, RibbonItem> _controlSuports = new Dictionary<string, RibbonItem>();
         Dictionary<string, IValueConverter> _convertSuports = new Dictionary<string, IValueConverter>();
         Dictionary<string, IMultiValueConverter> _mulConvertSuports = new Dictionary<string, IMultiValueConverter>();
         private readonly ControlToolTipSupport _ribbonToolTip = new ControlToolTipSupport();

@@ -4,6 +4,7 @@ using Solvania.Windows;
 using System;
 using System.Windows;
 using System.Windows.Data;
+using Application = Solvania.Renvevel.ApplicationServices.Application;
 
 namespace Solvania.Renvevel.Internal
 {

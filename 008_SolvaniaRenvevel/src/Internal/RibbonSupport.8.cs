@@ -7,7 +7,6 @@ using System.Windows.Threading;
 using Solvania.Windows;
 using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.Colors;
-using Solvania.Renvevel.Customization;
 using Solvania.Renvevel.EditorInput;
 using Solvania.Renvevel.GraphicsInterface;
 using Solvania.Renvevel.Internal;

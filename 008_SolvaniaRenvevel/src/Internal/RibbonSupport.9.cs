@@ -342,7 +342,7 @@ namespace Solvania.Renvevel.Internal
         /// <summary>
         /// 增加控件
         /// </summary>
-        private void AddSupportControl(string key, RibbonItem value)
+        private static void AddSupportControl(string key, RibbonItem value)
         {
             if (!_controlSuports.ContainsKey(key))
             {
@@ -458,20 +458,20 @@ namespace Solvania.Renvevel.Internal
         /// 创建命令绑定数据
         /// </summary>
         /// <exception cref="Exception"></exception>
-        private BindingBase CreateBindings(object source, object propPath, object converterParameter = null, IValueConverter converter = null, BindingMode bindMode = BindingMode.Default)
+        private static BindingBase CreateBindings(object source, object sourcePath, object converterParameter = null, IValueConverter convert = null, BindingMode mode = BindingMode.Default)
         {
             var bind = new Binding();
             bind.Source = source;
             try
             {
-                bind.Path = new PropertyPath(propPath.ToString());
+                bind.Path = new PropertyPath(sourcePath.ToString());
             }
             catch (Exception ex)
             {
                 throw new Exception(ex.Message);
             }
-            bind.Mode = bindMode;
-            bind.Converter = converter;
+            bind.Mode = mode;
+            bind.Converter = convert;
             bind.ConverterParameter = converterParameter;
             return bind;
         }

@@ -17,8 +17,6 @@ using Solvania.Renvevel.Colors;
 using Solvania.Renvevel.Windows.Data;
 using Solvania.Renvevel.ApplicationServices;
 using Application = Solvania.Renvevel.ApplicationServices.Application;
-using DataBinding = Solvania.Renvevel.Windows.Data.DataBinding;
-using VisibilityConverter = Solvania.Renvevel.Ribbon.VisibilityConverter;
 
 namespace Solvania.Renvevel.Internal
 {

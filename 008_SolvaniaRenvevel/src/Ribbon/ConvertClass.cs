@@ -9,6 +9,7 @@ namespace Solvania.Renvevel.Ribbon
   using Solvania.Renvevel.Runtime;
   using Solvania.Renvevel.Windows.Data;
   using Solvania.Windows;
+  using Expression = Solvania.Renvevel.Windows.Data.Expression;
 
   internal class TextColorSelectionConverter : IValueConverter
   {

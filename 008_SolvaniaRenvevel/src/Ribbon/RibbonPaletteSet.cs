@@ -24,6 +24,11 @@ using System.Linq;
 using System.Windows.Interop;
 using dalvivoApp = Solvania.Renvevel.ApplicationServices.Application;
 using dalvivoCore = Solvania.Renvevel.ApplicationServices.Core.Application;
+using RibbonControl = Solvania.Windows.RibbonControl;
+using RibbonAutoHideMode = Solvania.Internal.Windows.RibbonAutoHideMode;
+using RibbonLockModes = Solvania.Internal.Windows.RibbonLockModes;
+using Orientation = System.Windows.Controls.Orientation;
+using NativeMethods = Solvania.Renvevel.Internal.Windows.NativeMethods;
 using static Solvania.Renvevel.Internal.Windows.RibbonConstructor;
 namespace Solvania.Renvevel.Ribbon
 {

@@ -15,6 +15,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Ribbon;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
+using ThemeChangedEventHandler = Solvania.Internal.Windows.ThemeChangedEventHandler;
 
 namespace Solvania.Renvevel.Ribbon
 {

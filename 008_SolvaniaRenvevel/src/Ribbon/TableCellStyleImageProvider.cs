@@ -12,6 +12,7 @@ using Solvania.Renvevel.Colors;
 using Solvania.Renvevel.Geometry;
 using Solvania.Renvevel.GraphicsInterface;
 using Solvania.Renvevel.Runtime;
+using Color = System.Windows.Media.Color;
 
 namespace Solvania.Renvevel.Ribbon
 {

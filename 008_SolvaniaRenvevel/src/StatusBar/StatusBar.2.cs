@@ -27,11 +27,10 @@ using System.Windows.Interop;
 using System.Windows.Media.Media3D;
 using System.Windows.Threading;
 using Solvania.Renvevel.Internal.Windows;
+using ContextMenuService = System.Windows.Controls.ContextMenuService;
 using Solvania.Renvevel.LivePreview;
 using Solvania.Renvevel.Runtime;
 using Environment = System.Environment;
-using MessageBox = Solvania.Renvevel.Windows.MessageBox;
-using MessageBoxOptions = Solvania.Renvevel.Windows.MessageBoxOptions;
 
 namespace Solvania.Renvevel.StatusBar
 {

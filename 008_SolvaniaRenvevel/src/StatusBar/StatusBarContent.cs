@@ -14,6 +14,7 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
+using Exception = System.Exception;
 
 namespace Solvania.Renvevel.StatusBar
 {

@@ -12,6 +12,8 @@ using Solvania.Renvevel.Customization;
 using Solvania.Renvevel.Windows.Data;
 using Cui = Solvania.Renvevel.Customization;
 using UI = Solvania.Windows;
+using Orientation = System.Windows.Controls.Orientation;
+using RibbonSeparatorStyle = Solvania.Renvevel.Customization.RibbonSeparatorStyle;
 
 namespace Solvania.Renvevel.Internal.Windows
 {

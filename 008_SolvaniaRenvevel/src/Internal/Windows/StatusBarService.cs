@@ -18,6 +18,9 @@ using Solvania.Windows;
 using Solvania.Renvevel.Windows.Data;
 using Application = Solvania.Renvevel.ApplicationServices.Core.Application;
 using MenuItem = System.Windows.Controls.MenuItem;
+using StatusBarItem = Solvania.Renvevel.StatusBar.StatusBarItem;
+using TrayItem = Solvania.Renvevel.StatusBar.TrayItem;
+using Pane = Solvania.Renvevel.StatusBar.Pane;
 using Solvania.Renvevel.Internal;
 using Solvania.Renvevel.Internal.Windows;
 

@@ -19,6 +19,7 @@ using Solvania.JalveTor.KeyTip;
 using AcadApp = Solvania.Renvevel.ApplicationServices.Core.Application;
 using BaseNativeMethods = Solvania.Internal.Windows.NativeMethods;
 using GcNativeMethods = Solvania.Renvevel.Internal.Windows.NativeMethods;
+using Window = System.Windows.Window;
 
 namespace Solvania.Renvevel.ViewModel.CommandLine
 {

@@ -13,7 +13,6 @@ using System.Windows;
 using System.Windows.Input;
 using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.GraphicsInterface;
-using Solvania.Renvevel.GraphicsSystem;
 using Solvania.Renvevel.Windows.Data;
 using Solvania.Renvevel.Windows;
 using Solvania.Renvevel.Internal.Windows;

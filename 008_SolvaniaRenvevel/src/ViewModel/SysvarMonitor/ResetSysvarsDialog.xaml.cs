@@ -22,6 +22,7 @@ using System.Windows.Interop;
 using Solvania.Internal.Windows;
 using System.Windows.Markup;
 using System.Drawing.Printing;
+using Window = System.Windows.Window;
 
 namespace Solvania.Renvevel.ViewModel.SysvarMonitor
 {

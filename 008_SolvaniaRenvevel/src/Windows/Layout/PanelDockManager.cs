@@ -29,6 +29,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using static System.Net.Mime.MediaTypeNames;
 using GsApplication = Solvania.Renvevel.ApplicationServices.Application;
+using PrintPreviewControl = Solvania.Renvevel.ViewModel.PrintPreview.PrintPreviewControl;
 
 namespace Solvania.Renvevel.Windows.Layout
 {
