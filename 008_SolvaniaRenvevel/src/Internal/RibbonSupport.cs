@@ -248,7 +248,7 @@ namespace Solvania.Renvevel.Internal
                 ItemTemplate = (DataTemplate)_dataTemplateResource["HatchRetainBoundariesComboBoxItemTemplate"],
             };
             retainBoundaries.ToolTip = _ribbonToolTip["ToolTip_Hatch_RetainBoundaries"];
-            HatchRetainBoundariesComboCollectionView boundariesCollectionView = new HatchRetainBoundariesComboCollectionView(new ObjectsCollection()
+            HatchRetainBoundariesComboCollectionView boundariesCollectionView = new HatchRetainBoundariesComboCollectionView(new ObservableObjectCollection()
                 {
                     Solvania.Windows.ComponentManager.Resources.ResStrHelper["ToolTip_Hatch_RetainBoundariesDonotRetain_Title"],
                     Solvania.Windows.ComponentManager.Resources.ResStrHelper["ToolTip_Hatch_RetainBoundariesRetainPolyline_Title"],

@@ -260,7 +260,7 @@ namespace Solvania.Renvevel.StatusBar
 				depObj = VisualTreeHelper.GetParent(depObj);
 
 			ListBox listBox = depObj as ListBox;
-			if (listBox is { SelectionMode: SelectionMode.Single })
+			if (listBox is { SelectionMode: System.Windows.Controls.SelectionMode.Single })
 				IsOpen = false;
 		}
 
@@ -338,7 +338,7 @@ namespace Solvania.Renvevel.StatusBar
 		{
 			//if user clicked label, set isChecked = !isChecked while not multiSelect
 			StatusBarPopupPaneListBoxControl doubleCurveControl = sender as StatusBarPopupPaneListBoxControl;
-			if (doubleCurveControl is { SelectionMode: SelectionMode.Single })
+			if (doubleCurveControl is { SelectionMode: System.Windows.Controls.SelectionMode.Single })
 			{
 				CheckBox checkBox = null;
 				DependencyObject depObj = System.Windows.Media.VisualTreeHelper.GetParent(e.OriginalSource as Visual);
