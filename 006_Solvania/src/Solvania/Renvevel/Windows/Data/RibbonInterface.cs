@@ -1,11 +1,10 @@
-using Autodesk.Windows;
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace Solvania.Renvevel.Windows.Data
 {
-	public class RibbonInterface : IDisposable
+	public partial class RibbonInterface : IDisposable
 	{
 		private static RibbonInterface mInstance;
 		

@@ -7,7 +7,6 @@
  */
 using Solvania.Renvevel.Runtime;
 using Solvania.Renvevel.Colors;
-using Autodesk.Windows;
 using Solvania.Renvevel.GraphicsInterface;
 using Solvania.Renvevel.Geometry;
 using System;
@@ -15,6 +14,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
+using NativeMethods = Solvania.Renvevel.Windows.Data.DataBindingNativeMethods;
 
 
 namespace Solvania.Renvevel.Windows.Data

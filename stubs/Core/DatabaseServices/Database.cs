@@ -1,0 +1,15 @@
+// Stand-in for the host's drawing database. The stand-in host reads no drawing file, so a database
+// holds no objects: no id opens.
+using System;
+using Solvania.Renvevel.Runtime;
+
+namespace Solvania.Renvevel.DatabaseServices
+{
+    public class Database : DisposableWrapper
+    {
+        public Database(IntPtr unmanagedObject, bool autoDelete)
+            : base(unmanagedObject, autoDelete)
+        {
+        }
+    }
+}
