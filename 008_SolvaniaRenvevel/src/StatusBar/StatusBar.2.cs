@@ -27,11 +27,10 @@ using System.Windows.Interop;
 using System.Windows.Media.Media3D;
 using System.Windows.Threading;
 using Solvania.Renvevel.Internal.Windows;
+using ContextMenuService = System.Windows.Controls.ContextMenuService;
 using Solvania.Renvevel.LivePreview;
 using Solvania.Renvevel.Runtime;
 using Environment = System.Environment;
-using MessageBox = Solvania.Renvevel.Windows.MessageBox;
-using MessageBoxOptions = Solvania.Renvevel.Windows.MessageBoxOptions;
 
 namespace Solvania.Renvevel.StatusBar
 {
@@ -261,7 +260,7 @@ namespace Solvania.Renvevel.StatusBar
 				depObj = VisualTreeHelper.GetParent(depObj);
 
 			ListBox listBox = depObj as ListBox;
-			if (listBox is { SelectionMode: SelectionMode.Single })
+			if (listBox is { SelectionMode: System.Windows.Controls.SelectionMode.Single })
 				IsOpen = false;
 		}
 
@@ -339,7 +338,7 @@ namespace Solvania.Renvevel.StatusBar
 		{
 			//if user clicked label, set isChecked = !isChecked while not multiSelect
 			StatusBarPopupPaneListBoxControl doubleCurveControl = sender as StatusBarPopupPaneListBoxControl;
-			if (doubleCurveControl is { SelectionMode: SelectionMode.Single })
+			if (doubleCurveControl is { SelectionMode: System.Windows.Controls.SelectionMode.Single })
 			{
 				CheckBox checkBox = null;
 				DependencyObject depObj = System.Windows.Media.VisualTreeHelper.GetParent(e.OriginalSource as Visual);
