@@ -26,7 +26,21 @@ namespace Solvania.Renvevel.ApplicationServices
 
         public TransactionManager TransactionManager => Database.TransactionManager;
 
+        /// <summary>Locks the document for a change from outside a command; the stand-in host runs one thread, so the lock holds nothing.</summary>
+        public DocumentLock LockDocument() => new DocumentLock();
+
         public override string ToString() => Name;
+    }
+
+    public sealed class DocumentLock : IDisposable
+    {
+        internal DocumentLock()
+        {
+        }
+
+        public void Dispose()
+        {
+        }
     }
 
     public class DocumentCollectionEventArgs : EventArgs

@@ -9,5 +9,11 @@ namespace Solvania.Renvevel.ApplicationServices
         bool IsReadOnly { get; }
 
         void Close();
+
+        IConfigurationSection CreateSubsection(string name);
+
+        IConfigurationSection OpenSubsection(string name);
+
+        void WriteProperty(string name, object value);
     }
 }

@@ -21,6 +21,12 @@ namespace Solvania.Renvevel.Colors
     [TypeConverter(typeof(ColorConverter))]
     public sealed class Color : DisposableWrapper, IEquatable<Color>
     {
+        /// <summary>A colour with no method set: "none".</summary>
+        public Color()
+            : this(ColorMethod.None, 0, 0, 0, 0)
+        {
+        }
+
         private Color(ColorMethod method, short index, byte red, byte green, byte blue)
         {
             ColorMethod = method;
@@ -39,6 +45,10 @@ namespace Solvania.Renvevel.Colors
         public string ColorName => "";
 
         public bool HasColorName => false;
+
+        /// <summary>The colour packed as one value: the method in the high byte, then the index or red, green and blue.</summary>
+        public EntityColor EntityColor =>
+            new EntityColor(((int)ColorMethod << 24) | (ColorMethod == ColorMethod.ByColor ? (Red << 16) | (Green << 8) | Blue : ColorIndex & 0xFFFF));
         public bool IsByAci => ColorMethod == ColorMethod.ByAci;
         public bool IsByLayer => ColorMethod == ColorMethod.ByLayer;
         public bool IsByBlock => ColorMethod == ColorMethod.ByBlock;

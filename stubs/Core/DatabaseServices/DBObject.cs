@@ -15,6 +15,9 @@ namespace Solvania.Renvevel.DatabaseServices
         {
         }
 
+        /// <summary>The object's id; the null id, as the stand-in's databases hold no objects.</summary>
+        public ObjectId ObjectId => ObjectId.Null;
+
         /// <summary>Ends an open of the object and keeps its changes (the stand-in's objects live in memory).</summary>
         public void Close()
         {

@@ -16,5 +16,8 @@ namespace Solvania.Renvevel.DatabaseServices
 
         /// <summary>The current layer; the null id, as the stand-in's databases hold no layers.</summary>
         public ObjectId Clayer => ObjectId.Null;
+
+        /// <summary>Whether the model tab is current; the stand-in's drawings have no layouts.</summary>
+        public bool TileMode => true;
     }
 }

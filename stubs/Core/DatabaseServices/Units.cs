@@ -1,4 +1,6 @@
-// Stand-in for the host's drawing units and value data types.
+// Stand-in for the host's drawing units, value data types and the unit types of values.
+using System;
+
 namespace Solvania.Renvevel.DatabaseServices
 {
     public enum UnitsValue
@@ -18,5 +20,27 @@ namespace Solvania.Renvevel.DatabaseServices
         Integer = 2,
         Text = 3,
         Point = 4,
+    }
+
+    public enum UnitType
+    {
+        Unitless = 0,
+        Distance = 1,
+        Angle = 2,
+        Area = 3,
+        Volume = 4,
+        AngleNotTransformed = 5,
+        Number = 6,
+    }
+
+    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field)]
+    public sealed class UnitTypeAttribute : Attribute
+    {
+        public UnitTypeAttribute(UnitType unitType)
+        {
+            UnitType = unitType;
+        }
+
+        public UnitType UnitType { get; }
     }
 }

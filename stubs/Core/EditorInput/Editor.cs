@@ -18,6 +18,9 @@ namespace Solvania.Renvevel.EditorInput
         /// <summary>The viewport entity of the current layout's active viewport; the null id, as the stand-in's drawings have none.</summary>
         public Solvania.Renvevel.DatabaseServices.ObjectId CurrentViewportObjectId => Solvania.Renvevel.DatabaseServices.ObjectId.Null;
 
+        /// <summary>The active viewport's id; the null id, as the stand-in's drawings have none.</summary>
+        public Solvania.Renvevel.DatabaseServices.ObjectId ActiveViewportId => Solvania.Renvevel.DatabaseServices.ObjectId.Null;
+
         public int GetViewportNumber(System.Windows.Point point) => 1;
 
         public System.Windows.Point PointToScreen(Point3d point, int viewportNumber) => new System.Windows.Point(point.X, point.Y);
@@ -57,28 +60,6 @@ namespace Solvania.Renvevel.EditorInput
         Error = 4,
         Modeless = 5,
         Other = 6,
-    }
-
-    public enum UnitType
-    {
-        Unitless = 0,
-        Distance = 1,
-        Angle = 2,
-        Area = 3,
-        Volume = 4,
-        AngleNotTransformed = 5,
-        Number = 6,
-    }
-
-    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field)]
-    public sealed class UnitTypeAttribute : Attribute
-    {
-        public UnitTypeAttribute(UnitType unitType)
-        {
-            UnitType = unitType;
-        }
-
-        public UnitType UnitType { get; }
     }
 
     public enum SelectionMode

@@ -21,6 +21,14 @@ namespace Solvania.Renvevel.Windows
 
         public virtual bool Visible { get; set; }
 
+        public State WindowState { get; set; }
+
+        public enum State
+        {
+            Normal = 0,
+            Minimized = 1,
+        }
+
         /// <summary>Device pixels per device-independent unit; the stand-in screen runs at 96 dpi.</summary>
         public static System.Windows.Vector GetDeviceIndependentScale(IntPtr hWnd) => new System.Windows.Vector(1.0, 1.0);
     }

@@ -774,6 +774,8 @@ namespace Solvania.Renvevel.Windows
 		SingleColDock = 0x1000,
 		NoTitleBar = 0x8000,
 		PauseAutoRollupForChildModalDialog = 0x10000,
+		EnableAutoRollUp = 0x20000,
+		MouseZoomNotify = 0x40000,
 	}
 	[StructLayout(LayoutKind.Sequential, Size = 40)]
 	[NativeCppClass]

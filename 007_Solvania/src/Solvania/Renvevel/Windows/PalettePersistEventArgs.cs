@@ -62,7 +62,7 @@ namespace Solvania.Renvevel.Windows
             this.mnY = y;
         }
 
-        public int X2 => this.mnX;
+        public int X => this.mnX;
 
         public int Y => this.mnY;
     }

@@ -62,6 +62,18 @@ namespace Solvania.Renvevel.Windows {
         }
         global::System.Drawing.Size m_size;
 
+        /// <summary>The side the set is docked at; None while it floats.</summary>
+        public DockSides Dock { get; set; }
+
+        /// <summary>The set's size in device-independent units; the stand-in screen runs at 96 dpi, where they are pixels.</summary>
+        public global::System.Windows.Size DeviceIndependentSize {
+            get { return new global::System.Windows.Size(this.m_size.Width, this.m_size.Height); }
+            set { this.Size = new global::System.Drawing.Size((int)value.Width, (int)value.Height); }
+        }
+
+        /// <summary>The size of the palettes' area; the stand-in's sets have no title bar or tabs around it.</summary>
+        public global::System.Windows.Size PaletteSize => this.DeviceIndependentSize;
+
         /// <summary>The native window of the set; zero while the host has not created it.</summary>
         public IntPtr UnmanagedWindow => this.UnmanagedObject;
 
@@ -70,6 +82,18 @@ namespace Solvania.Renvevel.Windows {
         public event PaletteSetStateEventHandler StateChanged;
 
         public event PaletteSetFocusedEventHandler Focused;
+
+        // Raised by the host as the set moves, as its host window moves, as it is destroyed, and as it
+        // saves or loads its settings in the workspace; the stand-in host raises none of them.
+        public event PaletteSetMoveEventHandler PaletteSetMoved;
+
+        public event PaletteSetMoveEventHandler PaletteSetHostMoved;
+
+        public event PaletteSetDestroyEventHandler PaletteSetDestroy;
+
+        public event PalettePersistEventHandler Save;
+
+        public event PalettePersistEventHandler Load;
 
         public Palette Add(string name, global::System.Windows.Forms.Control control) {
             return this.AddPalette();

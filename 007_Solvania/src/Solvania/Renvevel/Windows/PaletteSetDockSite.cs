@@ -10,7 +10,7 @@ namespace Solvania.Renvevel.Windows {
     using global::Solvania.Renvevel.Runtime;
     using Solvania.Renvevel;
 
-    public sealed unsafe class PaletteSetDockSite {
+    public sealed unsafe partial class PaletteSetDockSite {
         CGdUiPaletteSetDockSite * m_pCGdUiPaletteSetDockSite;
 
         public PaletteSetDockSite() {

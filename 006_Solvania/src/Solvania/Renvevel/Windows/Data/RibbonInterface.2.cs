@@ -19,6 +19,13 @@ namespace Solvania.Renvevel.Windows.Data
 		}
 
 		// the path of the workspace settings file
+		/// <summary>The true colour the host shows for a colour index.</summary>
+		public Solvania.Renvevel.Colors.Color gcedGetRGB(int colorIndex)
+		{
+			int rgb = Module1.gcedGetRGB(colorIndex);
+			return Solvania.Renvevel.Colors.Color.FromRgb((byte)(rgb & 0xFF), (byte)((rgb >> 8) & 0xFF), (byte)((rgb >> 16) & 0xFF));
+		}
+
 		public string GetGWSPathConfig()
 		{
 			return Module1.GetGWSPathConfig();

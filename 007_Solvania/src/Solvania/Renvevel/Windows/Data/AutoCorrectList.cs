@@ -8,7 +8,7 @@ using ErrorStatus = Solvania.Renvevel.Runtime.ErrorStatus;
 namespace Solvania.Renvevel.Windows.Data
 {
     [Solvania.Renvevel.Runtime.Wrapper("AcApAutoCorrectList")]
-    public sealed class AutoCorrectList : Solvania.Renvevel.Runtime.DisposableWrapper
+    public sealed partial class AutoCorrectList : Solvania.Renvevel.Runtime.DisposableWrapper
     {
         public void Sort()
         {

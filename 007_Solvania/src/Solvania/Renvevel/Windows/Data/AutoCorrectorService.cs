@@ -6,7 +6,7 @@ using ErrorStatus = Solvania.Renvevel.Runtime.ErrorStatus;
 
 namespace Solvania.Renvevel.Windows.Data
 {
-    public class AutoCorrectorService
+    public partial class AutoCorrectorService
     {
         public AutoCorrectorService()
         { }

@@ -9,7 +9,7 @@ namespace Solvania.Renvevel.Windows.Data
   /// <summary>
   /// This class helps connect to DLL entry points for preview thumbnails for different types of CML content.
   /// </summary>
-  public class CMLContentSearchPreviews
+  public partial class CMLContentSearchPreviews
   {
     public CMLContentSearchPreviews()
     {

@@ -8,7 +8,7 @@ using ErrorStatus = Solvania.Renvevel.Runtime.ErrorStatus;
 namespace Solvania.Renvevel.Windows.Data
 {
     [Solvania.Renvevel.Runtime.Wrapper("AcApCommandLineItem")]
-    public class CommandLineItem
+    public partial class CommandLineItem
     {
         private unsafe GcApCommandLineItem* _gcCmdLineItem;
 

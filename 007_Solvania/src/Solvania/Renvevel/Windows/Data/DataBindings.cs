@@ -10,7 +10,7 @@ namespace Solvania.Renvevel.Windows.Data
 	/// <summary>
 	/// This class manages all of the user interface information for the editor application.
 	/// </summary>
-	public sealed class DataBindings : IDisposable
+	public sealed partial class DataBindings : IDisposable
 	{
 		static NewDataItem _DoNothing = null;
 

@@ -44,6 +44,17 @@ namespace Solvania.Renvevel.Windows.Data
             }
         }
 
+        /// <summary>The gradient fills, read from the host once.</summary>
+        public ObservableCollection<string> GradientPatterns
+        {
+            get
+            {
+                if (mGradientPatterns == null)
+                    mGradientPatterns = new ObservableCollection<string>(Module1.GetHatchPatternNames(HatchPatternKind.Gradient));
+                return mGradientPatterns;
+            }
+        }
+
         /// <summary>The predefined (ANSI and other) patterns of the host's pattern file.</summary>
         public ObservableCollection<string> GetPredefinePatterns()
         {
@@ -67,6 +78,7 @@ namespace Solvania.Renvevel.Windows.Data
             Predefined,
             Iso,
             Custom,
+            Gradient,
         }
     }
 }

@@ -672,6 +672,10 @@ namespace Solvania.Renvevel.Windows.Data
 
 
 
+        public TransparencyItem(Transparency transparency) : this(transparency, null)
+        {
+        }
+
         public TransparencyItem(Transparency transparency, string ErrorText)
 
         {
