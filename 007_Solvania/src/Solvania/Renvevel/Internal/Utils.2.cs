@@ -32,5 +32,59 @@ namespace Solvania.Renvevel.Internal
         return null;
       return id.Open(mode, openErased, false);
     }
+
+    /// <summary>A distance as text in the drawing's length units.</summary>
+    public static string NumberToUnitsString(double value)
+    {
+      return Module1.FormatDistance(value);
+    }
+
+    /// <summary>An angle in radians as text in the drawing's angle units.</summary>
+    public static string RawAngleToString(double angle)
+    {
+      return Module1.FormatAngle(angle);
+    }
+
+    /// <summary>Reads a distance typed in the drawing's length units; false, leaving value as it was, where the text is none.</summary>
+    public static bool UnitsStringToNumber(string text, ref double value)
+    {
+      return Module1.ParseDistance(text, ref value);
+    }
+
+    /// <summary>Reads an angle typed in the drawing's angle units into radians; false, leaving angle as it was, where the text is none.</summary>
+    public static bool StringToRawAngle(string text, ref double angle)
+    {
+      return Module1.ParseAngle(text, ref angle);
+    }
+
+    /// <summary>The client area of the main frame's dock site, in screen pixels.</summary>
+    public static System.Windows.Rect GetDockClientRect()
+    {
+      return Module1.GetDockClientRect();
+    }
+
+    /// <summary>The client area of the main frame's top window, in screen pixels.</summary>
+    public static System.Windows.Rect GetMTopClientRect()
+    {
+      return Module1.GetMTopClientRect();
+    }
+
+    /// <summary>Whether a file of the given extension opens when dropped on the command line.</summary>
+    public static bool IsDroppableExtension(string extension)
+    {
+      return Module1.IsDroppableExtension(extension);
+    }
+
+    /// <summary>Opens a file dropped on the command line.</summary>
+    public static void DropOpenFile(string filePath)
+    {
+      Module1.DropOpenFile(filePath);
+    }
+
+    /// <summary>Hides the command line, as its close button does.</summary>
+    public static void CloseCommandLine()
+    {
+      Module1.CloseCommandLine();
+    }
   }
 }

@@ -10,7 +10,7 @@ using Exception = Solvania.Renvevel.Runtime.Exception;
 namespace Solvania.Renvevel.Internal.Windows
 {
   [WrapperAttribute("")]
-  public class ProfileManager
+  public partial class ProfileManager
   {
     public ProfileManager()
     {
