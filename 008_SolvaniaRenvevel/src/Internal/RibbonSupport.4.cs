@@ -24,7 +24,7 @@ namespace Solvania.Renvevel.Internal
                 Orientation = System.Windows.Controls.Orientation.Horizontal,
                 ShowText = true
             };
-            this.AddSupportControl("AcHatchDrawOrderDropDown", drawOrderSplitButton);
+            AddSupportControl("AcHatchDrawOrderDropDown", drawOrderSplitButton);
 
             Solvania.Renvevel.Ribbon.RibbonCommandButton sendToBack = new Renvevel.Ribbon.RibbonCommandButton
             {
@@ -329,7 +329,7 @@ namespace Solvania.Renvevel.Internal
                 }
             };
             noneAssocDrawOrderSplitButton.BindingDatas[RibbonItem.IsVisiblePropertyName] = noneAssocbinding;
-            this.AddSupportControl("AcNoneAssocHatchEditDrawOrderDropDown", noneAssocDrawOrderSplitButton);
+            AddSupportControl("AcNoneAssocHatchEditDrawOrderDropDown", noneAssocDrawOrderSplitButton);
         }
 
         /// <summary>
@@ -365,7 +365,7 @@ namespace Solvania.Renvevel.Internal
                 CreateBindings(ObservableThemedImageSource.Instance, "Images[RCDATA_32_HATCH_INHERITCURRENTORIGIN]");
             inheritCurrentOriginCommandButton.BindingDatas[RibbonItem.ImagePropertyName] =
                 CreateBindings(ObservableThemedImageSource.Instance, "Images[RCDATA_16_HATCH_INHERITCURRENTORIGIN]");
-            this.AddSupportControl("HatchInheritUseCurrentOriginItem", inheritCurrentOriginCommandButton);
+            AddSupportControl("HatchInheritUseCurrentOriginItem", inheritCurrentOriginCommandButton);
             matchPropertyButton.Items.Add(inheritCurrentOriginCommandButton);
 
             Solvania.Renvevel.Ribbon.RibbonCommandButton inheritUseSourceOriginCommandButton = new Renvevel.Ribbon.RibbonCommandButton
@@ -385,7 +385,7 @@ namespace Solvania.Renvevel.Internal
                 CreateBindings(ObservableThemedImageSource.Instance, "Images[RCDATA_32_HATCH_MATCHPROPERTIES]");
             inheritUseSourceOriginCommandButton.BindingDatas[RibbonItem.ImagePropertyName] =
                 CreateBindings(ObservableThemedImageSource.Instance, "Images[RCDATA_16_HATCH_MATCHPROPERTIES]");
-            this.AddSupportControl("HatchInheritUseSourceOriginItem", inheritUseSourceOriginCommandButton);
+            AddSupportControl("HatchInheritUseSourceOriginItem", inheritUseSourceOriginCommandButton);
             matchPropertyButton.Items.Add(inheritUseSourceOriginCommandButton);
             matchPropertyButton.BindingDatas[RibbonListButton.CurrentPropertyName] = CreateBindings(Application.UIBindings,
                 "SystemVariables[HPINHERIT].Value", matchPropertyButton, new ListButtonItemConverter(), BindingMode.TwoWay);

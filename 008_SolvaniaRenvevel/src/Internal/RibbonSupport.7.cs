@@ -32,7 +32,7 @@ namespace Solvania.Renvevel.Internal
             };
             closeMenuItem.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(
                 Application.UIBindings, "InplaceTextEditor.NumberingType",
-                IPENumberingType.ipeNumberingType_None, Convert("GcNumberingTypeToBoolConverter", typeof(GcNumberingTypeToBoolConverter)), BindingMode.OneWay);
+                Solvania.Renvevel.Windows.Data.IPENumberingType.NumberingOff, Convert("GcNumberingTypeToBoolConverter", typeof(GcNumberingTypeToBoolConverter)), BindingMode.OneWay);
             closeMenuItem.BindingDatas[RibbonItem.IsEnabledPropertyName] = CreateBindings(
                 Application.UIBindings, "InplaceTextEditor.NumberingAvailable", null, null, BindingMode.Default);
 
@@ -48,7 +48,7 @@ namespace Solvania.Renvevel.Internal
             };
             numBulletMenuItem.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(
                 Application.UIBindings, "InplaceTextEditor.NumberingType",
-                IPENumberingType.ipeNumberingType_Roman, Convert("GcNumberingTypeToBoolConverter", typeof(GcNumberingTypeToBoolConverter)), BindingMode.OneWay);
+                Solvania.Renvevel.Windows.Data.IPENumberingType.NumberingNumber, Convert("GcNumberingTypeToBoolConverter", typeof(GcNumberingTypeToBoolConverter)), BindingMode.OneWay);
             numBulletMenuItem.BindingDatas[RibbonItem.IsEnabledPropertyName] = CreateBindings(
                 Application.UIBindings, "InplaceTextEditor.NumberingAvailable", null, null, BindingMode.Default);
             numBulletMenuItem.BindingDatas[RibbonItem.ImagePropertyName] = CreateBindings(
@@ -66,7 +66,7 @@ namespace Solvania.Renvevel.Internal
             };
             charBulletMenuItem.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(
                 Application.UIBindings, "InplaceTextEditor.NumberingType",
-                IPENumberingType.ipeNumberingType_LegalCharBullet, Convert("GcNumberingTypeToBoolConverter", typeof(GcNumberingTypeToBoolConverter)), BindingMode.OneWay);
+                Solvania.Renvevel.Windows.Data.IPENumberingType.NumberingLettered, Convert("GcNumberingTypeToBoolConverter", typeof(GcNumberingTypeToBoolConverter)), BindingMode.OneWay);
             charBulletMenuItem.BindingDatas[RibbonItem.IsEnabledPropertyName] = CreateBindings(
                 Application.UIBindings, "InplaceTextEditor.NumberingAvailable", null, null, BindingMode.Default);
 
@@ -82,7 +82,7 @@ namespace Solvania.Renvevel.Internal
             };
             lowerCaseMenuItem.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(
                 Application.UIBindings, "InplaceTextEditor.NumberingType",
-                IPENumberingType.ipeNumberingType_LowerAlpha, Convert("GcNumberingTypeToBoolConverter", typeof(GcNumberingTypeToBoolConverter)), BindingMode.OneWay);
+                Solvania.Renvevel.Windows.Data.IPENumberingType.NumberingLetterLower, Convert("GcNumberingTypeToBoolConverter", typeof(GcNumberingTypeToBoolConverter)), BindingMode.OneWay);
             lowerCaseMenuItem.BindingDatas[RibbonItem.ImagePropertyName] = CreateBindings(
                 ObservableThemedImageSource.Instance, "Images[RCDATA_16_IPE_LOWERCASE_LETTERS]", null, null, BindingMode.Default);
             lowerCaseMenuItem.BindingDatas[RibbonItem.LargeImagePropertyName] = CreateBindings(
@@ -100,7 +100,7 @@ namespace Solvania.Renvevel.Internal
             };
             upperCaseMenuItem.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(
                 Application.UIBindings, "InplaceTextEditor.NumberingType",
-                IPENumberingType.ipeNumberingType_UpperAlpha, Convert("GcNumberingTypeToBoolConverter", typeof(GcNumberingTypeToBoolConverter)), BindingMode.OneWay);
+                Solvania.Renvevel.Windows.Data.IPENumberingType.NumberingLetterUpper, Convert("GcNumberingTypeToBoolConverter", typeof(GcNumberingTypeToBoolConverter)), BindingMode.OneWay);
             upperCaseMenuItem.BindingDatas[RibbonItem.ImagePropertyName] = CreateBindings(
                 ObservableThemedImageSource.Instance, "Images[RCDATA_16_IPE_UPPERCASE_LETTERS]", null, null, BindingMode.Default);
             upperCaseMenuItem.BindingDatas[RibbonItem.LargeImagePropertyName] = CreateBindings(
@@ -121,7 +121,7 @@ namespace Solvania.Renvevel.Internal
             };
             numberingBulletMenuItem.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(
                 Application.UIBindings, "InplaceTextEditor.NumberingType",
-                IPENumberingType.ipeNumberingType_Plus, Convert("GcNumberingTypeToBoolConverter", typeof(GcNumberingTypeToBoolConverter)), BindingMode.OneWay);
+                Solvania.Renvevel.Windows.Data.IPENumberingType.NumberingBullet, Convert("GcNumberingTypeToBoolConverter", typeof(GcNumberingTypeToBoolConverter)), BindingMode.OneWay);
             numberingBulletMenuItem.BindingDatas[RibbonItem.IsEnabledPropertyName] = CreateBindings(
                 Application.UIBindings, "InplaceTextEditor.NumberingAvailable", null, null, BindingMode.Default);
 

@@ -46,7 +46,7 @@ namespace Solvania.Renvevel.Internal
             itemColumnsDynamic.ShowText = true;
             itemColumnsDynamic.ShowImage = true;
             itemColumnsDynamic.IsCheckable = true;
-            itemColumnsDynamic.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.ColumnType", IPEColumnType.Dynamic, Convert("GcColumnTypeToBoolConverter", typeof(GcColumnTypeToBoolConverter)), BindingMode.OneWay);
+            itemColumnsDynamic.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.ColumnType", IPEColumnType.DynamicColumns, Convert("GcColumnTypeToBoolConverter", typeof(GcColumnTypeToBoolConverter)), BindingMode.OneWay);
             itemColumnsDynamic.BindingDatas[RibbonItem.ImagePropertyName] = CreateBindings(ObservableThemedImageSource.Instance, "Images[RCDATA_16_IPE_COLUMNS_DYNAMIC]", null, null, BindingMode.Default);
             itemColumnsDynamic.BindingDatas[RibbonItem.LargeImagePropertyName] = CreateBindings(ObservableThemedImageSource.Instance, "Images[RCDATA_32_IPE_COLUMNS_DYNAMIC]", null, null, BindingMode.Default);
 
@@ -59,7 +59,7 @@ namespace Solvania.Renvevel.Internal
             itemColumnsDynamicAutoHeight.ShowText = true;
             itemColumnsDynamicAutoHeight.ShowImage = true;
             itemColumnsDynamicAutoHeight.IsCheckable = true;
-            itemColumnsDynamicAutoHeight.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.DynamicColumnType", IPEDynamicColumnType.AutoHeight, Convert("GcDynamicColumnTypeToBoolConverter", typeof(GcDynamicColumnTypeToBoolConverter)), BindingMode.OneWay);
+            itemColumnsDynamicAutoHeight.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.DynamicColumnType", IPEDynamicColumnType.DynamicAutoHeight, Convert("GcDynamicColumnTypeToBoolConverter", typeof(GcDynamicColumnTypeToBoolConverter)), BindingMode.OneWay);
             //subitem2
             RibbonMenuItem itemColumnsDynamicManualHeight = new RibbonMenuItem();
             itemColumnsDynamicManualHeight.Text = ComponentManager.Resources.ResStrHelper["ToolTip_MTEXT_ColumnMenuItem_ManualHeight"];
@@ -69,7 +69,7 @@ namespace Solvania.Renvevel.Internal
             itemColumnsDynamicManualHeight.ShowText = true;
             itemColumnsDynamicManualHeight.ShowImage = true;
             itemColumnsDynamicManualHeight.IsCheckable = true;
-            itemColumnsDynamicManualHeight.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.DynamicColumnType", IPEDynamicColumnType.ManualHeight, Convert("GcDynamicColumnTypeToBoolConverter", typeof(GcDynamicColumnTypeToBoolConverter)), BindingMode.OneWay);
+            itemColumnsDynamicManualHeight.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.DynamicColumnType", IPEDynamicColumnType.DynamicManualHeight, Convert("GcDynamicColumnTypeToBoolConverter", typeof(GcDynamicColumnTypeToBoolConverter)), BindingMode.OneWay);
             // generate IPE_COLUMNS_DYNAMIC sub item
             itemColumnsDynamic.Items.Add(itemColumnsDynamicAutoHeight);
             itemColumnsDynamic.Items.Add(itemColumnsDynamicManualHeight);
@@ -80,7 +80,7 @@ namespace Solvania.Renvevel.Internal
             itemColumnsStatic.ShowText = true;
             itemColumnsStatic.ShowImage = true;
             itemColumnsStatic.IsCheckable = true;
-            itemColumnsStatic.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.ColumnType", IPEColumnType.Static, Convert("GcColumnTypeToBoolConverter", typeof(GcColumnTypeToBoolConverter)), BindingMode.OneWay);
+            itemColumnsStatic.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.ColumnType", IPEColumnType.StaticColumns, Convert("GcColumnTypeToBoolConverter", typeof(GcColumnTypeToBoolConverter)), BindingMode.OneWay);
             itemColumnsStatic.BindingDatas[RibbonItem.ImagePropertyName] = CreateBindings(ObservableThemedImageSource.Instance, "Images[RCDATA_16_IPE_COLUMNS_STATIC]", null, null, BindingMode.Default);
             itemColumnsStatic.BindingDatas[RibbonItem.LargeImagePropertyName] = CreateBindings(ObservableThemedImageSource.Instance, "Images[RCDATA_32_IPE_COLUMNS_STATIC]", null, null, BindingMode.Default);
 

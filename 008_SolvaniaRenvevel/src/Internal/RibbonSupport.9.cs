@@ -192,7 +192,7 @@ namespace Solvania.Renvevel.Internal
             };
             alignToggleButton1.BindingDatas[RibbonItem.ImagePropertyName] = CreateBindings(Renvevel.Ribbon.ObservableThemedImageSource.Instance, "Images[RCDATA_16_IPE_DEFAULTPARAGRAPH]");
             alignToggleButton1.BindingDatas[RibbonItem.LargeImagePropertyName] = CreateBindings(Renvevel.Ribbon.ObservableThemedImageSource.Instance, "Images[RCDATA_32_IPE_DEFAULTPARAGRAPH]");
-            alignToggleButton1.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.ParagraphAlignment", IPEParagraphAlignmentType.IPEDefaultAlign, Convert("GcAlignTypeToBoolConverter", typeof(Solvania.Renvevel.Ribbon.GcAlignTypeToBoolConverter)), BindingMode.TwoWay);
+            alignToggleButton1.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.ParagraphAlignment", IPEParagraphAlignmentType.AlignmentDefault, Convert("GcAlignTypeToBoolConverter", typeof(Solvania.Renvevel.Ribbon.GcAlignTypeToBoolConverter)), BindingMode.TwoWay);
             AddSupportControl("AcDefaultAlignIPEToggleButton", alignToggleButton1);
 
             var alignToggleButton2 = new RibbonToggleButton()
@@ -206,7 +206,7 @@ namespace Solvania.Renvevel.Internal
             };
             alignToggleButton2.BindingDatas[RibbonItem.ImagePropertyName] = CreateBindings(Renvevel.Ribbon.ObservableThemedImageSource.Instance, "Images[RCDATA_16_IPE_LEFT_ALIGN]");
             alignToggleButton2.BindingDatas[RibbonItem.LargeImagePropertyName] = CreateBindings(Renvevel.Ribbon.ObservableThemedImageSource.Instance, "Images[RCDATA_32_IPE_LEFT_ALIGN]");
-            alignToggleButton2.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.ParagraphAlignment", IPEParagraphAlignmentType.IPELeftAlign, Convert("GcAlignTypeToBoolConverter", typeof(Solvania.Renvevel.Ribbon.GcAlignTypeToBoolConverter)), BindingMode.TwoWay);
+            alignToggleButton2.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.ParagraphAlignment", IPEParagraphAlignmentType.AlignmentLeft, Convert("GcAlignTypeToBoolConverter", typeof(Solvania.Renvevel.Ribbon.GcAlignTypeToBoolConverter)), BindingMode.TwoWay);
             AddSupportControl("AcLeftAlignIPEToggleButton", alignToggleButton2);
             var alignToggleButton3 = new RibbonToggleButton()
             {
@@ -219,7 +219,7 @@ namespace Solvania.Renvevel.Internal
             };
             alignToggleButton3.BindingDatas[RibbonItem.ImagePropertyName] = CreateBindings(Renvevel.Ribbon.ObservableThemedImageSource.Instance, "Images[RCDATA_16_IPE_CENTER_ALIGN]");
             alignToggleButton3.BindingDatas[RibbonItem.LargeImagePropertyName] = CreateBindings(Renvevel.Ribbon.ObservableThemedImageSource.Instance, "Images[RCDATA_32_IPE_CENTER_ALIGN]");
-            alignToggleButton3.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.ParagraphAlignment", IPEParagraphAlignmentType.IPECenterAlign, Convert("GcAlignTypeToBoolConverter", typeof(Solvania.Renvevel.Ribbon.GcAlignTypeToBoolConverter)), BindingMode.TwoWay);
+            alignToggleButton3.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.ParagraphAlignment", IPEParagraphAlignmentType.AlignmentCenter, Convert("GcAlignTypeToBoolConverter", typeof(Solvania.Renvevel.Ribbon.GcAlignTypeToBoolConverter)), BindingMode.TwoWay);
             AddSupportControl("AcCenterAlignIPEToggleButton", alignToggleButton3);
             var alignToggleButton4 = new RibbonToggleButton()
             {
@@ -232,7 +232,7 @@ namespace Solvania.Renvevel.Internal
             };
             alignToggleButton4.BindingDatas[RibbonItem.ImagePropertyName] = CreateBindings(Renvevel.Ribbon.ObservableThemedImageSource.Instance, "Images[RCDATA_16_IPE_RIGHT_ALIGN]");
             alignToggleButton4.BindingDatas[RibbonItem.LargeImagePropertyName] = CreateBindings(Renvevel.Ribbon.ObservableThemedImageSource.Instance, "Images[RCDATA_32_IPE_RIGHT_ALIGN]");
-            alignToggleButton4.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.ParagraphAlignment", IPEParagraphAlignmentType.IPERightAlign, Convert("GcAlignTypeToBoolConverter", typeof(Solvania.Renvevel.Ribbon.GcAlignTypeToBoolConverter)), BindingMode.TwoWay);
+            alignToggleButton4.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.ParagraphAlignment", IPEParagraphAlignmentType.AlignmentRight, Convert("GcAlignTypeToBoolConverter", typeof(Solvania.Renvevel.Ribbon.GcAlignTypeToBoolConverter)), BindingMode.TwoWay);
             AddSupportControl("AcRightAlignIPEToggleButton", alignToggleButton4);
             var alignToggleButton5 = new RibbonToggleButton()
             {
@@ -245,7 +245,7 @@ namespace Solvania.Renvevel.Internal
             };
             alignToggleButton5.BindingDatas[RibbonItem.ImagePropertyName] = CreateBindings(Renvevel.Ribbon.ObservableThemedImageSource.Instance, "Images[RCDATA_16_IPE_JUSTIFY_ALIGN]");
             alignToggleButton5.BindingDatas[RibbonItem.LargeImagePropertyName] = CreateBindings(Renvevel.Ribbon.ObservableThemedImageSource.Instance, "Images[RCDATA_32_IPE_JUSTIFY_ALIGN]");
-            alignToggleButton5.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.ParagraphAlignment", IPEParagraphAlignmentType.IPEJustifyText, Convert("GcAlignTypeToBoolConverter", typeof(Solvania.Renvevel.Ribbon.GcAlignTypeToBoolConverter)), BindingMode.TwoWay);
+            alignToggleButton5.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.ParagraphAlignment", IPEParagraphAlignmentType.AlignmentJustify, Convert("GcAlignTypeToBoolConverter", typeof(Solvania.Renvevel.Ribbon.GcAlignTypeToBoolConverter)), BindingMode.TwoWay);
             AddSupportControl("AcJustifyAlignIPEToggleButton", alignToggleButton5);
             var alignToggleButton6 = new RibbonToggleButton()
             {
@@ -258,7 +258,7 @@ namespace Solvania.Renvevel.Internal
             };
             alignToggleButton6.BindingDatas[RibbonItem.ImagePropertyName] = CreateBindings(Renvevel.Ribbon.ObservableThemedImageSource.Instance, "Images[RCDATA_16_IPE_DISTRIBUTE_ALIGN]");
             alignToggleButton6.BindingDatas[RibbonItem.LargeImagePropertyName] = CreateBindings(Renvevel.Ribbon.ObservableThemedImageSource.Instance, "Images[RCDATA_32_IPE_DISTRIBUTE_ALIGN]");
-            alignToggleButton6.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.ParagraphAlignment", IPEParagraphAlignmentType.IPEDistributeText, Convert("GcAlignTypeToBoolConverter", typeof(Solvania.Renvevel.Ribbon.GcAlignTypeToBoolConverter)), BindingMode.TwoWay);
+            alignToggleButton6.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.ParagraphAlignment", IPEParagraphAlignmentType.AlignmentDistribute, Convert("GcAlignTypeToBoolConverter", typeof(Solvania.Renvevel.Ribbon.GcAlignTypeToBoolConverter)), BindingMode.TwoWay);
 
             AddSupportControl("AcDistributeAlignIPEToggleButton", alignToggleButton6);
             groupButton.Items.Add(alignToggleButton1);
@@ -458,7 +458,7 @@ namespace Solvania.Renvevel.Internal
         /// 创建命令绑定数据
         /// </summary>
         /// <exception cref="Exception"></exception>
-        private static BindingBase CreateBindings(object source, object sourcePath, object converterParameter = null, IValueConverter convert = null, BindingMode mode = BindingMode.Default)
+        private static BindingBase CreateBindings(object source, object sourcePath, object targetDefaultValue = null, IValueConverter convert = null, BindingMode mode = BindingMode.Default)
         {
             var bind = new Binding();
             bind.Source = source;
@@ -472,7 +472,7 @@ namespace Solvania.Renvevel.Internal
             }
             bind.Mode = mode;
             bind.Converter = convert;
-            bind.ConverterParameter = converterParameter;
+            bind.ConverterParameter = targetDefaultValue;
             return bind;
         }
     }

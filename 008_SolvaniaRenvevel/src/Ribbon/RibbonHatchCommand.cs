@@ -58,7 +58,7 @@ namespace Solvania.Renvevel.Ribbon
 		{
 			// The removal also happens during hatch creation, and the command then continues with
 			// the reduced selection; removing 2 of 5 objects leaves the other 3 selected.
-			if (AcApp.UIBindings.Collections.Selection.RemoveNonEditableObjects(Solvania.Renvevel.Windows.Data.Selection.NonEditableType.LockedLayer) > 0)
+			if (AcApp.UIBindings.Collections.Selection.RemoveNonEditableObjects(Solvania.Renvevel.Windows.Data.Selection.NonEditableType.Locked) > 0)
 			{
 				if (!AcApp.UIBindings.HatchCommands.IsHatchCreation)
 				{

@@ -711,7 +711,7 @@ public static class RibbonServices
         // with the app menu open, key tips that need processing first, F1 help, then context menu
         // keys.
         bool flag = true;
-        if (HcKeyTip.HcKeyTipService.Current.State != HcKeyTip.HcKeyTipService.KeyTipState.Invalid)
+        if (HcKeyTip.HcKeyTipService.Current.State != HcKeyTip.HcKeyTipService.KeyTipState.None)
         {
             HcKeyTip.MsgType msgType = (HcKeyTip.MsgType)msg.message;
 
@@ -782,7 +782,7 @@ public static class RibbonServices
     {
         // True only with an open application menu, a key tip state other than Invalid, and a
         // key-down or system key-down whose wParam is 0x12; every other combination returns false.
-        if (ComponentManager.AppMenu != null && ComponentManager.AppMenu.IsOpen && HcKeyTip.HcKeyTipService.Current.State != HcKeyTip.HcKeyTipService.KeyTipState.Invalid)
+        if (ComponentManager.AppMenu != null && ComponentManager.AppMenu.IsOpen && HcKeyTip.HcKeyTipService.Current.State != HcKeyTip.HcKeyTipService.KeyTipState.None)
         {
             if (msg.message == (int)HcKeyTip.MsgType.WM_KEYDOWN || msg.message == (int)HcKeyTip.MsgType.WM_SYSKEYDOWN)
             {
@@ -807,7 +807,7 @@ public static class RibbonServices
     {
         // Uses the same gate as IsOnlyAltPressAndAppMenuOpen, but takes Alt from the live keyboard
         // modifier state, so any key pressed while Alt is held qualifies.
-        if (ComponentManager.AppMenu != null && ComponentManager.AppMenu.IsOpen && HcKeyTip.HcKeyTipService.Current.State != HcKeyTip.HcKeyTipService.KeyTipState.Invalid)
+        if (ComponentManager.AppMenu != null && ComponentManager.AppMenu.IsOpen && HcKeyTip.HcKeyTipService.Current.State != HcKeyTip.HcKeyTipService.KeyTipState.None)
         {
             if (msg.message == (int)HcKeyTip.MsgType.WM_KEYDOWN || msg.message == (int)HcKeyTip.MsgType.WM_SYSKEYDOWN)
             {

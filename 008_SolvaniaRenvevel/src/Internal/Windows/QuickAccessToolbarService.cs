@@ -20,6 +20,7 @@ using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.Internal.Reactors;
 using Solvania.Renvevel.Internal.Windows;
 using Solvania.Renvevel.Windows.Data;
+using ThemeChangedEventHandler = Solvania.Internal.Windows.ThemeChangedEventHandler;
 
 namespace Solvania.Renvevel.Internal.Windows
 {

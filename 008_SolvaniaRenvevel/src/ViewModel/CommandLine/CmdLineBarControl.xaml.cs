@@ -815,7 +815,7 @@ namespace Solvania.Renvevel.ViewModel.CommandLine
                 return;
             }
 
-            if (HcKeyTipService.Current.State != HcKeyTipService.KeyTipState.Inactive)
+            if (HcKeyTipService.Current.State != HcKeyTipService.KeyTipState.None)
             {
                 return;
             }

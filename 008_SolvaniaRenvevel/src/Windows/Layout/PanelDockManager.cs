@@ -834,7 +834,7 @@ namespace Solvania.Renvevel.Windows.Layout
         /// <returns></returns>
         internal static FloatingPanel CreateContainerPanel()
         {
-            FloatingPanel container = new ContainerPanel();
+            ContainerPanel container = new ContainerPanel();
             SetDockState(container, DockState.Floating);
             // Tracked until its OnClosed removes it.
             _containerPanels.Add(container);
