@@ -27,6 +27,27 @@ internal static class Net48Compatibility
         }
     }
 
+    extension(IntPtr)
+    {
+        /// <summary>The handle's bits with the flags set, as newer frameworks allow on IntPtr.</summary>
+        public static IntPtr operator |(IntPtr value, int flags)
+        {
+            return (IntPtr)((long)value | flags);
+        }
+
+        /// <summary>The handle's bits with only the flags' bits kept.</summary>
+        public static IntPtr operator &(IntPtr value, int flags)
+        {
+            return (IntPtr)((long)value & flags);
+        }
+    }
+
+    /// <summary>Whether the string ends with the character.</summary>
+    public static bool EndsWith(this string text, char value)
+    {
+        return text.Length > 0 && text[text.Length - 1] == value;
+    }
+
     /// <summary>Whether the string holds the character.</summary>
     public static bool Contains(this string text, char value)
     {

@@ -93,7 +93,7 @@ namespace Solvania.Renvevel.Internal
             itemColumnsStatic2.ShowText = true;
             itemColumnsStatic2.ShowImage = true;
             itemColumnsStatic2.IsCheckable = true;
-            itemColumnsStatic2.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.StaticColumnType", IPEStaticColumnType.Columns2, Convert("GcStaticColumnTypeToBoolConverter", typeof(GcStaticColumnTypeToBoolConverter)), BindingMode.OneWay);
+            itemColumnsStatic2.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.StaticColumnType", IPEStaticColumnType.TwoColumns, Convert("GcStaticColumnTypeToBoolConverter", typeof(GcStaticColumnTypeToBoolConverter)), BindingMode.OneWay);
 
             //subitem2
             RibbonMenuItem itemColumnsStatic3 = new RibbonMenuItem();
@@ -104,7 +104,7 @@ namespace Solvania.Renvevel.Internal
             itemColumnsStatic3.ShowText = true;
             itemColumnsStatic3.ShowImage = true;
             itemColumnsStatic3.IsCheckable = true;
-            itemColumnsStatic3.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.StaticColumnType", IPEStaticColumnType.Columns3, Convert("GcStaticColumnTypeToBoolConverter", typeof(GcStaticColumnTypeToBoolConverter)), BindingMode.OneWay);
+            itemColumnsStatic3.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.StaticColumnType", IPEStaticColumnType.ThreeColumns, Convert("GcStaticColumnTypeToBoolConverter", typeof(GcStaticColumnTypeToBoolConverter)), BindingMode.OneWay);
 
             //subitem3
             RibbonMenuItem itemColumnsStatic4 = new RibbonMenuItem();
@@ -115,7 +115,7 @@ namespace Solvania.Renvevel.Internal
             itemColumnsStatic4.ShowText = true;
             itemColumnsStatic4.ShowImage = true;
             itemColumnsStatic4.IsCheckable = true;
-            itemColumnsStatic4.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.StaticColumnType", IPEStaticColumnType.Columns4, Convert("GcStaticColumnTypeToBoolConverter", typeof(GcStaticColumnTypeToBoolConverter)), BindingMode.OneWay);
+            itemColumnsStatic4.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.StaticColumnType", IPEStaticColumnType.FourColumns, Convert("GcStaticColumnTypeToBoolConverter", typeof(GcStaticColumnTypeToBoolConverter)), BindingMode.OneWay);
 
             //subitem4
             RibbonMenuItem itemColumnsStatic5 = new RibbonMenuItem();
@@ -126,7 +126,7 @@ namespace Solvania.Renvevel.Internal
             itemColumnsStatic5.ShowText = true;
             itemColumnsStatic5.ShowImage = true;
             itemColumnsStatic5.IsCheckable = true;
-            itemColumnsStatic5.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.StaticColumnType", IPEStaticColumnType.Columns5, Convert("GcStaticColumnTypeToBoolConverter", typeof(GcStaticColumnTypeToBoolConverter)), BindingMode.OneWay);
+            itemColumnsStatic5.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.StaticColumnType", IPEStaticColumnType.FiveColumns, Convert("GcStaticColumnTypeToBoolConverter", typeof(GcStaticColumnTypeToBoolConverter)), BindingMode.OneWay);
 
             //subitem5
             RibbonMenuItem itemColumnsStatic6 = new RibbonMenuItem();
@@ -137,7 +137,7 @@ namespace Solvania.Renvevel.Internal
             itemColumnsStatic6.ShowText = true;
             itemColumnsStatic6.ShowImage = true;
             itemColumnsStatic6.IsCheckable = true;
-            itemColumnsStatic6.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.StaticColumnType", IPEStaticColumnType.Columns6, Convert("GcStaticColumnTypeToBoolConverter", typeof(GcStaticColumnTypeToBoolConverter)), BindingMode.OneWay);
+            itemColumnsStatic6.BindingDatas[RibbonCommandItem.IsCheckedPropertyName] = CreateBindings(Application.UIBindings, "InplaceTextEditor.StaticColumnType", IPEStaticColumnType.SixColumns, Convert("GcStaticColumnTypeToBoolConverter", typeof(GcStaticColumnTypeToBoolConverter)), BindingMode.OneWay);
 
 
             RibbonMenuItem itemColumnsStatic7 = new RibbonMenuItem();//IPE_COLUMNS_STATIC7)

@@ -8,6 +8,7 @@ using System;
 using System.Globalization;
 using System.Windows.Data;
 using Solvania.Renvevel.Colors;
+using Solvania.Renvevel.DatabaseServices;
 using Solvania.Renvevel.Runtime;
 using Solvania.Renvevel.Windows.Data;
 using Solvania.Windows;

@@ -20,7 +20,6 @@ using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.Internal.Reactors;
 using Solvania.Renvevel.Internal.Windows;
 using Solvania.Renvevel.Windows.Data;
-using ThemeChangedEventHandler = Solvania.Internal.Windows.ThemeChangedEventHandler;
 
 namespace Solvania.Renvevel.Internal.Windows
 {
@@ -220,7 +219,7 @@ namespace Solvania.Renvevel.Internal.Windows
 
             NativeMethods.DwmExtendFrameIntoClientArea(s_hwndSource.Handle, ref margins);
 
-            ThemeManager.Instance.ThemeChanged += new ThemeChangedEventHandler(Instance_ThemeChanged);     
+            ThemeManager.Instance.ThemeChanged += new Solvania.Internal.Windows.ThemeChangedEventHandler(Instance_ThemeChanged);     
         }
 
 
@@ -565,7 +564,7 @@ namespace Solvania.Renvevel.Internal.Windows
                     {
                         Id = "AcRibbonSplitButton",
                         Text = splitButton.Text,
-                        Behavior = splitButton.Behavior,
+                        Behavior = (Customization.RibbonSplitButtonBehavior)splitButton.Behavior,
                         ListStyle = (Customization.RibbonSplitButtonListStyle)RibbonContent.ConvertControlStyleToCustomizeStyle(splitButton.ListStyle),
                     };
 

@@ -44,6 +44,8 @@ namespace Solvania.Renvevel.Internal.Windows
 
         public IEnumerable<Cui.QuickAccessToolbar> QuickAccessToolbars => QuickAccessToolbarsDic.Values;
 
+        public IEnumerable<Cui.Workspace> Woksapces => WoksapcesDic.Values;
+
         /// <summary>
         /// Reads the section's ribbon, macros and quick access toolbars; the main file also gives
         /// the workspaces. False when the section has no menu group.

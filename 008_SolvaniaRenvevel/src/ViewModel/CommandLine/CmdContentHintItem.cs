@@ -139,12 +139,12 @@ namespace Solvania.Renvevel.ViewModel.CommandLine
 
             LayerInfo info = Util.GetLayerInfo(dataItem.ObjectId);
             nint ptr = InternalUtils.DrawThumbnailColor(info.LayerColor, ItemIconSize, ItemIconSize);
-            if (ptr == nint.Zero)
+            if (ptr == System.IntPtr.Zero)
             {
                 return ObservableThemedImageSource.Instance.Images["RCDATA_16_COLOR"];
             }
 
-            BitmapSource image = Imaging.CreateBitmapSourceFromHBitmap(ptr, nint.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            BitmapSource image = Imaging.CreateBitmapSourceFromHBitmap(ptr, System.IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
             NativeMethods.DeleteObject(ptr);
             return image;
         }

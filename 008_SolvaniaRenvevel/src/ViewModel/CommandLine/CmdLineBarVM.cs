@@ -1421,7 +1421,7 @@ namespace Solvania.Renvevel.ViewModel.CommandLine
                 return;
 
             uint keyCode = (uint)msg.wParam.ToInt32();
-            long lParam = msg.lParam;
+            long lParam = (long)msg.lParam;
             uint flags = (uint)(lParam & 0x0000FFFF);
             uint repeat = (uint)(lParam & 0x0000FFFF);
 
@@ -1443,7 +1443,7 @@ namespace Solvania.Renvevel.ViewModel.CommandLine
                 return;
 
             uint keyCode = (uint)msg.wParam.ToInt32();
-            long lParam = msg.lParam;
+            long lParam = (long)msg.lParam;
             uint flags = (uint)(lParam & 0x0000FFFF);
             uint repeat = (uint)(lParam & 0x0000FFFF);
 
@@ -1649,7 +1649,7 @@ namespace Solvania.Renvevel.ViewModel.CommandLine
                 return;
 
             uint keyCode = (uint)msg.wParam.ToInt32();
-            long lParam = msg.lParam;
+            long lParam = (long)msg.lParam;
             uint flags = (uint)(lParam & 0x0000FFFF);
             uint repeat = (uint)(lParam & 0x0000FFFF);
             if (IsFilterCharMsg(keyCode))
