@@ -8,6 +8,7 @@
  */
 using Solvania.Internal.Windows;
 using System;
+using System.Windows.Automation;
 using System.Windows.Automation.Provider;
 using System.Windows.Forms;
 
