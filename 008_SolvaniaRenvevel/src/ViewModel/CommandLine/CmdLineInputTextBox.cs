@@ -11,6 +11,7 @@ using System.Linq;
 using System.Windows.Controls;
 using Solvania.Renvevel.Runtime;
 using Solvania.Renvevel.Geometry;
+using Solvania.Renvevel.Windows.Data;
 using System.Windows;
 using System.Windows.Input;
 using PlatformInputLanguage = System.Windows.Forms.InputLanguage;
