@@ -116,6 +116,17 @@ namespace Solvania.Renvevel.Ribbon
             return null;
         }
 
+        /// <summary>The entry of the colour, added after the others when the view has none.</summary>
+        public object ColorEntry(Color color)
+        {
+            object entry = Find(value => color.Equals(value as Color));
+            if (entry != null)
+                return entry;
+            var added = new CollectDataItem { DataItemValue = NamedColor(color) };
+            Items.Add(added);
+            return added;
+        }
+
         protected virtual IEnumerable<object> FixedValues()
         {
             yield break;

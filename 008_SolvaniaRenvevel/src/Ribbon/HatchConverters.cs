@@ -314,14 +314,7 @@ namespace Solvania.Renvevel.Ribbon
                 return view.Find(value => value as string == UseCurrent);
             if (color == null && !string.IsNullOrEmpty(text))
                 color = Color.Parse(text);
-            if (color == null)
-                return null;
-            object entry = view.Find(value => color.Equals(value as Color));
-            if (entry != null)
-                return entry;
-            var added = new CollectDataItem { DataItemValue = ComboCollectionView.NamedColor(color) };
-            view.Items.Add(added);
-            return added;
+            return color == null ? null : view.ColorEntry(color);
         }
 
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)

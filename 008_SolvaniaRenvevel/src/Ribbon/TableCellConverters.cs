@@ -40,13 +40,7 @@ namespace Solvania.Renvevel.Ribbon
         {
             if (!(parameter is ComboCollectionView view))
                 return null;
-            Color color = ComboCollectionView.ColorOf(value) ?? Color.FromColorIndex(ColorMethod.None, 257);
-            object entry = view.Find(item => color.Equals(item as Color));
-            if (entry != null)
-                return entry;
-            var added = new CollectDataItem { DataItemValue = ComboCollectionView.NamedColor(color) };
-            view.Items.Add(added);
-            return added;
+            return view.ColorEntry(ComboCollectionView.ColorOf(value) ?? Color.FromColorIndex(ColorMethod.None, 257));
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
