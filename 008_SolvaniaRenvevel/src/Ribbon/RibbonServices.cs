@@ -718,7 +718,7 @@ public static class RibbonServices
             // WM_ACTIVATEAPP with wParam 0 means the application is losing activation. Key tip
             // mode is left and handled is forced to false, even if an earlier filter set it, so
             // the later stages still see the message.
-            if (msgType == HcKeyTip.MsgType.WM_ACTIVATEAPP)
+            if (msgType == HcKeyTip.MsgType.WM_ACTIVATEDAPP)
             {
                 if (msg.wParam.ToInt32() == 0)
                 {
