@@ -64,8 +64,8 @@ namespace Solvania.Renvevel.ViewModel.SysvarMonitor
             // PreferredValue and ExistingValue again from the actual value's text.
             SysVarNode node = new SysVarNode(sysvar);
 
-            Internal.SysvarValueWrapper preferedValue = sysvar.perferedValue();
-            Internal.SysvarValueWrapper actualValue = sysvar.actualValue();
+            Internal.MonitoredSysvarValueWrapper preferedValue = sysvar.perferedValue();
+            Internal.MonitoredSysvarValueWrapper actualValue = sysvar.actualValue();
 
             var preferedValueResult = preferedValue.toString();
             var actualStr = actualValue.toString();
@@ -242,7 +242,7 @@ namespace Solvania.Renvevel.ViewModel.SysvarMonitor
         {
             get 
             {
-                Internal.SysvarValueWrapper preferedValue = SysVar.perferedValue();
+                Internal.MonitoredSysvarValueWrapper preferedValue = SysVar.perferedValue();
 
                 return preferedValue.toString();
             }
@@ -273,8 +273,8 @@ namespace Solvania.Renvevel.ViewModel.SysvarMonitor
         public void SyncData()
         {
 
-            Internal.SysvarValueWrapper preferedValue = _monitoredSysvar.perferedValue();
-            Internal.SysvarValueWrapper actualValue = _monitoredSysvar.actualValue();
+            Internal.MonitoredSysvarValueWrapper preferedValue = _monitoredSysvar.perferedValue();
+            Internal.MonitoredSysvarValueWrapper actualValue = _monitoredSysvar.actualValue();
 
             var preferedValueResult = preferedValue.toString();
             var actualStr = actualValue.toString();
@@ -342,8 +342,8 @@ namespace Solvania.Renvevel.ViewModel.SysvarMonitor
             {
                 // Compares the two values by their default toString text: equal text gives Green
                 // and different text gives Yellow.
-                Internal.SysvarValueWrapper preferedValue = SysVar.perferedValue();
-                Internal.SysvarValueWrapper actualValue = SysVar.actualValue();
+                Internal.MonitoredSysvarValueWrapper preferedValue = SysVar.perferedValue();
+                Internal.MonitoredSysvarValueWrapper actualValue = SysVar.actualValue();
 
                 var preferedValueResult = preferedValue.toString();
                 var actualStr = actualValue.toString();
@@ -371,7 +371,7 @@ namespace Solvania.Renvevel.ViewModel.SysvarMonitor
         /// </summary>
         public void setWishValueToPreferredValue()
         {
-            Internal.SysvarValueWrapper preferedValue = _monitoredSysvar.perferedValue();
+            Internal.MonitoredSysvarValueWrapper preferedValue = _monitoredSysvar.perferedValue();
             preferedValue.fromData(ExactPreferredValue);
         }
 
@@ -381,7 +381,7 @@ namespace Solvania.Renvevel.ViewModel.SysvarMonitor
             // DisplayCurrentValue uses for the actual value, so both columns are formatted alike.
             get
             {
-                Internal.SysvarValueWrapper preferedValue = SysVar.perferedValue();
+                Internal.MonitoredSysvarValueWrapper preferedValue = SysVar.perferedValue();
 
                 return preferedValue.toString(90, 6);
 
@@ -390,7 +390,7 @@ namespace Solvania.Renvevel.ViewModel.SysvarMonitor
             // raised; Status picks up the change on its next read.
             set
             {
-                Internal.SysvarValueWrapper preferedValue = SysVar.perferedValue();
+                Internal.MonitoredSysvarValueWrapper preferedValue = SysVar.perferedValue();
                 preferedValue.fromData(value);
             }
         }
@@ -399,7 +399,7 @@ namespace Solvania.Renvevel.ViewModel.SysvarMonitor
         {
             get
             {
-                Internal.SysvarValueWrapper actualValue = _monitoredSysvar.actualValue();
+                Internal.MonitoredSysvarValueWrapper actualValue = _monitoredSysvar.actualValue();
                 return actualValue.toString(90, 6);
             }
         }
