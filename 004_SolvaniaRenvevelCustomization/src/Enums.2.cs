@@ -858,7 +858,12 @@ namespace Solvania.Renvevel.Customization
         /// <summary>
         /// The truncate panel bar
         /// </summary>
-        TruncatePanelBar = 3 
+        TruncatePanelBar = 3,
+
+        /// <summary>
+        /// The full auto hide
+        /// </summary>
+        FullAutoHide = 4
     }
 
     /// <summary>
@@ -1157,7 +1162,22 @@ namespace Solvania.Renvevel.Customization
         /// The split button works like SplitNoFollow, but displays the label from the link instead of the current command name.
         /// </summary>
         [Description("PROP_Value_SplitFollowStaticText")]
-        SplitFollowStaticText = 5
+        SplitFollowStaticText = 5,
+
+        /// <summary>
+        /// The split button shows an extended quick view
+        /// </summary>
+        ShowExtendedQuickView = 6,
+
+        /// <summary>
+        /// The split button runs its own command
+        /// </summary>
+        ExecuteDefault = 7,
+
+        /// <summary>
+        /// The split button runs the command of its first item
+        /// </summary>
+        ExecuteSameCommand = 8
     }
 
     /// <summary>
@@ -1242,7 +1262,12 @@ namespace Solvania.Renvevel.Customization
         /// Each workspace's tab is merged with an existing ribbon or, if there is no matching tab name, the tab is added to the loaded ribbon.
         /// </summary>
         [Description("PROP_Value_MergeOrAddTab")]
-        MergeOrAddTab = 2
+        MergeOrAddTab = 2,
+
+        /// <summary>
+        /// The tab is a template that is not merged
+        /// </summary>
+        ExcludeTemplate = 3
     }
 
     /// <summary>

@@ -81,6 +81,15 @@ namespace Solvania.Windows
             set { Impl.CommandHandler = value; }
         }
 
+        /// <summary>The least height of the combo box.</summary>
+        [DefaultValue(0.0)]
+        [PublicApi]
+        public double MinHeight
+        {
+            get { return Impl.MinHeight; }
+            set { Impl.MinHeight = value; }
+        }
+
         [PublicApi]
         public event EventHandler<RibbonPropertyChangedEventArgs> EditableTextChanged;
 
@@ -100,6 +109,8 @@ namespace Solvania.Windows
         public static readonly string TextPathPropertyName = "TextPath";
         [PublicApi]
         public static readonly string CommandHandlerPropertyName = "CommandHandler";
+        [PublicApi]
+        public static readonly string MinHeightPropertyName = "MinHeight";
 
         [HcUseOnly]
         internal class RibbonComboImpl : RibbonListImpl
@@ -109,6 +120,7 @@ namespace Solvania.Windows
             private string _editableText = null;
             private string _textPath = null;
             private ICommand _commandHandler = null;
+            private double _minHeight = 0.0;
 
             public RibbonComboImpl(RibbonItem item)
                 : base(item)
@@ -126,6 +138,7 @@ namespace Solvania.Windows
                     _editableText = source._editableText;
                     _textPath = source._textPath;
                     _commandHandler = source._commandHandler;
+                    _minHeight = source._minHeight;
                 }
             }
 
@@ -188,6 +201,12 @@ namespace Solvania.Windows
             {
                 get { return _commandHandler; }
                 set { SetField(ref _commandHandler, value, RibbonCombo.CommandHandlerPropertyName); }
+            }
+
+            public double MinHeight
+            {
+                get { return _minHeight; }
+                set { SetField(ref _minHeight, value, RibbonCombo.MinHeightPropertyName); }
             }
 
             private void OnEditableTextChanged(object oldText, object newText)

@@ -132,68 +132,19 @@ namespace Solvania.Windows
         #region Find
 
         /// <summary>
-        /// The item with the given id among the source's items (row panel items included); with
-        /// searchSubItems also among the items of list buttons and menu items. Null when none.
+        /// The item with the given id among the source's items (see RibbonPanelSource.FindItem).
+        /// Null when none or when the panel has no source.
         /// </summary>
         [PublicApi]
         public RibbonItem FindItem(string id, bool searchSubItems)
         {
-            if (_source == null)
-            {
-                return null;
-            }
-            using (RibbonItemEnumerator items = new RibbonItemEnumerator(_source.Items))
-            {
-                while (items.MoveNext())
-                {
-                    RibbonItem item = items.Current;
-                    if (item.Id == id)
-                    {
-                        return item;
-                    }
-                    if (searchSubItems)
-                    {
-                        RibbonItem subItem = FindSubItem(item, id);
-                        if (subItem != null)
-                        {
-                            return subItem;
-                        }
-                    }
-                }
-            }
-            return null;
+            return _source?.FindItem(id, searchSubItems);
         }
 
         [PublicApi]
         public RibbonItem FindItem(string id)
         {
             return FindItem(id, false);
-        }
-
-        private static RibbonItem FindSubItem(RibbonItem item, string id)
-        {
-            RibbonItemCollection subItems = (item as RibbonListButton)?.Items ?? (item as RibbonMenuItem)?.Items;
-            if (subItems == null)
-            {
-                return null;
-            }
-            foreach (RibbonItem subItem in subItems)
-            {
-                if (subItem == null)
-                {
-                    continue;
-                }
-                if (subItem.Id == id)
-                {
-                    return subItem;
-                }
-                RibbonItem found = FindSubItem(subItem, id);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
         }
 
         #endregion

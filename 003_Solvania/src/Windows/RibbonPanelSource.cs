@@ -255,6 +255,71 @@ namespace Solvania.Windows
 
         #endregion
 
+        #region Find
+
+        /// <summary>
+        /// The item with the given id among the items (row panel items included); with
+        /// searchSubItems also among the items of list buttons and menu items. Null when none.
+        /// </summary>
+        [PublicApi]
+        public RibbonItem FindItem(string id, bool searchSubItems)
+        {
+            using (RibbonItemEnumerator items = new RibbonItemEnumerator(Items))
+            {
+                while (items.MoveNext())
+                {
+                    RibbonItem item = items.Current;
+                    if (item.Id == id)
+                    {
+                        return item;
+                    }
+                    if (searchSubItems)
+                    {
+                        RibbonItem subItem = FindSubItem(item, id);
+                        if (subItem != null)
+                        {
+                            return subItem;
+                        }
+                    }
+                }
+            }
+            return null;
+        }
+
+        [PublicApi]
+        public RibbonItem FindItem(string id)
+        {
+            return FindItem(id, false);
+        }
+
+        private static RibbonItem FindSubItem(RibbonItem item, string id)
+        {
+            RibbonItemCollection subItems = (item as RibbonListButton)?.Items ?? (item as RibbonMenuItem)?.Items;
+            if (subItems == null)
+            {
+                return null;
+            }
+            foreach (RibbonItem subItem in subItems)
+            {
+                if (subItem == null)
+                {
+                    continue;
+                }
+                if (subItem.Id == id)
+                {
+                    return subItem;
+                }
+                RibbonItem found = FindSubItem(subItem, id);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        #endregion
+
         #region Notification
 
         [PrivateUseOnly]

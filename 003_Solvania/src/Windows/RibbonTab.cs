@@ -645,6 +645,21 @@ public class RibbonTab : ICloneable, IRibbonContentUid, INotifyPropertyChanged, 
     }
 
     #endregion
+
+    #region	+	public property Aliases
+    /// <summary>
+    /// Gets the other ids the tab is known by (the aliases of the tab it is built from).
+    /// </summary>
+    [PublicApi]
+    public System.Collections.ObjectModel.Collection<string> Aliases { get; } = new System.Collections.ObjectModel.Collection<string>();
+
+    /// <summary>
+    /// Returns whether alias is one of the tab's aliases.
+    /// </summary>
+    [PublicApi]
+    public bool HasAlias(string alias) => Aliases.Contains(alias);
+
+    #endregion
     #region	+	public property Highlight
     /// <summary>
     ///Gets or sets whether the tab is highlighted.

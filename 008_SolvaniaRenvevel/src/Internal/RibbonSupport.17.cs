@@ -286,7 +286,7 @@ namespace Solvania.Renvevel.Internal
             RibbonCommandItem customsCommandItem = new RibbonCommandItem()
             {
                 Id = "ID_PositionQATCommand",
-                Text = ComponentManager.Resources["QAT_Customize_ShowBelowRibbon"] as string
+                Text = ComponentManager.Resources.ResStrHelper["QAT_Customize_ShowBelowRibbon"] as string
             };
             if (customsCommandItem.ToolTip == null)
             {

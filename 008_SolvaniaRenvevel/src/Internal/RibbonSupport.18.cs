@@ -547,16 +547,16 @@ namespace Solvania.Renvevel.Internal
             RibbonCommandItem item24 = new RibbonCommandItem()
             {
                 Id = "ID_Options",
-                Text = ComponentManager.Resources["APM_Options"] as string,
+                Text = ComponentManager.Resources.ResStrHelper["APM_Options"] as string,
                 KeyTip = "Z",
-                ToolTip = ComponentManager.Resources["APM_Options"] as string
+                ToolTip = ComponentManager.Resources.ResStrHelper["APM_Options"] as string
             };
             RibbonCommandItem item25 = new RibbonCommandItem()
             {
                 Id = "ID_Exit",
-                Text = ComponentManager.Resources["APM_Exit"] as string,
+                Text = ComponentManager.Resources.ResStrHelper["APM_Exit"] as string,
                 KeyTip = "X",
-                ToolTip = ComponentManager.Resources["APM_Exit"] as string
+                ToolTip = ComponentManager.Resources.ResStrHelper["APM_Exit"] as string
             };
             this._docAPM.MainButtonsCommands.Add(item24);
             this._docAPM.MainButtonsCommands.Add(item25);

@@ -1828,7 +1828,7 @@ namespace Solvania.Renvevel.Ribbon
             if (rts == null)
                 return false;
 
-            if ((rts.WorkspaceBehavior != TabWorkspaceBehavior.Exclude) && (rts.WorkspaceBehavior != TabWorkspaceBehavior.ExcludeTemplate))
+            if ((rts.WorkspaceBehavior != TabWorkspaceBehavior.AddTabOnly) && (rts.WorkspaceBehavior != TabWorkspaceBehavior.ExcludeTemplate))
             {
                 foreach (string id in rts.Aliases)
                 {
@@ -2004,7 +2004,7 @@ namespace Solvania.Renvevel.Ribbon
                     WorkspaceDockableWindow myWorkspaceDockableWindow = item as WorkspaceDockableWindow;
                     if (myWorkspaceDockableWindow != null && myWorkspaceDockableWindow.ClassName == "{B1AC3ED0-9573-4569-A97A-D9CAE382F5D2}")
                     {
-                        if (myWorkspaceDockableWindow.Display == YesNoIgnoreToggle.Yes)
+                        if (myWorkspaceDockableWindow.Display == YesNoIgnoreToggle.yes)
                         {
                             return true;
                         }
@@ -2044,7 +2044,7 @@ namespace Solvania.Renvevel.Ribbon
                     WorkspaceDockableWindow myWorkspaceDockableWindow = item as WorkspaceDockableWindow;
                     if (myWorkspaceDockableWindow != null && myWorkspaceDockableWindow.ClassName == "{B1AC3ED0-9573-4569-A97A-D9CAE382F5D2}")
                     {
-                        myWorkspaceDockableWindow.Display = (display ? YesNoIgnoreToggle.Yes : YesNoIgnoreToggle.No);
+                        myWorkspaceDockableWindow.Display = (display ? YesNoIgnoreToggle.yes : YesNoIgnoreToggle.no);
                         RibbonControl.RibbonVisibilityMode = (display ? RibbonVisibilityMode.Visible : RibbonVisibilityMode.Collapsed);
                         curWorkspace.SetIsModified();
                         curWorkspace.Parent.Save();

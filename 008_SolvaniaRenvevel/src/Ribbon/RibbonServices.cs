@@ -1014,11 +1014,11 @@ internal static class RibbonUtil
     /// <returns></returns>
     public static Solvania.Internal.Windows.RibbonAutoHideMode ConvertRibbonAutoHideMode(AcCui.RibbonAutoHideMode style)
     {
-        // Only FullAutoHide maps to Disable; every other style maps to Enable.
+        // Only FullAutoHide maps to None (auto-hide disabled); every other style maps to Enable.
         Solvania.Internal.Windows.RibbonAutoHideMode autoHideMode;
         if (style == AcCui.RibbonAutoHideMode.FullAutoHide)
         {
-            autoHideMode = Solvania.Internal.Windows.RibbonAutoHideMode.Disable;
+            autoHideMode = Solvania.Internal.Windows.RibbonAutoHideMode.None;
         }
         else
         {

@@ -52,7 +52,7 @@ namespace Solvania.Renvevel.Ribbon
 
             EventManager.RegisterClassHandler(typeof(ToolbarDropDownButtonControl), Solvania.JalveTor.KeyTip.HcKeyTipService.KeyTipAccessedEvent, new KeyTipAccessedEventHandler(OnKeyTipAccessedThunk));
 
-            EventManager.RegisterClassHandler(typeof(ToolbarDropDownButtonControl), Solvania.JalveTor.KeyTip.HcKeyTipService.ActivatingKeyTipEvent, new Solvania.JalveTor.KeyTip.ActivatingKeyTipEventHandler(OnActivatingKeyTipThunk));
+            EventManager.RegisterClassHandler(typeof(ToolbarDropDownButtonControl), Solvania.JalveTor.KeyTip.HcKeyTipService.ActivatingKeyTipEvent, new ActivatingKeyTipEventHandler(OnActivatingKeyTipThunk));
         }
 
         public override void OnApplyTemplate()
@@ -119,7 +119,7 @@ namespace Solvania.Renvevel.Ribbon
             }
         }
 
-        internal virtual void OnActivatingKeyTip(Solvania.JalveTor.KeyTip.ActivatingKeyTipEventArgs e)
+        internal virtual void OnActivatingKeyTip(ActivatingKeyTipEventArgs e)
         {
             if (e.OriginalSource == (object)this)
             {
@@ -148,7 +148,7 @@ namespace Solvania.Renvevel.Ribbon
             }
         }
 
-        private static void OnActivatingKeyTipThunk(object sender, Solvania.JalveTor.KeyTip.ActivatingKeyTipEventArgs e)
+        private static void OnActivatingKeyTipThunk(object sender, ActivatingKeyTipEventArgs e)
         {
             ToolbarDropDownButtonControl obj = sender as ToolbarDropDownButtonControl;
             if (obj != null)

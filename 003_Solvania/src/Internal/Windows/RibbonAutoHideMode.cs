@@ -27,5 +27,10 @@ namespace Solvania.Internal.Windows
         /// Collapse the Panels and Panel Titles
         /// </summary>
         CollapsePanels          = 0x03,
+
+        /// <summary>
+        /// Auto-Hide enabled.
+        /// </summary>
+        Enable                  = 0x04,
     };
 }

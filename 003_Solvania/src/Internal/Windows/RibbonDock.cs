@@ -15,6 +15,8 @@ namespace Solvania.Internal.Windows
         Left,
         Right,
         Bottom,
-        Floating
+        Floating,
+        // Not docked on an edge the ribbon knows.
+        None
     };
 }

@@ -19,5 +19,10 @@ namespace Solvania.Internal.Windows
         /// reordered in the Tab strip.
         /// </summary>
         DisallowPanelDropInTab = 0x01,
+
+        /// <summary>
+        /// Panels can be dragged and dropped anywhere.
+        /// </summary>
+        Enabled = 0x02,
     }
 }

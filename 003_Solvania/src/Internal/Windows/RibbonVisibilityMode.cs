@@ -17,6 +17,15 @@ namespace Solvania.Internal.Windows
         NoDoc = 0x01,
 
         // Ribbon is minimized to only the PanelBar.
-        NoRibbon = 0x02
+        NoRibbon = 0x02,
+
+        // Ribbon shown: the no hide mode.
+        Visible = NoHide,
+
+        // Ribbon collapsed (no document open, or the workspace does not show it).
+        Collapsed = 0x03,
+
+        // Ribbon removed (clean screen, or no customization loaded).
+        Removed = 0x04
     };
 }

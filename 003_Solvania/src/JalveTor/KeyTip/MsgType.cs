@@ -16,6 +16,8 @@ namespace Solvania.JalveTor.KeyTip
 		internal enum MsgType
 		{
 				WM_NONE = 0x0000,
+				WM_SIZE = 0x0005,
+				WM_PAINT = 0x000F,
 				WM_ACTIVATEDAPP = 0x001C,
 				/// <summary>
 				/// WM_KEYFIRST shares its value with WM_KEYDOWN and WM_MOUSEFIRST with
@@ -43,5 +45,6 @@ namespace Solvania.JalveTor.KeyTip
 				WM_MBUTTONDOWN = 0x0207,
 				WM_MBUTTONUP = 0x0208,
 				WM_MBUTTONDBLCLK = 0x0209,
+				WM_CAPTURECHANGED = 0x0215,
 		}
 }

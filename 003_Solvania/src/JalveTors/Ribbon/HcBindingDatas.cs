@@ -1,13 +1,15 @@
 /*
  * The bindings given for an object's properties, by public property name. A name with no entry
- * gives null, which the binding helpers of HcBindings take as "not bound".
+ * gives null, which the binding helpers of HcBindings take as "not bound". Callers fill it with a
+ * collection initializer: { { propertyName, binding }, ... }.
  */
+using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Data;
 
 namespace Solvania.JalveTors.Ribbon
 {
-    public class HcBindingDatas
+    public class HcBindingDatas : IEnumerable<KeyValuePair<string, BindingBase>>
     {
         private readonly Dictionary<string, BindingBase> _datas = new Dictionary<string, BindingBase>();
 
@@ -29,6 +31,21 @@ namespace Solvania.JalveTors.Ribbon
                     _datas[propertyName] = value;
                 }
             }
+        }
+
+        public void Add(string propertyName, BindingBase binding)
+        {
+            this[propertyName] = binding;
+        }
+
+        public IEnumerator<KeyValuePair<string, BindingBase>> GetEnumerator()
+        {
+            return _datas.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
         }
 
         /// <summary>Replaces the entries with those of source (the bindings themselves are shared).</summary>

@@ -24,7 +24,7 @@ namespace Solvania.Renvevel.Internal.Windows
             {
                 val = 1;
             }
-            if ((Solvania.Internal.Windows.ExtensionItemId.ID_CMDBAR == (Solvania.Internal.Windows.ExtensionItemId)parameter))
+            if ((Solvania.Internal.Windows.ExtensionItemId.KCmdLine == (Solvania.Internal.Windows.ExtensionItemId)parameter))
             {
                 if( val != 0)
                 {

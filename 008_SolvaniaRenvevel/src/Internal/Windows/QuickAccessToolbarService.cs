@@ -428,12 +428,12 @@ namespace Solvania.Renvevel.Internal.Windows
                 if (qatLocation == QuickAccessToolBarLocation.Above)
                 {
                     ShowQuickAccessToolBarWnd(true);
-                    orientation = Customization.QuickAccessToolbarOrientation.Horizontal;
+                    orientation = Customization.QuickAccessToolbarOrientation.Above;
                 }
                 else
                 {
                     ShowQuickAccessToolBarWnd(false);
-                    orientation = Customization.QuickAccessToolbarOrientation.Vertical;
+                    orientation = Customization.QuickAccessToolbarOrientation.Below;
                 }
 
                 RibbonServices.RibbonPaletteSet.RibbonControl.InvalidateMeasure();
@@ -913,7 +913,7 @@ namespace Solvania.Renvevel.Internal.Windows
                     return;
                 }
 
-                custSection.MenuGroup.SetModifiedItems(Customization.MenuGroup.ItemsCollection.QuickAccessToolbars);
+                custSection.MenuGroup.SetModifiedItems(Customization.MenuGroup.ItemsCollection.QuickAccessToobars);
                 custSection.Save();
 
                 // First Add QAT into the cuix. So needed update the workspaceQuickAccessToolbar
@@ -955,7 +955,7 @@ namespace Solvania.Renvevel.Internal.Windows
             {
                 if (wk.Value != null)
                 {
-                    if (wk.Value.Orientation == Customization.QuickAccessToolbarOrientation.Horizontal)
+                    if (wk.Value.Orientation == Customization.QuickAccessToolbarOrientation.Above)
                     {
                         ShowQuickAccessToolBarWnd(true);
                         ComponentManager.QuickAccessToolBarLocation = QuickAccessToolBarLocation.Above;

@@ -845,6 +845,8 @@ namespace Solvania.Renvevel.Internal.Windows
             tab.Name = tabSource.Name;
             tab.Id = tabSource.ElementID;
             tab.KeyTip = tabSource.KeyTip;
+            foreach (string alias in tabSource.Aliases)
+                tab.Aliases.Add(alias);
             return tab;
         }
 
@@ -1115,8 +1117,8 @@ namespace Solvania.Renvevel.Internal.Windows
                                         RibbonTabSource targetTabSource = rc.GetTabElement(tabWorkspace.TabId);
                                         if (targetTabSource != null
                                            && targetTabSource.Aliases.Contains(realTabId)
-                                           && (targetTabSource.WorkspaceBehavior == TabWorkspaceBehavior.MergeMissing
-                                           || targetTabSource.WorkspaceBehavior == TabWorkspaceBehavior.Merge))
+                                           && (targetTabSource.WorkspaceBehavior == TabWorkspaceBehavior.MergeOrAddTab
+                                           || targetTabSource.WorkspaceBehavior == TabWorkspaceBehavior.MergeTabOnly))
                                         {
                                             panelSource = rc.GetPanelElement(workspacePanel.PanelId);
                                             panelSourceConstruct = CreateRibbonPanelSource(rc, panelSource);
@@ -1221,11 +1223,11 @@ namespace Solvania.Renvevel.Internal.Windows
                 return;
             }
 
-            if (tabSource.WorkspaceBehavior == TabWorkspaceBehavior.Merge)
+            if (tabSource.WorkspaceBehavior == TabWorkspaceBehavior.MergeTabOnly)
             {
                 MergeRibbonTab(ribbonContent, ribbonTab);
             }
-            else if (tabSource.WorkspaceBehavior == TabWorkspaceBehavior.MergeMissing)
+            else if (tabSource.WorkspaceBehavior == TabWorkspaceBehavior.MergeOrAddTab)
             {
                 if (!MergeRibbonTab(ribbonContent, ribbonTab))
                 {

@@ -194,7 +194,7 @@ namespace Solvania.Renvevel.Windows.Layout
             PaletteSet ps = GetDockPaletteSet(targetObj, true);
             if (ps == null)
                 return false;
-            bool dockEnable = ps.DockEnabled;
+            bool dockEnable = ps.DockEnabled != DockSides.None;
             // Leaves the palette set hidden before Dock runs; it is shown again only on success.
             InitPaletteSetDockVisibleState(ps);
 
