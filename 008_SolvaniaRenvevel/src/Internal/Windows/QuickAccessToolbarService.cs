@@ -219,7 +219,7 @@ namespace Solvania.Renvevel.Internal.Windows
 
             NativeMethods.DwmExtendFrameIntoClientArea(s_hwndSource.Handle, ref margins);
 
-            ThemeManager.Instance.ThemeChanged += new ThemeChangedEventHandler(Instance_ThemeChanged);     
+            ThemeManager.Instance.ThemeChanged += new Solvania.Internal.Windows.ThemeChangedEventHandler(Instance_ThemeChanged);     
         }
 
 
@@ -428,12 +428,12 @@ namespace Solvania.Renvevel.Internal.Windows
                 if (qatLocation == QuickAccessToolBarLocation.Above)
                 {
                     ShowQuickAccessToolBarWnd(true);
-                    orientation = Customization.QuickAccessToolbarOrientation.Horizontal;
+                    orientation = Customization.QuickAccessToolbarOrientation.Above;
                 }
                 else
                 {
                     ShowQuickAccessToolBarWnd(false);
-                    orientation = Customization.QuickAccessToolbarOrientation.Vertical;
+                    orientation = Customization.QuickAccessToolbarOrientation.Below;
                 }
 
                 RibbonServices.RibbonPaletteSet.RibbonControl.InvalidateMeasure();
@@ -564,7 +564,7 @@ namespace Solvania.Renvevel.Internal.Windows
                     {
                         Id = "AcRibbonSplitButton",
                         Text = splitButton.Text,
-                        Behavior = splitButton.Behavior,
+                        Behavior = (Customization.RibbonSplitButtonBehavior)splitButton.Behavior,
                         ListStyle = (Customization.RibbonSplitButtonListStyle)RibbonContent.ConvertControlStyleToCustomizeStyle(splitButton.ListStyle),
                     };
 
@@ -913,7 +913,7 @@ namespace Solvania.Renvevel.Internal.Windows
                     return;
                 }
 
-                custSection.MenuGroup.SetModifiedItems(Customization.MenuGroup.ItemsCollection.QuickAccessToolbars);
+                custSection.MenuGroup.SetModifiedItems(Customization.MenuGroup.ItemsCollection.QuickAccessToobars);
                 custSection.Save();
 
                 // First Add QAT into the cuix. So needed update the workspaceQuickAccessToolbar
@@ -955,7 +955,7 @@ namespace Solvania.Renvevel.Internal.Windows
             {
                 if (wk.Value != null)
                 {
-                    if (wk.Value.Orientation == Customization.QuickAccessToolbarOrientation.Horizontal)
+                    if (wk.Value.Orientation == Customization.QuickAccessToolbarOrientation.Above)
                     {
                         ShowQuickAccessToolBarWnd(true);
                         ComponentManager.QuickAccessToolBarLocation = QuickAccessToolBarLocation.Above;
