@@ -909,6 +909,7 @@ namespace Solvania.Renvevel.Windows.Data
 	{
 		CommandSysvar = 0,
 		InternalCommand = 1,
+		eAll = CommandSysvar | InternalCommand,
 	}
 	[Flags]
 	public enum CommandCompletionType
@@ -916,6 +917,7 @@ namespace Solvania.Renvevel.Windows.Data
 		Command = 1,
 		Keyword = 2,
 		File = 4,
+		eSysvarFirst = 8,
 	}
 	[StructLayout(LayoutKind.Sequential, Size = 16)]
 	[NativeCppClass]
