@@ -12,6 +12,8 @@ using Solvania.Renvevel.Windows.Data;
 
 internal partial class Module1
 {
+    internal static unsafe void EnablePaletteSetTransparency(GcMgPaletteSet* paletteSet, bool enable) { }
+    internal static unsafe void RecalculateDockSiteLayout(GcMgPaletteSet* paletteSet) { }
     internal static unsafe CGdUiPaletteSetDockSite* CreatePaletteSetDockSite(GcMgPaletteSet* paletteSet, int width, int height, int dockStyle) => null;
     internal static unsafe System.Windows.Rect PaletteSetDockSiteCanDock(CGdUiPaletteSetDockSite* dockSite, System.Windows.Point screenPoint) => new System.Windows.Rect();
 

@@ -113,6 +113,16 @@ namespace Solvania.Renvevel.Windows {
             return palette;
         }
 
+        /// <summary>Lets the set's window be made see-through (or not) in the host's options.</summary>
+        public unsafe void EnableTransparency(bool enable) {
+            Module1.EnablePaletteSetTransparency(this.GetImpObj(), enable);
+        }
+
+        /// <summary>Lays out again the dock site the set is docked in, after its size or side changed.</summary>
+        public unsafe void RecalculateDockSiteLayout() {
+            Module1.RecalculateDockSiteLayout(this.GetImpObj());
+        }
+
         /// <summary>Raised by the host when the set takes the focus.</summary>
         internal void OnFocused() {
             this.Focused?.Invoke(this, new PaletteSetFocusedEventArgs());
