@@ -443,7 +443,27 @@ namespace Solvania.Renvevel.Customization
         /// The standard button
         /// </summary>
         [Description("PROP_Value_StandardButton")]
-        StandardButton = 3
+        StandardButton = 3,
+
+        /// <summary>
+        /// All items are displayed
+        /// </summary>
+        DisplayAll = 4,
+
+        /// <summary>
+        /// The current item is displayed
+        /// </summary>
+        CurrentItem = 5,
+
+        /// <summary>
+        /// The first items are displayed
+        /// </summary>
+        FirstNItems = 6,
+
+        /// <summary>
+        /// The last items are displayed
+        /// </summary>
+        LastNItems = 7
     }
 
     /// <summary>
@@ -900,7 +920,22 @@ namespace Solvania.Renvevel.Customization
         /// The large without text
         /// </summary>
         [Description("PROP_Value_LargeWithoutText")]
-        LargeWithoutText = 4
+        LargeWithoutText = 4,
+
+        /// <summary>
+        /// The text only, in a list
+        /// </summary>
+        TextOnlyVertical = 5,
+
+        /// <summary>
+        /// The text only, in a row
+        /// </summary>
+        TextOnlyHorizontal = 6,
+
+        /// <summary>
+        /// The text with its icon
+        /// </summary>
+        TextOnWithIcon = 7
     }
 
     /// <summary>
@@ -1125,7 +1160,12 @@ namespace Solvania.Renvevel.Customization
         /// Display a space as separator.
         /// </summary>
         [Description("PROP_Value_Spacer")]
-        Spacer = 2
+        Spacer = 2,
+
+        /// <summary>
+        /// No separator drawn
+        /// </summary>
+        Empty = 3
     }
 
     /// <summary>
@@ -1177,7 +1217,32 @@ namespace Solvania.Renvevel.Customization
         /// <summary>
         /// The split button runs the command of its first item
         /// </summary>
-        ExecuteSameCommand = 8
+        ExecuteSameCommand = 8,
+
+        /// <summary>
+        /// The default behaviour
+        /// </summary>
+        Default = 9,
+
+        /// <summary>
+        /// The last executed item is kept in the list
+        /// </summary>
+        HistoryLastExecuted = 10,
+
+        /// <summary>
+        /// The last executed item becomes the default
+        /// </summary>
+        DefaultLastExecuted = 11,
+
+        /// <summary>
+        /// The assigned item runs
+        /// </summary>
+        AssignedItem = 12,
+
+        /// <summary>
+        /// The default action is chosen by use
+        /// </summary>
+        IntelligentDefaultAction = 13
     }
 
     /// <summary>
@@ -1202,7 +1267,22 @@ namespace Solvania.Renvevel.Customization
         /// Somewhat like the IconText style, but with full Descriptions when available. If no description, it acts like IconText.
         /// </summary>
         [Description("PROP_Value_Descriptive")]
-        Descriptive = 3
+        Descriptive = 3,
+
+        /// <summary>
+        /// The recently used commands
+        /// </summary>
+        RecentCommand = 4,
+
+        /// <summary>
+        /// The user defined items
+        /// </summary>
+        UserDefined = 5,
+
+        /// <summary>
+        /// The recently used commands and the user defined items
+        /// </summary>
+        Both = 6
     }
 
     /// <summary>

@@ -1,3 +1,4 @@
+extern alias msxml;
 using Solvania.Renvevel.Internal.Reactors;
 using Solvania.Renvevel.Windows.Data;
 using Solvania.Renvevel.Windows;
@@ -32,6 +33,8 @@ using NativeMethods = Solvania.Renvevel.Internal.Windows.NativeMethods;
 using static Solvania.Renvevel.Internal.Windows.RibbonConstructor;
 namespace Solvania.Renvevel.Ribbon
 {
+    using MSXML2 = msxml::MSXML2;
+
     public class RibbonPaletteSet : PaletteSet, IRibbonControlHostWindow
     {
         private RibbonControl _ribbonControl;
