@@ -44,6 +44,11 @@ internal partial class Module1
     {
     }
 
+    internal static unsafe void SynQATCuiData(string menuGroupName, int index, bool isAdd, EHcRibbonItemType type, CHcRibbonItem* ribbonItem)
+    {
+        Trace("SynQATCuiData(" + menuGroupName + ", " + index + ", " + (isAdd ? "add" : "remove") + ", " + type + ")");
+    }
+
     internal static unsafe void* gCurDocCtx() => null;
 
     internal static unsafe void* gDocMgrCtx() => null;

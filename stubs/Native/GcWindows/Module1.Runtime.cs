@@ -46,8 +46,6 @@ internal partial class Module1
         Buffer.MemoryCopy(source, destination, destinationSize, size);
     }
 
-    // Module1.3 declares CopyMemorySafe; this one stands in while Module1.3 is left out of the build.
-    internal static unsafe void CopyMemorySafe(void* destination, ulong destinationSize, void* source, ulong size) => CopyChecked(destination, destinationSize, source, size);
     internal static unsafe void CopyMemoryBlock(void* destination, ulong destinationSize, void* source, ulong size) => CopyChecked(destination, destinationSize, source, size);
     internal static unsafe void CheckedMemoryCopyBlock(void* destination, ulong destinationSize, void* source, ulong size) => CopyChecked(destination, destinationSize, source, size);
     internal static unsafe void SafeMemoryCopyBlock(void* destination, ulong destinationSize, void* source, ulong size) => CopyChecked(destination, destinationSize, source, size);

@@ -353,6 +353,7 @@ namespace Solvania.Renvevel.Internal
 	}
 	public enum PreviewControlType
 	{
+		kPreViewValue = 0,
 		RibbonItemControl = 1,
 		PropertyPaletteControl = 2,
 	}

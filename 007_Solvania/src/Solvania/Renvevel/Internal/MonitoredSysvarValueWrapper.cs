@@ -28,7 +28,7 @@ namespace Solvania.Renvevel.Internal
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public bool setFromString(string value)
+        public bool fromData(string value)
         {
             throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet);
         }

@@ -27,12 +27,22 @@ namespace Solvania.Renvevel.Internal
             throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet);
         }
 
-        public MonitoredSysvarValueWrapper currentValue()
+        public MonitoredSysvarValueWrapper actualValue()
         {
             throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet);
         }
 
         public void syncCurrentValue()
+        {
+            throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet);
+        }
+
+        public void updatePerferedValue()
+        {
+            throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet);
+        }
+
+        public void resetSysvarToFactory()
         {
             throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet);
         }
@@ -46,6 +56,11 @@ namespace Solvania.Renvevel.Internal
         public bool isValidValue(MonitoredSysvarValueWrapper value)
         {
             throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet);
+        }
+
+        public IntPtr GetImpObj()
+        {
+            return UnmanagedObject;
         }
 
         protected override void DeleteUnmanagedObject()

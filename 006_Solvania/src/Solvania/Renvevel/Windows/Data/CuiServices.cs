@@ -104,6 +104,20 @@ namespace Solvania.Renvevel.Windows.Data
             get { return dataDic; }
         }
 
+        // hands one item added to or removed from a quick access toolbar on to the native cui data
+        public unsafe void SynQATCuiData(string menuGroupName, int index, [MarshalAs(UnmanagedType.U1)]bool isAdd, RibbonItem cusRibbonItem)
+        {
+            RibbonDataUtil dataUtil;
+            if (dataDic == null || cusRibbonItem == null || !dataDic.TryGetValue(cusRibbonItem.GetType().Name, out dataUtil))
+            {
+                return;
+            }
+            CHcRibbonItem ribbonItem;
+            dataUtil.ConvertItem(&ribbonItem, cusRibbonItem);
+            Module1.SynQATCuiData(menuGroupName, index, isAdd, dataUtil.Type, &ribbonItem);
+            GC.KeepAlive(this);
+        }
+
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
         {
             if (disposing)
