@@ -31,8 +31,9 @@ namespace Solvania.Renvevel.Host
             Callback(module1, "SyncRibbonData", "1,Drawing");
             Callback(module1, "ResetQuickAccessToolbarWidth", 320.0);
             Callback(module1, "IsQuickAccessToolbarBottom");
-            Callback(module1, "SetApplicationButtonIcon");
-            Callback(module1, "AddMainPanelButton", "Line", "_LINE", "Draws lines");
+            IntPtr icon = System.Drawing.SystemIcons.Application.Handle;
+            Callback(module1, "SetApplicationButtonIcon", icon);
+            Callback(module1, "AddMainPanelButton", "Line", "_LINE", "Draws lines", icon, icon);
             Callback(module1, "RemoveMainPanelButton");
 
             Run("StatusBarService.CreateStatusBar", () => Invoke(shell.GetType("Solvania.Renvevel.Internal.Windows.StatusBarService", true), "CreateStatusBar", IntPtr.Zero));
@@ -90,7 +91,7 @@ namespace Solvania.Renvevel.Host
                     for (int i = 0; i < parameters.Length; i++)
                     {
                         Type type = parameters[i].ParameterType;
-                        bool fillsValue = next < values.Length && (!type.IsPointer || i > 0 && values[next] is string);
+                        bool fillsValue = next < values.Length && (!type.IsPointer || i > 0 && (values[next] is string || values[next] is IntPtr));
                         if (type.IsPointer && !fillsValue)
                             continue;
                         object value = values[next++];

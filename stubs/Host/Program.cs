@@ -119,9 +119,9 @@ namespace Solvania.Renvevel.Host
             ParameterInfo[] parameters = method.GetParameters();
             object[] values = new object[parameters.Length];
             for (int i = 0; i < values.Length; i++)
-                values[i] = Pointer.Box(pointers[i].ToPointer(), parameters[i].ParameterType);
+                values[i] = pointers[i];
             object result = method.Invoke(null, values);
-            return result is Pointer ? new IntPtr(Pointer.Unbox(result)) : IntPtr.Zero;
+            return result is Pointer ? new IntPtr(Pointer.Unbox(result)) : result is IntPtr pointer ? pointer : IntPtr.Zero;
         }
 
         static Type[] LoadableTypes(Assembly assembly, ref int unreadable)
