@@ -9,7 +9,7 @@ namespace Solvania.Tests
     public class ShellHostTests
     {
         // The host runs in its own process: other tests redirect this process's console.
-        static string RunHostProcess(string input)
+        internal static string RunHostProcess(string input)
         {
             string host = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SolvaniaHost.exe");
             bool mono = Type.GetType("Mono.Runtime") != null;
