@@ -37,13 +37,13 @@ static class Program
 
         using (MPolygonCrossingCollection crossings = MPolygonStandIn.NewCrossingArray(101, 102, 103))
         {
-            Console.WriteLine($"crossings: {crossings.Count}: {string.Join(" ", crossings.Cast<MPolygonCrossing>().Select(MPolygonStandIn.ValueOf))}");
+            Console.WriteLine($"crossings: {crossings.Count}: {string.Join(" ", crossings.Cast<MPolygonCrossing>().Select(ValueOf))}");
             using (MPolygonCrossing crossing = MPolygonStandIn.NewCrossing(104))
                 crossings.Insert(1, crossing);
             crossings.RemoveAt(0);
             var copy = new MPolygonCrossing[crossings.Count];
             crossings.CopyTo(copy, 0);
-            Console.WriteLine($"after insert at 1 and remove at 0: {string.Join(" ", copy.Select(MPolygonStandIn.ValueOf))}");
+            Console.WriteLine($"after insert at 1 and remove at 0: {string.Join(" ", copy.Select(ValueOf))}");
         }
         Console.WriteLine($"native blocks left after the crossings are released: {MPolygonStandIn.LiveBlocks}");
     }
@@ -72,6 +72,13 @@ static class Program
             }
         }
         return brep;
+    }
+
+    // A crossing read from the array is a copy of its own: released once read.
+    static long ValueOf(MPolygonCrossing crossing)
+    {
+        using (crossing)
+            return MPolygonStandIn.ValueOf(crossing);
     }
 
     static string At(Vertex vertex) => vertex.BoundBlock.MinPoint.ToString();

@@ -24,7 +24,7 @@ namespace Solvania.Tests.BoundaryRepresentation
                     .Select(p => BrepStandIn.AddVertex(Brep, p)).ToArray();
                 int[][] ends = { new[] { 0, 1 }, new[] { 1, 2 }, new[] { 2, 0 }, new[] { 0, 3 }, new[] { 1, 3 }, new[] { 2, 3 } };
                 Edges = ends.Select(e => BrepStandIn.AddEdge(Vertices[e[0]], Vertices[e[1]])).ToArray();
-                int[][] loops = { new[] { 0, 1, 2 }, new[] { 0, 4, 3 }, new[] { 2, 5, 3 }, new[] { 1, 5, 4 } };
+                int[][] loops = { new[] { 0, 1, 2 }, new[] { 3, 0, 4 }, new[] { 2, 5, 3 }, new[] { 1, 5, 4 } };
                 Faces = loops.Select(l =>
                 {
                     Face face = BrepStandIn.AddFace(Shell);
@@ -74,9 +74,11 @@ namespace Solvania.Tests.BoundaryRepresentation
             Assert.Equal(At(new[] { solid.Vertices[2], solid.Vertices[3], solid.Vertices[0], solid.Vertices[1] }),
                 At(solid.Brep.GetVerticesStartingFrom(solid.Vertices[2])));
 
+            // Face 1's loop goes round Z, O, X: its first edge is drawn O to Z, against the loop.
+            Assert.Equal(new[] { new Point3d(1, 0, 0), new Point3d(0, 0, 1), new Point3d(0, 0, 0) },
+                solid.Faces[1].Loops.Single().GetVerticesStartingFrom(solid.Vertices[1]).Select(At));
+
             BoundaryLoop loop = solid.Faces[0].Loops.Single();
-            Assert.Equal(new[] { new Point3d(1, 0, 0), new Point3d(0, 1, 0), new Point3d(0, 0, 0) },
-                loop.GetVerticesStartingFrom(solid.Vertices[1]).Select(At));
 
             using (var edges = loop.GetEdgesStartingFrom(solid.Edges[2]).GetEnumerator())
             {

@@ -6,7 +6,8 @@ using Xunit;
 
 namespace Solvania.Tests.MPolygon
 {
-    // Every native object made here is released in the test, so that LiveBlocks only moves with it.
+    // Crossings read from an array are copies; those a test leaves to the finalizer are collected
+    // before LiveBlocks is counted.
     public class MPolygonTests
     {
         static long[] Values(IEnumerable crossings) => crossings.Cast<MPolygonCrossing>().Select(MPolygonStandIn.ValueOf).ToArray();
@@ -95,16 +96,24 @@ namespace Solvania.Tests.MPolygon
         }
 
         [Fact]
-        public void ReleasingWrappersFreesTheNativeObjectsTheyOwnAndNoOthers()
+        public void CrossingsReadFromTheArrayKeepTheirValuesAndAreFreedOnRelease()
         {
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             int before = MPolygonStandIn.LiveBlocks;
-            MPolygonCrossingCollection crossings = MPolygonStandIn.NewCrossingArray(1, 2, 3);
-            MPolygonCrossing owned = MPolygonStandIn.NewCrossing(4);
-            Assert.Equal(before + 3, MPolygonStandIn.LiveBlocks);
+            MPolygonCrossingCollection crossings = MPolygonStandIn.NewCrossingArray(1, 2, 3, 4);
+            var kept = new MPolygonCrossing[4];
+            crossings.CopyTo(kept, 0);
+            Assert.Equal(before + 6, MPolygonStandIn.LiveBlocks);
 
-            crossings[0].Dispose();
-            Assert.Equal(before + 3, MPolygonStandIn.LiveBlocks);
-            owned.Dispose();
+            crossings.RemoveAt(0);
+            Assert.Equal(new long[] { 1, 2, 3, 4 }, kept.Select(MPolygonStandIn.ValueOf));
+            foreach (MPolygonCrossing crossing in kept)
+                crossings.Add(crossing);
+            Assert.Equal(new long[] { 1, 2, 3, 4 }, kept.Select(MPolygonStandIn.ValueOf));
+
+            foreach (MPolygonCrossing crossing in kept)
+                crossing.Dispose();
             Assert.Equal(before + 2, MPolygonStandIn.LiveBlocks);
             crossings.Dispose();
             Assert.Equal(before, MPolygonStandIn.LiveBlocks);

@@ -53,9 +53,19 @@ internal sealed class Topology
     internal IEnumerable<Topology> Below(TopologyKind kind) =>
         Kind == kind ? new[] { this } : Items.SelectMany(item => item.Below(kind)).Distinct();
 
+    /// <summary>The vertices under this element, each once; a loop's go round the loop, from its first edge's start.</summary>
     internal IEnumerable<Topology> Vertices() =>
         Kind == TopologyKind.Vertex ? new[] { this }
+            : Kind == TopologyKind.Loop ? Items.SelectMany((edge, i) => Ends(edge, Items[(i + Items.Count - 1) % Items.Count])).Distinct()
             : Below(TopologyKind.Edge).SelectMany(edge => new[] { edge.Vertex1, edge.Vertex2 }).Distinct();
+
+    /// <summary>An edge's two vertices, the one it shares with the edge before it in its loop first.</summary>
+    private static Topology[] Ends(Topology edge, Topology previous)
+    {
+        var shared = new[] { previous.Vertex1, previous.Vertex2 };
+        return !shared.Contains(edge.Vertex1) && shared.Contains(edge.Vertex2)
+            ? new[] { edge.Vertex2, edge.Vertex1 } : new[] { edge.Vertex1, edge.Vertex2 };
+    }
 
     /// <summary>Every level down to the edges holds something, each edge has both ends, and each loop closes.</summary>
     internal bool IsValid()

@@ -3,7 +3,7 @@
 // a block of crossings that grows as it fills; it holds its crossings by value. Blocks come from the
 // process heap through @new and go back in delete, which LiveBlocks counts.
 // Names beyond brn, bel and delete (which 001 calls as given) are this stand-in's:
-//   bek length, beg element at, bes set at, bea append, bei insert at, bef find, ber remove at, bec clear.
+//   brc copy-constructs a crossing, bek length, beg element at, bes set at, bea append, bei insert at, bef find, ber remove at, bec clear.
 using System;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -43,6 +43,13 @@ internal static unsafe partial class Module1
     /// <summary>Destructs a crossing: it holds nothing to release.</summary>
     internal static void brn(GcDbMPolygonCrossing* p)
     {
+    }
+
+    /// <summary>Constructs a crossing in place as a copy of another.</summary>
+    internal static GcDbMPolygonCrossing* brc(GcDbMPolygonCrossing* p, GcDbMPolygonCrossing* other)
+    {
+        *(long*)p = *(long*)other;
+        return p;
     }
 
     /// <summary>Destructs a crossing array: frees its block of crossings.</summary>

@@ -1,7 +1,7 @@
 /*
  * The typed half of MPolygonCrossingCollection. The native array holds its crossings by value:
- * Add, Insert and the indexer's setter copy the crossing in, and the indexer's getter returns a
- * wrapper that borrows the element in place, valid until the array changes.
+ * Add, Insert and the indexer's setter copy the crossing in, and the indexer's getter copies the
+ * element out into a new native crossing that the returned wrapper owns.
  */
 namespace Solvania.Renvevel.DatabaseServices;
 
@@ -29,7 +29,8 @@ public sealed partial class MPolygonCrossingCollection
     {
         get
         {
-            MPolygonCrossing result = new MPolygonCrossing(new IntPtr(Module1.beg(GetImpObj(), index)), false);
+            GcDbMPolygonCrossing* element = Module1.beg(GetImpObj(), index);
+            MPolygonCrossing result = new MPolygonCrossing(new IntPtr(Module1.brc((GcDbMPolygonCrossing*)Module1.@new(8uL), element)), true);
             GC.KeepAlive(this);
             return result;
         }
