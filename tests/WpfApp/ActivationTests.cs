@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Runtime.InteropServices;
 using CppBridge;
 using WpfApp.Logic;
+using WpfApp.Services;
 using Xunit;
 
 namespace Solvania.Tests.WpfApp
@@ -67,6 +69,41 @@ namespace Solvania.Tests.WpfApp
             Assert.False(File.Exists(Dialogs.ChosenPath));
             Assert.True(logic.mIsTrial);
             Assert.Equal("Trial (Expired)", logic.mShowDate);
+        }
+
+        [Fact]
+        public void ASavedServerAddressIsReadBackWhateverTheSectionsCase()
+        {
+            WriteServerSetting("27001");
+            File.WriteAllText(LicenseIniPath, File.ReadAllText(LicenseIniPath).Replace("[Server]", " [server]"));
+
+            new ConfigurationService(Root).UpdateNetworkConfig(LicenseIniPath, "localhost", "27002");
+            var logic = Create();
+            logic.mActivationTabIndex = 2;
+
+            Assert.Equal("localhost", logic.mNetworkServerIp);
+            Assert.Equal("27002", logic.mNetworkServerPort);
+        }
+
+        [DllImport("libc")] private static extern int chmod(string path, int mode);
+        [DllImport("libc")] private static extern int setfsuid(int uid);
+
+        [Fact]
+        public void AnUnreadableLicenceFileGivesTheReadError()
+        {
+            var logic = Create();
+            logic.mManualActivationRequestFilePath = WriteFile("response.xml", "<response/>");
+            chmod(logic.mManualActivationRequestFilePath, 0);
+            int user = setfsuid(65534); // root reads any file: read as nobody
+            try
+            {
+                Run(logic, "ExecuteActivateManually");
+            }
+            finally
+            {
+                setfsuid(user);
+            }
+            Assert.Contains("读取许可文件内容错误", Dialogs.Last);
         }
 
         [Theory]

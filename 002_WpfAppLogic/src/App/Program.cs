@@ -8,7 +8,8 @@ namespace WpfApp
 {
     /// <summary>
     /// The licence manager's start. Command line: [product] [language] [version] [edition] [plug-in ...];
-    /// the plug-ins are listed as trial plug-ins. The licensing library reports the licence state.
+    /// the plug-ins are listed as trial plug-ins. No licence info is passed, so the window shows the product as an expired
+    /// trial; the licensing library is called only by the window's commands (activate, return, borrow, dongle).
     /// </summary>
     public static class Program
     {

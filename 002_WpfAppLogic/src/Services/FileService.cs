@@ -38,7 +38,14 @@ namespace WpfApp.Services
         public string ReadTextFileUtf8WithoutBom(string path)
         {
             // ReadAllText drops the byte order mark.
-            return File.ReadAllText(path, Encoding.UTF8);
+            try
+            {
+                return File.ReadAllText(path, Encoding.UTF8);
+            }
+            catch (UnauthorizedAccessException e)
+            {
+                throw new IOException(e.Message, e);
+            }
         }
 
         public bool WriteFlexnetFile(string path, IntPtr content)

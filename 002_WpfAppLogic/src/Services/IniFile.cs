@@ -19,8 +19,8 @@ namespace WpfApp.Services
             foreach (string raw in File.ReadAllLines(path))
             {
                 string line = raw.Trim();
-                if (line.StartsWith("[") && line.EndsWith("]"))
-                    current = line.Substring(1, line.Length - 2).Trim();
+                if (SectionName(line) != null)
+                    current = SectionName(line);
                 else if (line.Length > 0 && !line.StartsWith(";") && IsName(current, section))
                 {
                     int eq = line.IndexOf('=');
@@ -40,7 +40,7 @@ namespace WpfApp.Services
         public static void WriteValue(string path, string section, string key, string value)
         {
             var lines = File.Exists(path) ? File.ReadAllLines(path).ToList() : new List<string>();
-            int start = lines.FindIndex(l => l.Trim() == "[" + section + "]");
+            int start = lines.FindIndex(l => IsName(SectionName(l), section));
             if (start < 0)
             {
                 if (value == null)
@@ -49,7 +49,7 @@ namespace WpfApp.Services
                 start = lines.Count - 1;
             }
             int end = start + 1;
-            while (end < lines.Count && !lines[end].Trim().StartsWith("["))
+            while (end < lines.Count && SectionName(lines[end]) == null)
                 end++;
             int at = lines.FindIndex(start + 1, end - start - 1, l => IsName(l.Split('=')[0].Trim(), key));
             if (at >= 0 && value == null)
@@ -60,6 +60,13 @@ namespace WpfApp.Services
                 lines.Insert(end, key + "=" + value);
             Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
             File.WriteAllLines(path, lines);
+        }
+
+        /// <summary>The trimmed name of a [section] line; null for any other line.</summary>
+        private static string SectionName(string line)
+        {
+            line = line.Trim();
+            return line.StartsWith("[") && line.EndsWith("]") ? line.Substring(1, line.Length - 2).Trim() : null;
         }
 
         private static bool IsName(string name, string wanted)
