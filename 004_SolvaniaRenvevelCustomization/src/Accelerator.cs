@@ -62,8 +62,14 @@ namespace Solvania.Renvevel.Customization
 
             int lastIdx = combinedKeys.Length - 1;
 
-            //The last part in the combined key is entered key, rest are modifying key.
-            ModifierKey = Util.GetEnumNameByDescription<AcceleratorKey>(string.Join("_", combinedKeys, 0, lastIdx).Trim());
+            //The last part in the combined key is entered key, rest are modifying keys, in any case and order.
+            string modifiers = "";
+            foreach (string name in new[] { "Ctrl", "Shift", "Alt" })
+            {
+                if (Array.FindIndex(combinedKeys, 0, lastIdx, k => string.Equals(k.Trim(), name, StringComparison.OrdinalIgnoreCase)) >= 0)
+                    modifiers += (modifiers.Length > 0 ? "_" : "") + name;
+            }
+            ModifierKey = Util.GetEnumNameByDescription<AcceleratorKey>(modifiers);
             string key = combinedKeys[lastIdx].Trim();
             if(1 < key.Length)
                 VirtualCharacter = key;

@@ -140,6 +140,8 @@ namespace Solvania.Renvevel.Customization
         protected override void OnRemoveComplete(int idx, object o)
         {
             base.OnRemoveComplete(idx, o);
+            if (!CustomizationSection.IsParsing && Owner != null)
+                SetOwnerIsModified(Owner is HeaderSection ? Owner.Parent : Owner);
         }
 
         protected override void OnInsertComplete(int idx, Object o)
@@ -160,9 +162,21 @@ namespace Solvania.Renvevel.Customization
                     ElementBase owner = Owner;
                     if (owner is HeaderSection)
                         owner = owner.Parent;
+                    SetOwnerIsModified(owner);
                 }
             }
             return;
+        }
+
+        /// <summary>
+        /// The owner marks the part it is saved in; the header section's list, the workspaces, marks the section's workspaces.
+        /// </summary>
+        private static void SetOwnerIsModified(ElementBase owner)
+        {
+            if (owner is CustomizationSection section)
+                section.SetWorkspacesAreModified();
+            else
+                owner?.SetIsModified();
         }
         #endregion // ICustomizationContainer Members
     }

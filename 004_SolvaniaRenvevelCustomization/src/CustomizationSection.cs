@@ -417,7 +417,14 @@ namespace Solvania.Renvevel.Customization
             if (created)
             {
                 // The new file holds every part of the new section, its name among them.
-                SaveFormatPackageMenu(true);
+                try
+                {
+                    SaveFormatPackageMenu(true);
+                }
+                catch (FileSaveException ex)
+                {
+                    CUIParseError.Add(ex.Message);
+                }
             }
         }
 
@@ -812,13 +819,15 @@ namespace Solvania.Renvevel.Customization
                                 }
                                 catch (Exception ex)
                                 {
+                                    IsParsing = false;
                                     CUIParseError.Add(ex.Message);
                                 }
 
                                 var methodInfo = cuiPart.GetType().GetMethod("CopyFrom", BindingFlags.Instance | BindingFlags.Public);
                                 if (methodInfo == null)
                                     methodInfo = cuiPart.GetType().GetMethod("CopyFrom", BindingFlags.Instance | BindingFlags.NonPublic);
-                                if (methodInfo != null)
+                                // Only what was read is copied; a part that could not be read stays as it was.
+                                if (methodInfo != null && obj != null)
                                     methodInfo.Invoke(cuiPart, new object?[] { obj });
                             }
                         }

@@ -42,11 +42,20 @@ public class LspFileCollection : CuiFileCollectionBase
     {
         if (obj is LspFileCollection files)
         {
-            foreach (string fileName in files)
-            {
-                Add(fileName);
-            }
+            // The list as read, which is no edit: its part stays unmarked.
+            string[] fileNames = new string[files.Count];
+            files.CopyTo(fileNames, 0);
+            AddRange(fileNames);
         }
+    }
+
+    /// <summary>
+    ///     An edit of the list outside parsing marks the list's own part.
+    /// </summary>
+    protected override void OnModified()
+    {
+        if (!CustomizationSection.IsParsing)
+            (Owner as MenuGroup)?.SetModifiedItems(MenuGroup.ItemsCollection.LspFile);
     }
 
     internal virtual void PostProcessCollection(MenuGroup owner)

@@ -62,6 +62,15 @@ namespace Solvania.Renvevel.Customization
         }
 
         /// <summary>
+        /// An element added or removed outside parsing marks the part it is saved in (each kind knows its part).
+        /// </summary>
+        private static void SetElementIsModified(object o)
+        {
+            if (!CustomizationSection.IsParsing)
+                (o as CustomizationElement)?.SetIsModified();
+        }
+
+        /// <summary>
         /// An element left this collection: its id no longer looks it up.
         /// </summary>
         protected virtual void RemoveReferences(object o)
@@ -75,6 +84,7 @@ namespace Solvania.Renvevel.Customization
         protected override void OnRemove(int index, object value)
         {
             base.OnRemove(index, value);
+            SetElementIsModified(value);
             RemoveReferences(value);
         }
     }

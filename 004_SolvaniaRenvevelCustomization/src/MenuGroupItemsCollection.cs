@@ -68,6 +68,7 @@ namespace Solvania.Renvevel.Customization
         protected override void OnInsertComplete(int idx, Object o)
         {
             base.OnInsertComplete(idx, o);
+            SetElementIsModified(o);
         }
         protected override void OnSetComplete(int idx, Object o, Object o2)
         {

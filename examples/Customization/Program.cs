@@ -13,6 +13,12 @@ internal static class Program
         string path = args.Length > 0 ? Path.GetFullPath(args[0]) : Path.Combine(Path.GetTempPath(), "Example.cuix");
         bool exists = File.Exists(path);
         CustomizationSection section = new CustomizationSection(path, exists ? null : "EXAMPLE", false, false, null);
+        if (section.CUIParseError.Count > 0)
+        {
+            // Nothing is changed in a file that could not be read.
+            Console.WriteLine("Could not load " + path + ": " + string.Join("; ", section.CUIParseError));
+            return 1;
+        }
         Console.WriteLine((exists ? "Loaded " : "Created ") + path);
 
         MenuGroup group = section.MenuGroup;

@@ -35,6 +35,14 @@ namespace Solvania.Tests.Customization
             return section;
         }
 
+        private string SaveWithAToolbar(string name)
+        {
+            CustomizationSection section = NewSection(out _);
+            new Toolbar("Draw", section.MenuGroup);
+            Assert.True(section.SaveAs(PathOf(name)));
+            return PathOf(name);
+        }
+
         private CustomizationSection SaveAndLoad(CustomizationSection section, string name = "test.cuix")
         {
             Assert.True(section.SaveAs(PathOf(name)), string.Join("; ", section.CUIParseError));
@@ -73,7 +81,7 @@ namespace Solvania.Tests.Customization
             PopMenu menu = new PopMenu("&Draw", new StringCollection { "POP1" }, "ID_Draw", group);
             new PopMenuItem(macro, null, menu, -1);
             new MenuAccelerator(macro, "Ctrl+L", group);
-            new TemporaryOverride(group, macro);
+            new TemporaryOverride(group, null, macro);
             new ButtonItem(new ButtonGroup(group, null, BUTTONPREFIX.AUX), macro);
             new ButtonItem(new ButtonGroup(group, null, BUTTONPREFIX.BUTTONS), macro);
             new DoubleClickAction(group, "Line", "Edits a line", "LINE", macro);
@@ -91,7 +99,7 @@ namespace Solvania.Tests.Customization
             Assert.Equal("ID_Line", ((PopMenuItem)loaded.PopMenus[0].PopMenuItems[0]).MacroID);
             Assert.Equal("L", loaded.Accelerators[0].AcceleratorShortcutKey);
             Assert.Equal("ID_Line", loaded.Accelerators[0].MacroID);
-            Assert.Equal("ID_Line", loaded.TemporaryOverrides[0].DownOverride.MacroID);
+            Assert.Equal("ID_Line", loaded.TemporaryOverrides[0].UpOverride.MacroID);
             Assert.Equal("ID_Line", loaded.MouseButtons[0].ButtonItems[0].MacroID);
             Assert.Equal("ID_Line", loaded.DigitizerButtons[0].ButtonItems[0].MacroID);
             Assert.Equal("LINE", loaded.DoubleClickActions[0].DxfName);
@@ -165,6 +173,47 @@ namespace Solvania.Tests.Customization
         }
 
         [Fact]
+        public void SaveWritesThePartsOfAddedAndRemovedElements()
+        {
+            CustomizationSection section = NewSection(out MenuMacro macro);
+            new ToolbarButton(macro.ElementID, null, new Toolbar("Draw", section.MenuGroup), -1);
+            new PopMenu("&Draw", new StringCollection { "POP1" }, "ID_Draw", section.MenuGroup);
+            new ButtonGroup(section.MenuGroup, null, BUTTONPREFIX.AUX);
+            MenuGroup group = SaveAndLoad(section).MenuGroup;
+
+            var line = (MenuMacro)group.CustomizationSection.LookupElement("ID_Line");
+            new MenuAccelerator(line, "Ctrl+L", group);
+            new ButtonItem(group.MouseButtons[0], line);
+            group.LspFiles.Add("tests.lsp");
+            group.PopMenus.Remove(group.PopMenus[0]);
+            group.Toolbars[0].ToolbarItems.Remove(group.Toolbars[0].ToolbarItems[0]);
+            Assert.True(group.CustomizationSection.Save());
+
+            MenuGroup saved = new CustomizationSection(PathOf("test.cuix")).MenuGroup;
+            Assert.Equal("ID_Line", saved.Accelerators[0].MacroID);
+            Assert.Equal("ID_Line", saved.MouseButtons[0].ButtonItems[0].MacroID);
+            Assert.Equal(new[] { "tests.lsp" }, saved.LspFiles.Cast<string>());
+            Assert.Empty(saved.PopMenus.Cast<PopMenu>());
+            Assert.Empty(saved.Toolbars[0].ToolbarItems.Cast<ToolbarItemBase>());
+        }
+
+        [Fact]
+        public void AMalformedPartIsRecordedAndTheOtherPartsLoad()
+        {
+            using (ZipArchive zip = ZipFile.Open(SaveWithAToolbar("malformed.cuix"), ZipArchiveMode.Update))
+            {
+                zip.GetEntry("ToolbarRoot.cui").Delete();
+                using (var writer = new StreamWriter(zip.CreateEntry("ToolbarRoot.cui").Open()))
+                    writer.Write("<ToolbarRoot><Toolbar");
+            }
+
+            var loaded = new CustomizationSection(PathOf("malformed.cuix"));
+            Assert.NotEmpty(loaded.CUIParseError);
+            Assert.Empty(loaded.MenuGroup.Toolbars.Cast<Toolbar>());
+            Assert.Equal("Line", ((MenuMacro)loaded.LookupElement("ID_Line")).macro.Name);
+        }
+
+        [Fact]
         public void J4f_IdsLookUpTheirElementsAndChangesAreTracked()
         {
             CustomizationSection section = NewSection(out MenuMacro macro);
@@ -219,10 +268,7 @@ namespace Solvania.Tests.Customization
         [Fact]
         public void ADamagedPackageIsRepairedOnOpen()
         {
-            CustomizationSection section = NewSection(out _);
-            new Toolbar("Draw", section.MenuGroup);
-            Assert.True(section.SaveAs(PathOf("damaged.cuix")));
-            using (ZipArchive zip = ZipFile.Open(PathOf("damaged.cuix"), ZipArchiveMode.Update))
+            using (ZipArchive zip = ZipFile.Open(SaveWithAToolbar("damaged.cuix"), ZipArchiveMode.Update))
             {
                 // Element names written as their namespace, the damage the repair undoes.
                 Damage(zip, "[Content_Types].xml", "http://schemas.openxmlformats.org/package/2006/content-types", "Types", "Default");

@@ -285,7 +285,6 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
             if (isNullable && ReadNull()) return null;
             TemporaryOverride o = new TemporaryOverride();
             bool[] paramsRead = new bool[2];
-            int overrideItems = 0;
             while (Reader.MoveToNextAttribute()) {
                 if (IsName(id36_UID)) o.ElementID = Reader.Value;
                 else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode(o, ":UID");
@@ -297,9 +296,10 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                 else if (IsName(id37_Name)) o.SerializedName = Read15_XlateString(false, true);
                 else if (IsName(id82_Description)) o.SerializedDescription = Read15_XlateString(false, true);
                 else if (IsName(id258_OverrideItem)) {
-                    // The writer puts the key-down item first and the key-up item second.
-                    if (overrideItems++ == 0) o.DownOverride = Read16_OverrideItem(false, true);
-                    else o.UpOverride = Read16_OverrideItem(false, true);
+                    // Each item goes to the slot of its key state (the writer leaves out an empty slot).
+                    OverrideItem item = Read16_OverrideItem(false, true);
+                    if (item.KeyState == OverrideKeyState.Up) o.UpOverride = item;
+                    else o.DownOverride = item;
                 }
                 else return false;
                 return true;
