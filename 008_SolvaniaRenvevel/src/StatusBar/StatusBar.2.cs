@@ -718,8 +718,11 @@ namespace Solvania.Renvevel.StatusBar
 		{
 		}
 
+		/// <summary>Shows the state the host sets: the image and the tool tip kept under its name.</summary>
 		public void GoToState(string state)
 		{
+			SetItemActiveStateImage(state);
+			SetItemActiveToolTip(state);
 		}
 
 		public void GoToState(string state, object parameter)

@@ -5,8 +5,10 @@
  */
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using Solvania.Renvevel.Internal.Windows;
 
@@ -37,6 +39,7 @@ namespace Solvania.Renvevel.StatusBar
             AddtionalItems.ItemsSource = PanesView(statusBar, true);
             TrayItems.ItemsSource = statusBar.TrayItems;
             WorkMode = WorkModeType.Normal;
+            AddHandler(ButtonBase.ClickEvent, new RoutedEventHandler(PopupPaneButton_Click));
         }
 
         /// <summary>Whether the panes show their images rather than their text.</summary>
@@ -110,6 +113,17 @@ namespace Solvania.Renvevel.StatusBar
         public void themeChange()
         {
             ProgressBar.updateTheme();
+        }
+
+        /// <summary>A click on a popup pane's button opens the popup beside it when the pane holds items.</summary>
+        private void PopupPaneButton_Click(object sender, RoutedEventArgs e)
+        {
+            if (e.OriginalSource is StatusBarPaneToggleButton button && button.DataContext is PopupPane pane
+                && pane.Items?.Count > 0 && button.Parent is Panel panel)
+            {
+                foreach (StatusBarPopup popup in panel.Children.OfType<StatusBarPopup>())
+                    popup.IsOpen = true;
+            }
         }
 
         private static ICollectionView PanesView(StatusBar statusBar, bool additional)

@@ -1,10 +1,12 @@
 // Stand-in for the CAD's native main frame as 006's RibbonInterface and InternalUtils reach it: menus,
 // dialogs, themes, settings paths, the document windows and the command-line windows. The stand-in
 // host shows nothing: it reports each request on its console and answers as a frame with no dialog
-// answered, no editing session, no settings and no windows would. The quick access toolbar's
-// commands are kept for each parent window, as the frame keeps them in the user's settings.
+// answered, no editing session, no other settings and no windows would. The quick access toolbar's
+// commands are kept for each parent window, as the frame keeps them in the user's settings. The main
+// customization file is the host's setting: the first .cuix file named on its command line.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Solvania.Renvevel.Windows.Data;
 
 internal partial class Module1
@@ -14,7 +16,8 @@ internal partial class Module1
     internal static void EnableMTextEditorFocus(bool enable, bool immediatelyFocus) => Trace("EnableMTextEditorFocus(" + enable + ")");
     internal static string GetDalvivoStrRes(DalvivoRibbonMessage message) => message.ToString();
     internal static string GetGWSPathConfig() => string.Empty;
-    internal static string GetMainMenuGroupPathConfig() => string.Empty;
+    internal static string GetMainMenuGroupPathConfig() =>
+        Environment.GetCommandLineArgs().Skip(1).FirstOrDefault(a => a.EndsWith(".cuix", StringComparison.OrdinalIgnoreCase)) ?? string.Empty;
     internal static Solvania.Renvevel.Colors.Color GetLayerColorByColorDialog(Solvania.Renvevel.Colors.Color color) => color;
     internal static bool GetOverrideWorkspaceFromHCU(int workspace) => false;
     internal static bool GetOverrideWorkspaceFromHLM(ref int workspace) => false;

@@ -240,11 +240,11 @@ namespace Solvania.Renvevel.Internal.Windows
             ThemeManager.Instance.ThemeChanged += StatusBar_ThemeChanged;
             if ((short)Solvania.Renvevel.ApplicationServices.Application.UIBindings.SystemVariables["COLORTHEME"].Value == 0)
             {
-                ThemeManager.Instance.CurrentTheme = ThemeId.Dark;
+                ThemeManager.Instance.CurrentTheme = ThemeId.Light;
             }
             else
             {
-                ThemeManager.Instance.CurrentTheme = ThemeId.Light;
+                ThemeManager.Instance.CurrentTheme = ThemeId.Dark;
             }
             ThemeManager.Instance.XmlSetColor();
 

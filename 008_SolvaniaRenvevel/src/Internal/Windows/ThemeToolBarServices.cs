@@ -67,6 +67,7 @@ namespace Solvania.Renvevel.Internal.Windows
                         s_themeButtonControl.IsToolTipEnabled = false;
                         s_themeButtonControl.Content = _dataTemplateResource["RibbonThemeButtonDataTemplate"];
                         s_contentControl = new ContentControl();
+                        s_contentControl.ContentTemplate = (DataTemplate)_dataTemplateResource["RibbonCompositeItemDataTemplate"];
                         s_contentControl.Content = s_themeButtonControl;
                         s_contentControl.Loaded += ThemeToolBar_Loaded;
                         s_hwndSource.AddHook(Hook);

@@ -1,11 +1,10 @@
 /*
  * The hint for a command or a system variable that autocomplete or autocorrect offers, built from
  * the host's command-line item: its names, the command behind a system variable, its icon and tool
- * tip. A name that the system variables know is a system variable; any other is a command.
+ * tip. An item with an underlying command is a system variable; one without is a command.
  */
 using System.Runtime.InteropServices;
 using System.Windows.Media;
-using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.Windows.Data;
 
 namespace Solvania.Renvevel.ViewModel.CommandLine
@@ -21,7 +20,7 @@ namespace Solvania.Renvevel.ViewModel.CommandLine
             LocalName = item.LocalName;
             UnderlyingCommand = item.UnderlyingCommand;
             ToolTipText = item.Tooltip == System.IntPtr.Zero ? null : Marshal.PtrToStringUni(item.Tooltip);
-            Type = Application.UIBindings.SystemVariables[item.Value] != null ? HintCategoryType.SysVar : HintCategoryType.Command;
+            Type = string.IsNullOrEmpty(UnderlyingCommand) ? HintCategoryType.Command : HintCategoryType.SysVar;
         }
 
         public string GlobalName { get; }
