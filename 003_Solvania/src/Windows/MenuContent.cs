@@ -1,7 +1,7 @@
 /*
  * Holds the menu's item lists. Items is the XAML content property, so child elements go there, and
- * the other lists are internal. The three lists are created in the constructor and have private
- * setters, so they are never null.
+ * the other lists are for internal use (the menu's template binds them). The three lists are
+ * created in the constructor and have private setters, so they are never null.
  */
 using System.Windows.Markup;
 
@@ -17,7 +17,7 @@ namespace Solvania.Windows
         [PublicApi]
         public RibbonItemCollection Items { get; private set; }
         [InternalUseOnly]
-        internal RibbonItemCollection MainButtonsCommands { get; private set; }
+        public RibbonItemCollection MainButtonsCommands { get; private set; }
         [InternalUseOnly]
         public RibbonItemCollection RecentDocuments { get; private set; }
         [InternalUseOnly]

@@ -165,16 +165,27 @@ namespace Solvania.Windows
                 }
             }
 
+            /// <summary>The value as the spinner's text box shows and takes it.</summary>
             [PrivateUseOnly]
             public string TextValue
             {
                 get
                 {
-                    throw new Exception("NotImplementedYet");
+                    return ConvertToString(Value, CultureInfo.CurrentCulture);
                 }
                 set
                 {
-                    throw new Exception("NotImplementedYet");
+                    Value = ValidateValue(ConvertFromString(value, CultureInfo.CurrentCulture));
+                }
+            }
+
+            // The text follows the value.
+            protected override void OnPropertyChanged(string propertyName)
+            {
+                base.OnPropertyChanged(propertyName);
+                if (propertyName == ValuePropertyName)
+                {
+                    base.OnPropertyChanged(nameof(TextValue));
                 }
             }
 
@@ -316,17 +327,45 @@ namespace Solvania.Windows
                 base.CopyFrom(source);
                 return;
             }
+            // Text of a value: empty for none, a double with up to eight significant digits.
             protected virtual string? ConvertToString(object value, CultureInfo info)
             {
-                throw new Exception("NotImplementedYet");
+                if (value is Double doubleValue)
+                {
+                    return doubleValue.ToString("G8", info);
+                }
+                return value?.ToString() ?? String.Empty;
             }
+            // Value of a text: an integer if it reads as one, else a double; empty text keeps the
+            // current value and text that reads as neither gives null.
             protected virtual object? ConvertFromString(string source, CultureInfo info)
             {
-                throw new Exception("NotImplementedYet");
+                if (String.IsNullOrEmpty(source))
+                {
+                    return Value;
+                }
+                if (Int32.TryParse(source, NumberStyles.Integer, info, out Int32 intValue))
+                {
+                    return intValue;
+                }
+                if (Double.TryParse(source, NumberStyles.Number, info, out Double doubleValue))
+                {
+                    return doubleValue;
+                }
+                return null;
             }
+            // A number is kept within Minimum and Maximum; null keeps the current value.
             protected virtual object? ValidateValue(object? value)
             {
-                throw new Exception("NotImplementedYet");
+                if (value is int intValue)
+                {
+                    return ValidateInt32(intValue);
+                }
+                if (value is double doubleValue)
+                {
+                    return ValidateDouble(doubleValue);
+                }
+                return value ?? Value;
             }
 
             [HcUseOnly]

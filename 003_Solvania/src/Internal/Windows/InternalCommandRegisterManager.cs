@@ -3,7 +3,8 @@
  * RegisterGenericCommandTarget handles the generic command: it calls its OnPreviewExecute (a
  * command target's, or ComponentManager's) and runs the command item's CommandHandler, or else
  * the target's (or ComponentManager's) handler, with the item as parameter.
- * ApplicationMenuItemCommand opens and closes an application menu item's submenu.
+ * ApplicationMenuItemCommand opens and closes an application menu item's submenu. The spin
+ * commands step the RibbonSpinner given as parameter up or down.
  */
 using System.Windows;
 using System.Windows.Input;
@@ -18,6 +19,10 @@ namespace Solvania.Internal.Windows
 
         public static readonly RoutedCommand ApplicationMenuItemCommand =
             new RoutedCommand("ApplicationMenuItemCommand", typeof(InternalCommandRegisterManager));
+
+        public static readonly ICommand SpinUpCommand = new SpinCommand(true);
+
+        public static readonly ICommand SpinDownCommand = new SpinCommand(false);
 
         public static void RegisterGenericCommandTarget(Type type)
         {
@@ -58,6 +63,32 @@ namespace Solvania.Internal.Windows
                 command.Execute(e.Parameter);
             }
             e.Handled = true;
+        }
+
+        private sealed class SpinCommand : ICommand
+        {
+            private readonly bool _up;
+
+            public SpinCommand(bool up)
+            {
+                _up = up;
+            }
+
+            public event EventHandler CanExecuteChanged
+            {
+                add { }
+                remove { }
+            }
+
+            public bool CanExecute(object parameter)
+            {
+                return parameter is RibbonSpinner;
+            }
+
+            public void Execute(object parameter)
+            {
+                (parameter as RibbonSpinner)?.Spin(_up);
+            }
         }
     }
 }

@@ -1,7 +1,6 @@
 /*
- * Puts a theme's resources into a control's own resource dictionary and swaps them when the
- * theme changes: the entries of the old theme (its merged dictionaries included) are removed
- * and those of the new theme are added.
+ * Merges a theme's resource dictionary into a control's own resources and swaps it in place when
+ * the theme changes, so the control's merged dictionaries hold the theme by its Source.
  */
 using System.Windows;
 
@@ -11,29 +10,26 @@ namespace Solvania.Internal.Windows
     {
         public static void InitModuleThemeResource(ResourceDictionary resources, ResourceDictionary theme)
         {
-            ForEachEntry(theme, (key, value) => resources[key] = value);
+            if (resources != null && theme != null && !resources.MergedDictionaries.Contains(theme))
+            {
+                resources.MergedDictionaries.Add(theme);
+            }
         }
 
         public static void SetModuleThemeResource(ResourceDictionary resources, ResourceDictionary oldTheme, ResourceDictionary newTheme)
         {
-            ForEachEntry(oldTheme, (key, value) => resources.Remove(key));
-            ForEachEntry(newTheme, (key, value) => resources[key] = value);
-        }
-
-        /// <summary>Visits the entries of a theme, those of its merged dictionaries first.</summary>
-        private static void ForEachEntry(ResourceDictionary theme, Action<object, object> visit)
-        {
-            if (theme == null)
+            if (resources == null || newTheme == null)
             {
                 return;
             }
-            foreach (ResourceDictionary merged in theme.MergedDictionaries)
+            int index = oldTheme == null ? -1 : resources.MergedDictionaries.IndexOf(oldTheme);
+            if (index >= 0)
             {
-                ForEachEntry(merged, visit);
+                resources.MergedDictionaries[index] = newTheme;
             }
-            foreach (object key in theme.Keys)
+            else
             {
-                visit(key, theme[key]);
+                InitModuleThemeResource(resources, newTheme);
             }
         }
     }

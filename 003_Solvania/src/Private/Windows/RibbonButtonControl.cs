@@ -2,17 +2,32 @@
  * The button of a ribbon item. Its DataContext is the item. Clicking runs the button's Command
  * when one is bound; otherwise, for a command item, it sends the generic ribbon command with the
  * item as parameter, so the nearest command target (ribbon, toolbar, floating panel) runs it
- * through the item's or its own command handler.
+ * through the item's or its own command handler. Accessing the button's key tip clicks it.
  */
 using System.Windows;
 using System.Windows.Controls.Ribbon;
 using Solvania.Internal.Windows;
+using Solvania.JalveTor.KeyTip;
 using Solvania.Windows;
 
 namespace Solvania.Private.Windows
 {
     internal class RibbonButtonControl : System.Windows.Controls.Ribbon.RibbonButton
     {
+        static RibbonButtonControl()
+        {
+            EventManager.RegisterClassHandler(typeof(RibbonButtonControl), HcKeyTipService.KeyTipAccessedEvent, new System.Windows.Controls.KeyTipAccessedEventHandler(OnKeyTipAccessed));
+        }
+
+        private static void OnKeyTipAccessed(object sender, System.Windows.Controls.KeyTipAccessedEventArgs e)
+        {
+            if (e.OriginalSource == sender)
+            {
+                ((RibbonButtonControl)sender).OnClick();
+                e.Handled = true;
+            }
+        }
+
         protected override void OnClick()
         {
             if (Command == null && DataContext is RibbonCommandItem item)
@@ -30,6 +45,20 @@ namespace Solvania.Private.Windows
     /// </summary>
     internal class RibbonToggleButtonControl : System.Windows.Controls.Ribbon.RibbonToggleButton
     {
+        static RibbonToggleButtonControl()
+        {
+            EventManager.RegisterClassHandler(typeof(RibbonToggleButtonControl), HcKeyTipService.KeyTipAccessedEvent, new System.Windows.Controls.KeyTipAccessedEventHandler(OnKeyTipAccessed));
+        }
+
+        private static void OnKeyTipAccessed(object sender, System.Windows.Controls.KeyTipAccessedEventArgs e)
+        {
+            if (e.OriginalSource == sender)
+            {
+                ((RibbonToggleButtonControl)sender).OnClick();
+                e.Handled = true;
+            }
+        }
+
         protected override void OnClick()
         {
             base.OnClick();

@@ -50,17 +50,34 @@ namespace Solvania.Windows.ToolBars
             return clone;
         }
 
+        /// <summary>
+        /// Returns quietly when the args are still valid; otherwise it throws the exception a
+        /// handler supplied, or an InvalidOperationException with the given message if none was
+        /// supplied.
+        /// </summary>
+        private void ValidateItemIsValid(ValidateItemEventArgs validateItemEventArgs, string sError)
+        {
+            if (validateItemEventArgs.IsValid)
+                return;
+
+            throw validateItemEventArgs.Exception ?? new InvalidOperationException(sError);
+        }
+
+
         [InternalUseOnly]
         protected override void ClearItems()
         {
             // Validation runs only when there is a subscriber, and it happens before
             // base.ClearItems, so a veto leaves the list unchanged and raises no
             // CollectionChanged.
-            // The args carry the whole current list with a Reset action, because no single
-            // item is involved.
-            ValidateItemEventArgs.Raise(this, CanClearItemsEvent,
-                () => new ValidateItemEventArgs(Items, NotifyCollectionChangedAction.Reset),
-                "Cannot clear the collection");
+            if (CanClearItemsEvent != null)
+            {
+                // The args carry the whole current list with a Reset action, because no single
+                // item is involved.
+                var args = new ValidateItemEventArgs(Items, NotifyCollectionChangedAction.Reset);
+                CanClearItemsEvent(this, args);
+                ValidateItemIsValid(args, "Cannot clear the collection");
+            }
 
             base.ClearItems();
         }
@@ -68,9 +85,12 @@ namespace Solvania.Windows.ToolBars
         [InternalUseOnly]
         protected override void InsertItem(int index, ToolBarSource item)
         {
-            ValidateItemEventArgs.Raise(this, CanInsertItemEvent,
-                () => new ValidateItemEventArgs(item, NotifyCollectionChangedAction.Add, index),
-                "Cannot insert the specified item at the specified index.");
+            if (CanInsertItemEvent != null)
+            {
+                var args = new ValidateItemEventArgs(item, NotifyCollectionChangedAction.Add, index);
+                CanInsertItemEvent(this, args);
+                ValidateItemIsValid(args, "Cannot insert the specified item at the specified index.");
+            }
 
             base.InsertItem(index, item);
         }
@@ -78,11 +98,14 @@ namespace Solvania.Windows.ToolBars
         [InternalUseOnly]
         protected override void MoveItem(int oldIndex, int newIndex)
         {
-            // The item is read at oldIndex before the move, so the args pair the moving item
-            // with its destination index.
-            ValidateItemEventArgs.Raise(this, CanMoveItemEvent,
-                () => new ValidateItemEventArgs(Items[oldIndex], NotifyCollectionChangedAction.Move, newIndex),
-                "Cannot move the item from the old index to the new index.");
+            if (CanMoveItemEvent != null)
+            {
+                // The item is read at oldIndex before the move, so the args pair the moving item
+                // with its destination index.
+                var args = new ValidateItemEventArgs(Items[oldIndex], NotifyCollectionChangedAction.Move, newIndex);
+                CanMoveItemEvent(this, args);
+                ValidateItemIsValid(args, "Cannot move the item from the old index to the new index.");
+            }
 
             base.MoveItem(oldIndex, newIndex);
         }
@@ -90,11 +113,14 @@ namespace Solvania.Windows.ToolBars
         [InternalUseOnly]
         protected override void RemoveItem(int index)
         {
-            // The item is read while it is still in the list, so handlers see what is about to
-            // be removed.
-            ValidateItemEventArgs.Raise(this, CanRemoveItemEvent,
-                () => new ValidateItemEventArgs(Items[index], NotifyCollectionChangedAction.Remove, index),
-                "Cannot remove the item at the specified index.");
+            if (CanRemoveItemEvent != null)
+            {
+                // The item is read while it is still in the list, so handlers see what is about to
+                // be removed.
+                var args = new ValidateItemEventArgs(Items[index], NotifyCollectionChangedAction.Remove, index);
+                CanRemoveItemEvent(this, args);
+                ValidateItemIsValid(args, "Cannot remove the item at the specified index.");
+            }
 
             base.RemoveItem(index);
         }
@@ -102,10 +128,13 @@ namespace Solvania.Windows.ToolBars
         [InternalUseOnly]
         protected override void SetItem(int index, ToolBarSource item)
         {
-            // The args carry the incoming item, not the one being replaced.
-            ValidateItemEventArgs.Raise(this, CanSetItemEvent,
-                () => new ValidateItemEventArgs(item, NotifyCollectionChangedAction.Replace, index),
-                "Cannot set the item at the specified index.");
+            if (CanSetItemEvent != null)
+            {
+                // The args carry the incoming item, not the one being replaced.
+                var args = new ValidateItemEventArgs(item, NotifyCollectionChangedAction.Replace, index);
+                CanSetItemEvent(this, args);
+                ValidateItemIsValid(args, "Cannot set the item at the specified index.");
+            }
 
             base.SetItem(index, item);
         }

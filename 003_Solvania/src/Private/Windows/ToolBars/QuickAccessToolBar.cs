@@ -156,6 +156,8 @@ namespace Solvania.Private.Windows.ToolBars
         {
 
             ComponentManager.QuickAccessToolBar.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(QuickAccessToolBar_PropertyChanged);
+            // The toolbar shows the shared quick access toolbar model it follows.
+            Source = ComponentManager.QuickAccessToolBar;
             ThemeManager.Instance.ThemeChanged += new ThemeChangedEventHandler(Instance_ThemeChanged);
             // The common resources are merged first, and then the current theme's toolbar
             // resources are placed into the same Resources dictionary. Lookups from the template
