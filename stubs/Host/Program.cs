@@ -1,8 +1,9 @@
 // Stand-in for the CAD program: it loads the hosted assemblies as the CAD does, starts GcWindows'
 // module as the native side does (Module1's gcrxCreateModuleObject, then InitializeModule, which
 // reaches Application.Initialize), opens a drawing, initialises the extension applications, runs
-// the [CommandMethod] commands named on standard input, and at the end of input terminates the
-// applications and the module (UninitializeModule, which reaches Application.CleanUp).
+// the [CommandMethod] commands named on standard input, raising Idle after the start and after each
+// command, and at the end of input terminates the applications and the module (UninitializeModule,
+// which reaches Application.CleanUp).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -63,6 +64,8 @@ namespace Solvania.Renvevel.Host
             Run("open Drawing1.dwg", () => CoreApplication.DocumentManager.Add("Drawing1.dwg"));
             Console.WriteLine("commands: " + string.Join(" ", commands.Keys.OrderBy(k => k)));
             PlayShellCallbacks(commands);
+            PlayStatusBarItems();
+            Idle();
 
             string line;
             while ((line = Console.ReadLine()) != null)
@@ -76,6 +79,7 @@ namespace Solvania.Renvevel.Host
                     continue;
                 }
                 Run(name, () => method.Invoke(method.IsStatic ? null : Activator.CreateInstance(method.DeclaringType, true), null));
+                Idle();
             }
 
             foreach (IExtensionApplication app in applications)
@@ -147,6 +151,19 @@ namespace Solvania.Renvevel.Host
             catch (System.Exception e)
             {
                 Report(what, e);
+            }
+        }
+
+        /// <summary>Raises the host's Idle, as the CAD's message loop does once its queue is empty; only errors are printed.</summary>
+        static void Idle()
+        {
+            try
+            {
+                CoreApplication.RaiseIdle();
+            }
+            catch (System.Exception e)
+            {
+                Report("idle", e);
             }
         }
 

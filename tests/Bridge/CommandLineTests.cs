@@ -69,5 +69,28 @@ namespace Solvania.Tests.Bridge
             CoreApplication.DocumentManager.Close(secondDocument);
             CoreApplication.DocumentManager.Close(firstDocument);
         }
+
+        [Fact]
+        public void ThePromptHistoryShowsTheLastCliPromptLinesLines()
+        {
+            CommandEditor editor = OpenEditor("Prompt.dwg", out Document document);
+            foreach (string command in new[] { "_LINE", "_CIRCLE", "_ARC", "_MOVE" })
+                App.UIBindings.Commands[command].Execute(null);
+            CoreApplication.RaiseIdle();
+            Assert.Equal(new[] { "Command: _CIRCLE", "Command: _ARC", "Command: _MOVE" }, editor.TemporaryHistory.Select(h => h.Command).ToArray());
+
+            CoreApplication.SetSystemVariable("CLIPROMPTLINES", (short)1);
+            try
+            {
+                App.UIBindings.Commands["_COPY"].Execute(null);
+                CoreApplication.RaiseIdle();
+                Assert.Equal(new[] { "Command: _COPY" }, editor.TemporaryHistory.Select(h => h.Command).ToArray());
+            }
+            finally
+            {
+                CoreApplication.SetSystemVariable("CLIPROMPTLINES", (short)3);
+                CoreApplication.DocumentManager.Close(document);
+            }
+        }
     }
 }

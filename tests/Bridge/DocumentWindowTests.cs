@@ -1,20 +1,19 @@
-using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
-using System.Runtime.InteropServices;
 using Solvania.Renvevel.ApplicationServices;
 using Solvania.Renvevel.Windows;
 using Xunit;
+using CoreApplication = Solvania.Renvevel.ApplicationServices.Core.Application;
 
 namespace Solvania.Tests.Bridge
 {
-    // The document windows as the host's window manager reports them to the application services.
+    // The document windows as the host reports them: one for each drawing it opens, activates and closes.
     [Collection("Host")]
     public class DocumentWindowTests
     {
         [Fact]
-        public unsafe void WindowsAreAddedActivatedAndRemovedAsTheHostReportsThem()
+        public void TheHostReportsAWindowForEachDrawingItOpensActivatesAndCloses()
         {
             DocumentWindowCollection windows = Application.DocumentWindowCollection;
             var changes = new List<NotifyCollectionChangedAction>();
@@ -23,32 +22,29 @@ namespace Solvania.Tests.Bridge
             DocumentWindowActivatedEventHandler onActivated = (sender, e) => activated = e.DocumentWindow;
             windows.CollectionChanged += onChanged;
             windows.DocumentWindowActivated += onActivated;
-            IntPtr first = Marshal.AllocHGlobal(8), second = Marshal.AllocHGlobal(8);
             try
             {
                 int before = windows.Count;
-                DocumentWindow firstWindow = DocumentWindow.Create((GcApDocWindow*)first);
-                windows.OnDocumentWindowCreated((GcApDocWindow*)first);
-                DocumentWindow secondWindow = DocumentWindowCollection.CreateDocumentWindow((GcApDocWindow*)second);
-                windows.OnDocumentWindowCreated((GcApDocWindow*)second);
-                windows.OnDocumentWindowActivated((GcApDocWindow*)first);
+                Document first = CoreApplication.DocumentManager.Add("Window1.dwg");
+                Document second = CoreApplication.DocumentManager.Add("Window2.dwg");
 
                 Assert.Equal(before + 2, windows.Count);
-                Assert.Equal(new[] { firstWindow, secondWindow }, windows.Cast<DocumentWindow>().Skip(before).ToArray());
-                Assert.IsType<DrawingDocumentWindow>(secondWindow);
-                Assert.Same(firstWindow, activated);
+                DocumentWindow[] opened = windows.Cast<DocumentWindow>().Skip(before).ToArray();
+                Assert.All(opened, window => Assert.IsType<DrawingDocumentWindow>(window));
+                Assert.Same(opened[1], activated);
+                CoreApplication.DocumentManager.Activate(first);
+                Assert.Same(opened[0], activated);
 
-                windows.OnDocumentWindowDestroyed((GcApDocWindow*)first);
+                CoreApplication.DocumentManager.Close(first);
                 Assert.Equal(before + 1, windows.Count);
+                Assert.Same(opened[1], windows.Cast<DocumentWindow>().Last());
                 Assert.Equal(new[] { NotifyCollectionChangedAction.Add, NotifyCollectionChangedAction.Add, NotifyCollectionChangedAction.Remove }, changes.ToArray());
-                windows.OnDocumentWindowDestroyed((GcApDocWindow*)second);
+                CoreApplication.DocumentManager.Close(second);
             }
             finally
             {
                 windows.CollectionChanged -= onChanged;
                 windows.DocumentWindowActivated -= onActivated;
-                Marshal.FreeHGlobal(first);
-                Marshal.FreeHGlobal(second);
             }
         }
     }

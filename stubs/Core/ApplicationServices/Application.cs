@@ -8,7 +8,11 @@ namespace Solvania.Renvevel.ApplicationServices.Core
 {
     public abstract class Application
     {
-        private static readonly Dictionary<string, object> s_systemVariables = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+        // The host's system variables; those it holds before any is set have their values here.
+        private static readonly Dictionary<string, object> s_systemVariables = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase)
+        {
+            ["CLIPROMPTLINES"] = (short)3,
+        };
 
         protected Application()
         {

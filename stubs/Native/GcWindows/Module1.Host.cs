@@ -1,6 +1,7 @@
 // Stand-in for the CAD's native host functions that GcWindows calls and no file declares: services,
-// editor and document calls, reactors, system variables, status bar, palettes, native objects and
-// their members. The host (the stand-in program) has no drawing, windows or native objects, so the
+// editor and document calls, reactors, system variables, dock sites, native objects and their
+// members (the status bar, palettes and document windows are in StatusBar.cs, Palettes.cs and
+// DocumentWindows.cs). The host (the stand-in program) has no drawing, windows or native objects, so the
 // functions keep the service table and report what they were asked to do; queries for native things
 // answer "none". Names starting gc and getPanelDisableFromCmd, GetMinTabCtrlWidth,
 // ShouldHideInputMethodSwitch, cto and __ExceptionPtrDestroy are the ones the code calls; the other
@@ -162,11 +163,10 @@ internal partial class Module1
     internal static unsafe void RemoveColorSettingReactor(Solvania.Renvevel.Windows.Data.CColorSettingReactor* reactor) { }
     internal static unsafe void DeleteContextMenuExtension(Solvania.Renvevel.Windows.ContextMenuExtImpl* extension) { }
 
-    // Reactors: the host would notify the managed side through them; the stand-in has nothing to report.
+    // Reactors: the host would notify the managed side through them; the stand-in has nothing to report
+    // through these (the document window manager's is in DocumentWindows.cs).
     internal static unsafe CApplicationReactorImplEx* CreateApplicationReactor() => null;
     internal static unsafe void DeleteApplicationReactor(CApplicationReactorImplEx* reactor) { }
-    internal static unsafe GcMgApDocWindowManagerReactor* CreateDocWindowManagerReactor() => null;
-    internal static unsafe void DeleteDocWindowManagerReactor(GcMgApDocWindowManagerReactor* reactor) { }
     internal static unsafe Solvania.Renvevel.Windows.GcMgApDocWindowReactor* CreateDocWindowReactor(GcApDocWindow* docWindow) => null;
     internal static unsafe void DeleteDocWindowReactor(Solvania.Renvevel.Windows.GcMgApDocWindowReactor* reactor) { }
     internal static unsafe void RemoveObjectReactor(GcDiDynamicObject* item, GcDiObjectReactor* reactor) { }
@@ -185,12 +185,5 @@ internal partial class Module1
     internal static unsafe void SetMemberValue(GcRxPropertyBase* property, GcRxObject* rxObject, object value) { }
     internal static string[] GetHatchPatternNames(HatchPatterns.HatchPatternKind kind) => new string[0];
 
-    // Status bar and palettes: the stand-in's status bar has no panes or tray items, its palette sets no palettes.
-    internal static unsafe int GetStatusBarPaneCount(GcApStatusBar* statusBar) => 0;
-    internal static unsafe GcPane* GetStatusBarPane(GcApStatusBar* statusBar, int index) => null;
-    internal static unsafe int GetStatusBarTrayItemCount(GcApStatusBar* statusBar) => 0;
-    internal static unsafe GcTrayItem* GetStatusBarTrayItem(GcApStatusBar* statusBar, int index) => null;
-    internal static unsafe int GetPaletteCount(CGdUiPaletteSet* paletteSet) => 0;
-    internal static unsafe CGdUiPalette* GetPalette(CGdUiPaletteSet* paletteSet, int index) => null;
     internal static unsafe bool DockControlBar(CGdUiPaletteSetDockSite* dockSite, CControlBar* controlBar) => false;
 }

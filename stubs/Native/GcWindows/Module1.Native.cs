@@ -125,19 +125,17 @@ internal partial class Module1
     internal static unsafe void CloseViewportObjectPointer(HandleRecordP* handle) { }
     internal static unsafe void CloseViewportTableRecordPointer(HandleRecordQ* handle) { }
 
-    // MFC base classes of the palettes, the palette sets and the WinForms control site.
+    // MFC base classes of the palettes, the palette sets and the WinForms control site (the palette
+    // sets' and palettes' creation is in Palettes.cs).
     internal static unsafe AFX_MSGMAP* GetBaseMessageMap() => null;
     internal static unsafe AFX_MSGMAP* GetBasePaletteMessageMap() => null;
     internal static unsafe AFX_MSGMAP* GetBaseWinformPaletteMessageMap() => null;
     internal static unsafe AFX_MSGMAP* GetBaseWpfPaletteMessageMap() => null;
-    internal static unsafe int CreateBasePalette(CGdUiPalette* palette, CGdUiPaletteSet* parent) => 0;
     internal static unsafe void DestroyBasePalette(CGdUiPalette* palette) { }
     internal static unsafe void DestroyBaseWindow(CWnd* window) { }
     internal static unsafe void OnBaseSetFocus(CWnd* window, CWnd* oldWindow) { }
     internal static unsafe long CallDefaultWindowProc(CWnd* window) => 0;
     internal static unsafe void WindowDefaultOnShow(CWnd* window) { }
-    internal static unsafe void InitBasePaletteSet(CGdUiPaletteSet* paletteSet, IUnknown* unknown) { }
-    internal static unsafe void AttachPaletteSetHost(Solvania.Renvevel.Windows.GcMgPaletteSet* paletteSet, IUnknown* unknown) { }
     internal static unsafe int PaletteSetBaseQueryInterface(CGdUiPaletteSet* paletteSet, IUnknown* unknown) => 0;
     internal static unsafe int PaletteSetBaseAttachInterface(CGdUiPaletteSet* paletteSet, IUnknown* unknown) => 0;
     internal static unsafe int PaletteSetBasePaint(CGdUiPaletteSet* paletteSet, CDC* dc) => 0;
@@ -167,19 +165,11 @@ internal partial class Module1
     internal static unsafe GcDiDynamicObject* jyw(GcDiObservableEnumCollection* collection) => null;
     internal static unsafe void jyv(GcDiObservableEnumCollection* collection, GcDiDynamicObject* item) { }
 
-    // Called by Module1.3 (the status bar bridge and the ATL, MFC and runtime-class helpers).
+    // Called by Module1.3 (the ATL, MFC and runtime-class helpers; the status bar's are in StatusBar.cs).
     internal static unsafe void gcrxAddRef(GcRxObject* rxObject) { }
     internal static unsafe void ResizeWideStringArray(OpaqueBlockG* array, int length) { }
     internal static unsafe void ResizePlotPropertyArray(OpaqueBlockF* array, int length) { }
     internal static unsafe void CopyOpaqueBlockH(OpaqueBlockH* target, OpaqueBlockH* source) { }
-    internal static unsafe int GetStatusBarItemPosition(GcStatusBarItem* item) => -1;
-    internal static unsafe bool StatusBarItemNeedsSync(GcStatusBarItem* item) => false;
-    internal static unsafe Solvania.Renvevel.StatusBar.StatusBarItem CreateStatusBarItem(GcStatusBarItem* item) => null;
-    internal static unsafe void SyncStatusBarItem(GcStatusBarItem* item, Solvania.Renvevel.StatusBar.StatusBarItem managed) { }
-    internal static unsafe ATL.ComVariantSource* GetStatusBarItemKey(GcStatusBarItem* item) => null;
-    internal static unsafe ATL.ComVariantSource* GetStatusBarItemActiveStateKey(GcStatusBarItem* item) => null;
-    internal static unsafe char* GetSourceString(ATL.ComVariantSource* source) => (char*)s_emptyString.ToPointer();
-    internal static unsafe char* GetGcStringBuffer(GcString* text) => (char*)s_emptyString.ToPointer();
     internal static unsafe int InitializeCriticalSectionNative(_RTL_CRITICAL_SECTION* section, uint spinCount, uint flags) => 1;
     internal static unsafe uint ReadArchive(CArchive* archive, void* buffer, uint count) => 0;
     internal static unsafe void AfxThrowArchiveException(int cause, char* fileName) => throw new System.IO.EndOfStreamException();
@@ -199,6 +189,4 @@ internal partial class Module1
     internal static unsafe void ResetStdStorage(ArmBuffer* buffer, NodeAllocator* allocator) { }
     internal static unsafe void ReleaseArcResource(ATL.ArcResource* resource) { }
     internal static unsafe void ReleaseBinaryData(CBinaryData* data) { }
-
-    static readonly IntPtr s_emptyString = System.Runtime.InteropServices.Marshal.StringToHGlobalUni("");
 }

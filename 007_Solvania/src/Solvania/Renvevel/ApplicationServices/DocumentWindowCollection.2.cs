@@ -7,47 +7,45 @@ namespace Solvania.Renvevel.ApplicationServices
 {
 	public sealed partial class DocumentWindowCollection
 	{
-		// The managed wrappers of the native document windows, in the order they were created.
+		// The managed wrappers of the host's document windows, made as they are first asked for.
 		private readonly Dictionary<IntPtr, DocumentWindow> m_windows = new Dictionary<IntPtr, DocumentWindow>();
-		private readonly List<IntPtr> m_order = new List<IntPtr>();
 		private int m_reactorFlags;
 
 		/// <summary>
-		/// Gets the number of document windows.
+		/// Gets the number of document windows the host's window manager holds.
 		/// </summary>
 		public int Count
 		{
 			get
 			{
-				return m_order.Count;
+				return Module1.GetDocumentWindowCount();
 			}
 		}
 
+		/// <summary>
+		/// The wrapper of a native document window; one is made the first time the window is asked for.
+		/// </summary>
 		internal unsafe DocumentWindow LookupDocumentWindow(GcApDocWindow* docWindow)
 		{
 			DocumentWindow docWnd;
-			m_windows.TryGetValue(new IntPtr(docWindow), out docWnd);
+			if (!m_windows.TryGetValue(new IntPtr(docWindow), out docWnd))
+				docWnd = CreateDocumentWindow(docWindow);
 			return docWnd;
 		}
 
 		internal unsafe void AddDocumentWindow(GcApDocWindow* docWindow, DocumentWindow docWnd)
 		{
-			var key = new IntPtr(docWindow);
-			if (!m_windows.ContainsKey(key))
-				m_order.Add(key);
-			m_windows[key] = docWnd;
+			m_windows[new IntPtr(docWindow)] = docWnd;
 		}
 
 		internal unsafe void RemoveDocumentWindow(GcApDocWindow* docWindow)
 		{
-			var key = new IntPtr(docWindow);
-			if (m_windows.Remove(key))
-				m_order.Remove(key);
+			m_windows.Remove(new IntPtr(docWindow));
 		}
 
-		internal DocumentWindow GetAt(int index)
+		internal unsafe DocumentWindow GetAt(int index)
 		{
-			return m_windows[m_order[index]];
+			return LookupDocumentWindow(Module1.GetDocumentWindow(index));
 		}
 
 		/// <summary>

@@ -1,7 +1,9 @@
 /*
  * A dockable palette set: a named window holding palettes (WPF visuals or WinForms controls),
- * with its size, docking sides, style and visibility. The native palette set is the host's; the
- * managed side keeps the palettes in order and raises the set's events when the host reports them.
+ * with its size, docking sides, style and visibility. The native palette set and its palettes are
+ * made through Module1's native palette functions; a palette's content is hosted in its window by a
+ * GcPaletteHwndSource. The managed side keeps the palettes in order and raises the set's events
+ * when the host reports them.
  */
 namespace Solvania.Renvevel.Windows {
     using global::System;
@@ -19,7 +21,7 @@ namespace Solvania.Renvevel.Windows {
         public PaletteSet(string name, Guid toolId) : this(name, null, toolId) {
         }
 
-        public PaletteSet(string name, string cmd, Guid toolId) {
+        public PaletteSet(string name, string cmd, Guid toolId) : base(CreateNativeSet(), false) {
             this.Name = name;
             this.Command = cmd;
             this.Id = toolId;
@@ -95,22 +97,36 @@ namespace Solvania.Renvevel.Windows {
 
         public event PalettePersistEventHandler Load;
 
+        /// <summary>Adds a palette showing a WinForms control, hosted as a visual is.</summary>
         public Palette Add(string name, global::System.Windows.Forms.Control control) {
-            return this.AddPalette();
+            return this.AddVisual(name, new global::System.Windows.Forms.Integration.WindowsFormsHost { Child = control });
         }
 
         public Palette AddVisual(string name, global::System.Windows.Media.Visual control) {
             return this.AddVisual(name, control, true);
         }
 
-        public Palette AddVisual(string name, global::System.Windows.Media.Visual control, bool bResizeContentToPaletteSize) {
-            return this.AddPalette();
-        }
-
-        Palette AddPalette() {
+        /// <summary>
+        /// Creates a native WPF palette in the set and hosts the visual in the palette's window; the
+        /// palette keeps the source that hosts it.
+        /// </summary>
+        public unsafe Palette AddVisual(string name, global::System.Windows.Media.Visual control, bool bResizeContentToPaletteSize) {
+            var native = (GcMgWPFPalette*)Module1.AllocateMemory((ulong)sizeof(GcMgWPFPalette));
+            Module1.CreateWpfPalette(native, (CGdUiPaletteSet*)this.GetImpObj());
+            Module1.SetPaletteName((CGdUiPalette*)native, name);
+            var source = (HwndSourceHandle*)((byte*)native + sizeof(GcMgPalette));
+            Module1.AllocHwndSourceHandle(source);
+            Module1.SetHwndSourceHandle(source, new GcPaletteHwndSource(Module1.GetPaletteWindow((CGdUiPalette*)native), control));
             var palette = new Palette(this, this.m_palettes.Count);
             this.m_palettes.Add(palette);
             return palette;
+        }
+
+        /// <summary>The native palette set, made through the host's base palette set.</summary>
+        static unsafe IntPtr CreateNativeSet() {
+            var native = (GcMgPaletteSet*)Module1.AllocateMemory((ulong)sizeof(GcMgPaletteSet));
+            Module1.InitPaletteSet(native, null);
+            return new IntPtr(native);
         }
 
         /// <summary>Lets the set's window be made see-through (or not) in the host's options.</summary>

@@ -22,8 +22,10 @@ namespace Solvania.Renvevel.Windows.Data
             CommandEditor editor;
             if (!_editors.TryGetValue(document, out editor))
             {
-                editor = new CommandEditor(Module1.GetCommandLineEditor(document));
+                _activeCommandEditor = editor = new CommandEditor(Module1.GetCommandLineEditor(document));
                 _editors.Add(document, editor);
+                // A new editor shows as many prompt lines as CLIPROMPTLINES holds now.
+                OnSysvarCLIPROMPTLINESChanged(this, null);
             }
             _activeCommandEditor = editor;
             return editor;

@@ -52,6 +52,7 @@ namespace Solvania.Renvevel.Windows.Data
 		    CoreApplication.DocumentManager.DocumentCreationCanceled += OnDocumentCreationCanceled;
 		    CoreApplication.DocumentManager.DocumentBecameCurrent += OnDocumentBecameCurrent;
 		    CoreApplication.DocumentManager.DocumentToBeDestroyed += OnDocumentToBeDestroyed;
+		    Application.UIBindings.SystemVariables["CLIPROMPTLINES"].PropertyChanged += OnSysvarCLIPROMPTLINESChanged;
 		    GC.KeepAlive(this);
         }
 
