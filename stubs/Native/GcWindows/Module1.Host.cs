@@ -140,9 +140,6 @@ internal partial class Module1
 
     internal static void SetSunDateTime(double date, double time) => Trace("SetSunDateTime(" + date + ", " + time + ")");
 
-    // The effective properties of the drawing: the stand-in has none.
-    internal static unsafe void* FindEffectiveProperty(string name) => null;
-
     // The block editor: the stand-in host edits no block.
     internal static string GetEditedBlockName() => string.Empty;
     internal static bool IsBlockAuthorPaletteVisible() => false;

@@ -172,13 +172,13 @@ namespace Solvania.Renvevel.Internal
 
     public static IntPtr GetPatSwatchImage(string name, AcCm.Color patternColor, AcCm.Color backgroundColor, int nWidth, int nHeight)
     {
-      throw new Exception(ErrorStatus.NotImplementedYet);
+      return Module1.GetPatSwatchImage(name, patternColor, backgroundColor, nWidth, nHeight);
     }
 
 
     public static IntPtr GetGradientSwatchImage(string displayText, double angle, bool bShifted, AcCm.Color startColor, Solvania.Renvevel.Colors.Color stopColor, int nWidth, int nHeight)
     {
-      throw new Exception(ErrorStatus.NotImplementedYet);
+      return Module1.GetGradientSwatchImage(displayText, angle, bShifted, startColor, stopColor, nWidth, nHeight);
     }
 
 
@@ -195,13 +195,13 @@ namespace Solvania.Renvevel.Internal
 
     public static IntPtr GetUserDefinedSwatchImage(bool bDouble, Solvania.Renvevel.Colors.Color patternColor, Solvania.Renvevel.Colors.Color backgroundColor, int nWidth, int nHeight)
     {
-      throw new Exception(ErrorStatus.NotImplementedYet);
+      return Module1.GetUserDefinedSwatchImage(bDouble, patternColor, backgroundColor, nWidth, nHeight);
     }
 
 
     public static IntPtr GetUnknownPatternSwatchImage(int nWidth, int nHeight)
     {
-      throw new Exception(ErrorStatus.NotImplementedYet);
+      return Module1.GetUnknownPatternSwatchImage(nWidth, nHeight);
     }
 
 

@@ -16,18 +16,23 @@ namespace Solvania.Renvevel.Windows.Data
 
     private System.ComponentModel.PropertyDescriptor GetColorProperty(object component, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bFromType)
     {
-      throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet);
+      PropertyDescriptorCollection properties = bFromType ? TypeDescriptor.GetProperties(component.GetType()) : TypeDescriptor.GetProperties(component);
+      return properties.Find(ColorPropertyName, false);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     private bool TryGetColorProperty(object component, out System.ComponentModel.PropertyDescriptor prop)
     {
-      throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet);
+      prop = component == null ? null : GetColorProperty(component, false);
+      return prop != null;
     }
 
     private void SetColor(object component, Solvania.Renvevel.Colors.Color color)
     {
-      throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet);
+      if (color != null && TryGetColorProperty(component, out PropertyDescriptor prop))
+      {
+        prop.SetValue(component, color);
+      }
     }
 
     private void OnPreview(Solvania.Renvevel.EditorInput.LivePreviewContextParameter previewParams, object component)
@@ -42,14 +47,14 @@ namespace Solvania.Renvevel.Windows.Data
 
     private void ExecuteItemsControlCommand(System.Windows.FrameworkElement uiComponent, Solvania.Windows.ItemsControlCommandParameter @params)
     {
-      throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet);
+      SetColor(uiComponent, ChooseColor(uiComponent));
     }
 
     private System.String ColorPropertyName
     {
       get
       {
-        throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet);
+        return mColorPropertyName;
       }
     }
 

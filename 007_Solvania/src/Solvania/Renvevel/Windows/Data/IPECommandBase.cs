@@ -1,8 +1,9 @@
 /*
  * Serves as the base for editor commands whose availability is a stored flag. CanExecute ignores
- * its parameter and returns mCanExecute, which is true until SetCanExecute changes it. Execute and
- * raise_CanExecuteChanged throw Runtime.Exception with ErrorStatus.NotImplementedYet unless a
- * subclass overrides them.
+ * its parameter and returns mCanExecute, which is true until SetCanExecute changes it. Execute hands
+ * the command (its type's name) and the ribbon item's CommandParameter to the host's editor;
+ * raise_CanExecuteChanged throws Runtime.Exception with ErrorStatus.NotImplementedYet unless a
+ * subclass overrides it.
  */
 using Solvania.Renvevel.Runtime;
 using System;
@@ -21,7 +22,7 @@ namespace Solvania.Renvevel.Windows.Data
       { }
       public virtual void Execute(object parameter)
       {
-         throw new Solvania.Renvevel.Runtime.Exception(ErrorStatus.NotImplementedYet);
+         Module1.ExecuteIPECommand(GetType().Name, Convert.ToInt32(InplaceTextEditor.GetCommandParameter(parameter)));
       }
 
       public virtual bool CanExecute(Object parameter)

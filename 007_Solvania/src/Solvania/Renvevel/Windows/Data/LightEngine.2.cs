@@ -10,5 +10,13 @@ namespace Solvania.Renvevel.Windows.Data
     {
       Module1.SetSunDateTime(date, time);
     }
+
+    /// <summary>
+    /// The brightness of the lights' exposure (LOGEXPBRIGHTNESS), whose range the brightness slider shows.
+    /// </summary>
+    public SystemVariable Brightness
+    {
+      get { return Solvania.Renvevel.ApplicationServices.Application.UIBindings.SystemVariables["LOGEXPBRIGHTNESS"]; }
+    }
   }
 }

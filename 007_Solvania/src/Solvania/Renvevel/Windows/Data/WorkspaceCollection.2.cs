@@ -18,6 +18,24 @@ namespace Solvania.Renvevel.Windows.Data
     }
 
     /// <summary>
+    /// The item of the current workspace (WSCURRENT); choosing an item makes its workspace current.
+    /// </summary>
+    public RibbonItem CurrentWorkspace
+    {
+      get
+      {
+        if (mReturnNULLCurrentWorkspace)
+          return null;
+        return GetRibbonItem((string)Solvania.Renvevel.ApplicationServices.Application.UIBindings.SystemVariables["WSCURRENT"].Value);
+      }
+      set
+      {
+        if (value != null)
+          Solvania.Renvevel.ApplicationServices.Application.UIBindings.SystemVariables["WSCURRENT"].Value = value.Text;
+      }
+    }
+
+    /// <summary>
     /// On idle, the switcher follows whether a command is running (CMDNAMES).
     /// </summary>
     private void DisableCombo(object sender, EventArgs e)
