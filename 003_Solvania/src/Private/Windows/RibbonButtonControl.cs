@@ -19,13 +19,16 @@ namespace Solvania.Private.Windows
             EventManager.RegisterClassHandler(typeof(RibbonButtonControl), HcKeyTipService.KeyTipAccessedEvent, new System.Windows.Controls.KeyTipAccessedEventHandler(OnKeyTipAccessed));
         }
 
-        private static void OnKeyTipAccessed(object sender, System.Windows.Controls.KeyTipAccessedEventArgs e)
+        /// <summary>Clicks a ribbon button or toggle button whose own key tip was accessed.</summary>
+        internal static void OnKeyTipAccessed(object sender, System.Windows.Controls.KeyTipAccessedEventArgs e)
         {
-            if (e.OriginalSource == sender)
-            {
-                ((RibbonButtonControl)sender).OnClick();
-                e.Handled = true;
-            }
+            if (e.OriginalSource != sender)
+                return;
+            if (sender is RibbonButtonControl button)
+                button.OnClick();
+            else
+                ((RibbonToggleButtonControl)sender).ClickByKeyTip();
+            e.Handled = true;
         }
 
         protected override void OnClick()
@@ -47,17 +50,10 @@ namespace Solvania.Private.Windows
     {
         static RibbonToggleButtonControl()
         {
-            EventManager.RegisterClassHandler(typeof(RibbonToggleButtonControl), HcKeyTipService.KeyTipAccessedEvent, new System.Windows.Controls.KeyTipAccessedEventHandler(OnKeyTipAccessed));
+            EventManager.RegisterClassHandler(typeof(RibbonToggleButtonControl), HcKeyTipService.KeyTipAccessedEvent, new System.Windows.Controls.KeyTipAccessedEventHandler(RibbonButtonControl.OnKeyTipAccessed));
         }
 
-        private static void OnKeyTipAccessed(object sender, System.Windows.Controls.KeyTipAccessedEventArgs e)
-        {
-            if (e.OriginalSource == sender)
-            {
-                ((RibbonToggleButtonControl)sender).OnClick();
-                e.Handled = true;
-            }
-        }
+        internal void ClickByKeyTip() => OnClick();
 
         protected override void OnClick()
         {
