@@ -56,9 +56,20 @@ public enum EHcGalleryDisplayMode
     kHcGalleryDisplayModeLastNItem,
 }
 
-[StructLayout(LayoutKind.Sequential, Size = 8)]
+// What identifies the item to the host (its element id, text and the command or macro it runs, each
+// null-terminated and cut at TextLength - 1 characters) and the styles the converters fill.
+[StructLayout(LayoutKind.Sequential)]
 [NativeCppClass]
 public unsafe struct CHcRibbonItem
 {
-    private long mData;
+    public const int TextLength = 256;
+
+    public fixed char mElementId[TextLength];
+    public fixed char mText[TextLength];
+    public fixed char mCommand[TextLength];
+    public EHcRibbonButtonStyle mButtonStyle;
+    public EHcRibbonSplitButtonBehavior mBehavior;
+    public EHcRibbonSplitButtonListStyle mListStyle;
+    public EHcRibbonSeparatorStyle mSeparatorStyle;
+    public EHcGalleryDisplayMode mDisplayMode;
 }

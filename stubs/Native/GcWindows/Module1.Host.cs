@@ -47,7 +47,10 @@ internal partial class Module1
 
     internal static unsafe void SynQATCuiData(string menuGroupName, int index, bool isAdd, EHcRibbonItemType type, CHcRibbonItem* ribbonItem)
     {
-        Trace("SynQATCuiData(" + menuGroupName + ", " + index + ", " + (isAdd ? "add" : "remove") + ", " + type + ")");
+        Trace("SynQATCuiData(" + menuGroupName + ", " + index + ", " + (isAdd ? "add" : "remove") + ", " + type
+            + ", id " + new string(ribbonItem->mElementId) + ", text \"" + new string(ribbonItem->mText) + "\", command " + new string(ribbonItem->mCommand)
+            + ", " + ribbonItem->mButtonStyle + ", " + ribbonItem->mBehavior + ", " + ribbonItem->mListStyle
+            + ", " + ribbonItem->mSeparatorStyle + ", " + ribbonItem->mDisplayMode + ")");
     }
 
     internal static unsafe void* gCurDocCtx() => null;

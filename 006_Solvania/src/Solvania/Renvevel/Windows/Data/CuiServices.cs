@@ -143,6 +143,16 @@ namespace Solvania.Renvevel.Windows.Data
             }
         }
 
+        public override unsafe void ConvertItem(CHcRibbonItem* ribbonItem, RibbonItem cusRibbonItem)
+        {
+            base.ConvertItem(ribbonItem, cusRibbonItem);
+            RibbonSplitButton splitButton = (RibbonSplitButton)cusRibbonItem;
+            CopyText(ribbonItem->mCommand, splitButton.Command.CommandID);
+            ribbonItem->mBehavior = BehaviorConvert(splitButton.Behavior);
+            ribbonItem->mListStyle = ListStyleConvert(splitButton.ListStyle);
+            ribbonItem->mButtonStyle = ButtonStyleConvert(splitButton.ButtonStyle);
+        }
+
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
         {
         }
@@ -161,6 +171,12 @@ namespace Solvania.Renvevel.Windows.Data
             {
                 return EHcRibbonItemType.kHcRibbonItemBtn;
             }
+        }
+
+        public override unsafe void ConvertItem(CHcRibbonItem* ribbonItem, RibbonItem cusRibbonItem)
+        {
+            base.ConvertItem(ribbonItem, cusRibbonItem);
+            ribbonItem->mButtonStyle = ButtonStyleConvert(((RibbonButton)cusRibbonItem).ButtonStyle);
         }
 
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
@@ -183,6 +199,14 @@ namespace Solvania.Renvevel.Windows.Data
             }
         }
 
+        public override unsafe void ConvertItem(CHcRibbonItem* ribbonItem, RibbonItem cusRibbonItem)
+        {
+            base.ConvertItem(ribbonItem, cusRibbonItem);
+            RibbonCommandButton button = (RibbonCommandButton)cusRibbonItem;
+            CopyText(ribbonItem->mCommand, button.MacroID);
+            ribbonItem->mButtonStyle = ButtonStyleConvert(button.ButtonStyle);
+        }
+
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
         {
         }
@@ -203,6 +227,14 @@ namespace Solvania.Renvevel.Windows.Data
             }
         }
 
+        public override unsafe void ConvertItem(CHcRibbonItem* ribbonItem, RibbonItem cusRibbonItem)
+        {
+            base.ConvertItem(ribbonItem, cusRibbonItem);
+            RibbonDataBoundDropDown dropDown = (RibbonDataBoundDropDown)cusRibbonItem;
+            ribbonItem->mListStyle = ListStyleConvert(dropDown.ListStyle);
+            ribbonItem->mButtonStyle = ButtonStyleConvert(dropDown.ButtonStyle);
+        }
+
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
         {
         }
@@ -221,6 +253,12 @@ namespace Solvania.Renvevel.Windows.Data
             {
                 return EHcRibbonItemType.kHcRibbonItemSeparator;
             }
+        }
+
+        public override unsafe void ConvertItem(CHcRibbonItem* ribbonItem, RibbonItem cusRibbonItem)
+        {
+            base.ConvertItem(ribbonItem, cusRibbonItem);
+            ribbonItem->mSeparatorStyle = SeparatorStyleConvert(((RibbonSeparator)cusRibbonItem).SeparatorStyle);
         }
 
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
@@ -283,6 +321,12 @@ namespace Solvania.Renvevel.Windows.Data
             }
         }
 
+        public override unsafe void ConvertItem(CHcRibbonItem* ribbonItem, RibbonItem cusRibbonItem)
+        {
+            base.ConvertItem(ribbonItem, cusRibbonItem);
+            ribbonItem->mDisplayMode = GalleryDisplayModeConvert(((RibbonGalleryControl)cusRibbonItem).DisplayMode);
+        }
+
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
         {
         }
@@ -301,6 +345,12 @@ namespace Solvania.Renvevel.Windows.Data
             {
                 return EHcRibbonItemType.kHcRibbonItemToggleButton;
             }
+        }
+
+        public override unsafe void ConvertItem(CHcRibbonItem* ribbonItem, RibbonItem cusRibbonItem)
+        {
+            base.ConvertItem(ribbonItem, cusRibbonItem);
+            ribbonItem->mButtonStyle = ButtonStyleConvert(((RibbonToggleButton)cusRibbonItem).ButtonStyle);
         }
 
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)

@@ -15,6 +15,18 @@ namespace Solvania.Renvevel.Windows.Data
         }
         public virtual unsafe void ConvertItem(CHcRibbonItem* ribbonItem, RibbonItem cusRibbonItem)
         {
+            CopyText(ribbonItem->mElementId, cusRibbonItem.ElementID);
+            CopyText(ribbonItem->mText, cusRibbonItem.Text);
+        }
+
+        protected static unsafe void CopyText(char* buffer, string text)
+        {
+            int length = Math.Min(text == null ? 0 : text.Length, CHcRibbonItem.TextLength - 1);
+            for (int i = 0; i < length; i++)
+            {
+                buffer[i] = text[i];
+            }
+            buffer[length] = '\0';
         }
 
         protected EHcRibbonSplitButtonBehavior BehaviorConvert(RibbonSplitButtonBehavior buttonBehavior)
