@@ -1,6 +1,7 @@
 // Stand-in for the CAD's native main frame as the shell (GcWindows' Solvania.Renvevel parts) sees
-// it: after loading, the frame's window becomes the application's main window (it has no native
-// handle here), then the host plays the callbacks the frame makes into the shell through Module1
+// it: after loading, the host's commands go into the native command table the command line completes
+// from, the frame's window becomes the application's main window (it has no native handle here), then
+// the host plays the callbacks the frame makes into the shell through Module1
 // (the ribbon palette set, the quick access toolbar, the main panel buttons, the status bar, the
 // command line, docking and print preview), creates the status bar the frame hosts, then runs the
 // shell's commands TestDalvivoColorSet and ai_* by name. Each callback prints what it returned, or
@@ -23,6 +24,9 @@ namespace Solvania.Renvevel.Host
                 return;
             Type module1 = shell.GetType("Module1");
             Console.WriteLine("shell: playing the main frame's callbacks" + (module1 == null ? " (Module1 is not built)" : ""));
+            if (module1 != null)
+                foreach (string name in commands.Keys)
+                    Invoke(module1, "RegisterCommand", name);
             Solvania.Renvevel.ApplicationServices.Core.Application.MainWindow = new MainFrameWindow { Visible = true };
             Run("main customization file", () => Console.WriteLine("main customization file: \"" + Solvania.Renvevel.Windows.Data.RibbonInterface.Instance.GetMainMenuGroupPathConfig() + "\""));
 

@@ -92,5 +92,45 @@ namespace Solvania.Tests.Bridge
                 CoreApplication.DocumentManager.Close(document);
             }
         }
+
+        [Fact]
+        public void AnEditorShowsTheCurrentCliPromptLinesWhenItsDrawingBecomesActiveAgain()
+        {
+            CommandEditor first = OpenEditor("PromptFirst.dwg", out Document firstDocument);
+            OpenEditor("PromptSecond.dwg", out Document secondDocument);
+            CoreApplication.SetSystemVariable("CLIPROMPTLINES", (short)1);
+            try
+            {
+                CoreApplication.DocumentManager.Activate(firstDocument);
+                foreach (string command in new[] { "_LINE", "_CIRCLE" })
+                    App.UIBindings.Commands[command].Execute(null);
+                CoreApplication.RaiseIdle();
+                Assert.Equal(new[] { "Command: _CIRCLE" }, first.TemporaryHistory.Select(h => h.Command).ToArray());
+            }
+            finally
+            {
+                CoreApplication.SetSystemVariable("CLIPROMPTLINES", (short)3);
+                CoreApplication.DocumentManager.Close(secondDocument);
+                CoreApplication.DocumentManager.Close(firstDocument);
+            }
+        }
+
+        // The list the command line's hint finders read (they hold WPF images, so they do not load here).
+        [Fact]
+        public void TheCompletionListHoldsTheHostsCommandsAndSystemVariablesContainingTheInput()
+        {
+            foreach (string command in new[] { "TestDalvivoColorSet", "ai_send_feedback", "ai_open_subscription" })
+                Module1.RegisterCommand(command);
+            string[] Complete(string input, CommandCompletionType type)
+            {
+                using (var list = new AutoCompleteList(input, type))
+                    return Enumerable.Range(0, list.Length).Select(i => list[i].Value + ":" + list[i].UnderlyingCommand).ToArray();
+            }
+
+            Assert.Equal(new[] { "ai_open_subscription:", "ai_send_feedback:" }, Complete("ai_", CommandCompletionType.eSysvarFirst));
+            Assert.Equal(new[] { "CLIPROMPTLINES:SETVAR" }, Complete("clip", CommandCompletionType.eSysvarFirst));
+            Assert.Empty(Complete("clip", CommandCompletionType.Command));
+            Assert.Equal(new[] { "TestDalvivoColorSet:", "ai_open_subscription:" }, Complete("t", CommandCompletionType.Command));
+        }
     }
 }

@@ -549,14 +549,16 @@ namespace Solvania.Renvevel.Internal
                 Id = "ID_Options",
                 Text = ComponentManager.Resources.ResStrHelper["APM_Options"] as string,
                 KeyTip = "Z",
-                ToolTip = ComponentManager.Resources.ResStrHelper["APM_Options"] as string
+                ToolTip = ComponentManager.Resources.ResStrHelper["APM_Options"] as string,
+                CommandHandler = Solvania.Renvevel.ApplicationServices.Application.UIBindings.Commands["^C^C_OPTIONS"]
             };
             RibbonCommandItem item25 = new RibbonCommandItem()
             {
                 Id = "ID_Exit",
                 Text = ComponentManager.Resources.ResStrHelper["APM_Exit"] as string,
                 KeyTip = "X",
-                ToolTip = ComponentManager.Resources.ResStrHelper["APM_Exit"] as string
+                ToolTip = ComponentManager.Resources.ResStrHelper["APM_Exit"] as string,
+                CommandHandler = Solvania.Renvevel.ApplicationServices.Application.UIBindings.Commands["^C^C_QUIT"]
             };
             this._docAPM.MainButtonsCommands.Add(item24);
             this._docAPM.MainButtonsCommands.Add(item25);

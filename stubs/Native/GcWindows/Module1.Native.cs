@@ -148,12 +148,13 @@ internal partial class Module1
     internal static unsafe void GetBaseControlProperty(COleControlSite* site, int dispId, ushort vtProp, void* value) { }
     internal static unsafe uint GetBaseControlStyle(COleControlSite* site) => 0;
 
-    // The native lists and items the command line binds to: the stand-in holds none.
+    // The native lists and items the command line binds to: the completion lists are Shell.cs's, the
+    // stand-in holds no corrections.
     internal static void jxp() { }
     internal static unsafe int jxd(GcApCommandLineItem* item) => 0;
-    internal static unsafe void jwf(GcApAutoCompleteList* list) { }
-    internal static unsafe GcApCommandLineItem* jwe(GcApAutoCompleteList* list, int index) => null;
-    internal static unsafe int jwd(GcApAutoCompleteList* list) => 0;
+    internal static unsafe void jwf(GcApAutoCompleteList* list) => FreeCompletionList(list);
+    internal static unsafe GcApCommandLineItem* jwe(GcApAutoCompleteList* list, int index) => (GcApCommandLineItem*)CompletionItems(list)[index].ToPointer();
+    internal static unsafe int jwd(GcApAutoCompleteList* list) => CompletionItems(list).Count;
     internal static unsafe void jwl(GcApAutoCorrectList* list) { }
     internal static unsafe GcApCommandLineItem* jwk(GcApAutoCorrectList* list, int index) => null;
     internal static unsafe bool jwj(GcApAutoCorrectList* list) => false;

@@ -2,11 +2,17 @@
 // palette-set docking, workspace settings sections, the user's profile, the command line's completions,
 // corrections, dropped files and closing, command images, the array being created, the colour table,
 // the frame's client areas, and distances and angles in the drawing's units. The names are this
-// stand-in's. The host (the stand-in program) has no windows, workspace file, profile, command table or
-// colour table, so those functions answer "none" and report what they were asked to do; it writes and
-// reads distances as decimals and angles as decimal degrees, with the invariant culture.
+// stand-in's. The host (the stand-in program) has no windows, workspace file, profile or colour table,
+// so those functions answer "none" and report what they were asked to do; it completes command-line
+// input from its command table (the commands it registered) and the core stand-in's system variables,
+// and corrects none; it writes and reads distances as decimals and angles as decimal degrees, with the
+// invariant culture.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
 using Solvania.Renvevel.Windows;
 using Solvania.Renvevel.Windows.Data;
 
@@ -21,9 +27,51 @@ internal partial class Module1
     internal static unsafe IUnknown* OpenConfigurationSubsection(IUnknown* section, string name) => null;
     internal static unsafe void WriteConfigurationProperty(IUnknown* section, string name, object value) { }
 
-    internal static unsafe GcApAutoCompleteList* CreateAutoCompleteList(string input, CommandCompletionType completionType) => null;
+    // The host's command table: the global names of the commands it registered (the [CommandMethod]s of
+    // the assemblies it loaded); a command's local name is its global name.
+    static readonly SortedSet<string> s_commandNames = new SortedSet<string>(StringComparer.OrdinalIgnoreCase);
+
+    internal static void RegisterCommand(string globalName) => s_commandNames.Add(globalName);
+
+    // The core stand-in's system variables, which it lists to no caller of its own.
+    static Dictionary<string, object> SystemVariables() => (Dictionary<string, object>)typeof(Solvania.Renvevel.ApplicationServices.Core.Application)
+        .GetField("s_systemVariables", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+
+    /// <summary>
+    /// The commands (Command), or the system variables and then the commands (eSysvarFirst), whose
+    /// names hold the input, those starting with it first; keywords and files are not completed. The
+    /// list is a native block holding a handle on its items; an item is a handle on its texts: value,
+    /// global and local name, and the underlying command (SETVAR for a system variable, none for a command).
+    /// </summary>
+    internal static unsafe GcApAutoCompleteList* CreateAutoCompleteList(string input, CommandCompletionType completionType)
+    {
+        var items = new List<IntPtr>();
+        void Add(IEnumerable<string> names, string underlyingCommand)
+        {
+            foreach (string name in names.Where(n => n.IndexOf(input, StringComparison.OrdinalIgnoreCase) >= 0)
+                .OrderBy(n => !n.StartsWith(input, StringComparison.OrdinalIgnoreCase)))
+                items.Add(GCHandle.ToIntPtr(GCHandle.Alloc(new[] { name, name, name, underlyingCommand })));
+        }
+        if ((completionType & CommandCompletionType.eSysvarFirst) != 0)
+            Add(SystemVariables().Keys.OrderBy(n => n, StringComparer.OrdinalIgnoreCase), "SETVAR");
+        if ((completionType & (CommandCompletionType.Command | CommandCompletionType.eSysvarFirst)) != 0)
+            Add(s_commandNames, "");
+        var list = (IntPtr*)@new(8);
+        *list = GCHandle.ToIntPtr(GCHandle.Alloc(items));
+        return (GcApAutoCompleteList*)list;
+    }
+
+    static unsafe List<IntPtr> CompletionItems(GcApAutoCompleteList* list) => (List<IntPtr>)GCHandle.FromIntPtr(*(IntPtr*)list).Target;
+
+    static unsafe void FreeCompletionList(GcApAutoCompleteList* list)
+    {
+        CompletionItems(list).ForEach(item => GCHandle.FromIntPtr(item).Free());
+        GCHandle.FromIntPtr(*(IntPtr*)list).Free();
+    }
+
     internal static unsafe GcApAutoCorrectList* CreateAutoCorrectList(string input, AutoCorrectType correctType) => null;
-    internal static unsafe string GetCommandLineItemText(GcApCommandLineItem* item, CommandLineItem.CommandLineItemText which) => "";
+    internal static unsafe string GetCommandLineItemText(GcApCommandLineItem* item, CommandLineItem.CommandLineItemText which) =>
+        ((string[])GCHandle.FromIntPtr(new IntPtr(item)).Target)[(int)which];
     internal static System.Windows.Media.ImageSource GetCommandImage(string key) => null;
     internal static void AutoCorrectIsInputCommand(bool isCommand) => Trace("AutoCorrectIsInputCommand(" + isCommand + ")");
     internal static void AutoCorrectUpdateErrInputCount(string input, string globalName, string localName) =>

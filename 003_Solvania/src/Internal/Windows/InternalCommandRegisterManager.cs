@@ -74,10 +74,12 @@ namespace Solvania.Internal.Windows
                 _up = up;
             }
 
+            // The buttons ask again whenever WPF requeries its commands, so they are enabled once
+            // their spinner (bound after the command) arrives as parameter.
             public event EventHandler CanExecuteChanged
             {
-                add { }
-                remove { }
+                add { CommandManager.RequerySuggested += value; }
+                remove { CommandManager.RequerySuggested -= value; }
             }
 
             public bool CanExecute(object parameter)

@@ -9,6 +9,10 @@ namespace Solvania.Renvevel.Windows.Data
         // One command editor for each document's native command-line editor.
         private readonly Dictionary<Document, CommandEditor> _editors = new Dictionary<Document, CommandEditor>();
 
+        // The variable whose changes the editors follow, kept for Cleanup: the bindings may have
+        // disposed their variables by then.
+        private SystemVariable _cliPromptLines;
+
         /// <summary>
         /// The command editor of the document (of the active document for null); null while no
         /// document is open.
@@ -22,12 +26,16 @@ namespace Solvania.Renvevel.Windows.Data
             CommandEditor editor;
             if (!_editors.TryGetValue(document, out editor))
             {
-                _activeCommandEditor = editor = new CommandEditor(Module1.GetCommandLineEditor(document));
+                editor = new CommandEditor(Module1.GetCommandLineEditor(document));
                 _editors.Add(document, editor);
-                // A new editor shows as many prompt lines as CLIPROMPTLINES holds now.
+            }
+            if (editor != _activeCommandEditor)
+            {
+                // An editor that becomes active (a new one too) shows as many prompt lines as
+                // CLIPROMPTLINES holds now.
+                _activeCommandEditor = editor;
                 OnSysvarCLIPROMPTLINESChanged(this, null);
             }
-            _activeCommandEditor = editor;
             return editor;
         }
     }

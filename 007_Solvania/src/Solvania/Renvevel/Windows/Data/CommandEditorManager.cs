@@ -33,6 +33,7 @@ namespace Solvania.Renvevel.Windows.Data
 		    CoreApplication.DocumentManager.DocumentCreationCanceled -= OnDocumentCreationCanceled;
 		    CoreApplication.DocumentManager.DocumentBecameCurrent -= OnDocumentBecameCurrent;
 		    CoreApplication.DocumentManager.DocumentToBeDestroyed -= OnDocumentToBeDestroyed;
+		    _cliPromptLines.PropertyChanged -= OnSysvarCLIPROMPTLINESChanged;
 		    CommandEditor activeCommandEditor = _activeCommandEditor;
 		    if (activeCommandEditor is not null)
 		    {
@@ -52,7 +53,7 @@ namespace Solvania.Renvevel.Windows.Data
 		    CoreApplication.DocumentManager.DocumentCreationCanceled += OnDocumentCreationCanceled;
 		    CoreApplication.DocumentManager.DocumentBecameCurrent += OnDocumentBecameCurrent;
 		    CoreApplication.DocumentManager.DocumentToBeDestroyed += OnDocumentToBeDestroyed;
-		    Application.UIBindings.SystemVariables["CLIPROMPTLINES"].PropertyChanged += OnSysvarCLIPROMPTLINESChanged;
+		    (_cliPromptLines = Application.UIBindings.SystemVariables["CLIPROMPTLINES"]).PropertyChanged += OnSysvarCLIPROMPTLINESChanged;
 		    GC.KeepAlive(this);
         }
 
