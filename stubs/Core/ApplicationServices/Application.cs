@@ -51,6 +51,9 @@ namespace Solvania.Renvevel.ApplicationServices.Core
         public static void RaiseBeginQuit() => BeginQuit?.Invoke(null, new BeginQuitEventArgs());
 
         /// <summary>The value of a system variable; null when the host holds no such variable.</summary>
+        /// <summary>The names of the system variables the host holds.</summary>
+        public static IEnumerable<string> SystemVariableNames => s_systemVariables.Keys;
+
         public static object GetSystemVariable(string name)
         {
             s_systemVariables.TryGetValue(name, out object value);

@@ -11,7 +11,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.InteropServices;
 using Solvania.Renvevel.Windows;
 using Solvania.Renvevel.Windows.Data;
@@ -33,10 +32,6 @@ internal partial class Module1
 
     internal static void RegisterCommand(string globalName) => s_commandNames.Add(globalName);
 
-    // The core stand-in's system variables, which it lists to no caller of its own.
-    static Dictionary<string, object> SystemVariables() => (Dictionary<string, object>)typeof(Solvania.Renvevel.ApplicationServices.Core.Application)
-        .GetField("s_systemVariables", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-
     /// <summary>
     /// The commands (Command), or the system variables and then the commands (eSysvarFirst), whose
     /// names hold the input, those starting with it first; keywords and files are not completed. The
@@ -53,7 +48,7 @@ internal partial class Module1
                 items.Add(GCHandle.ToIntPtr(GCHandle.Alloc(new[] { name, name, name, underlyingCommand })));
         }
         if ((completionType & CommandCompletionType.eSysvarFirst) != 0)
-            Add(SystemVariables().Keys.OrderBy(n => n, StringComparer.OrdinalIgnoreCase), "SETVAR");
+            Add(Solvania.Renvevel.ApplicationServices.Core.Application.SystemVariableNames.OrderBy(n => n, StringComparer.OrdinalIgnoreCase), "SETVAR");
         if ((completionType & (CommandCompletionType.Command | CommandCompletionType.eSysvarFirst)) != 0)
             Add(s_commandNames, "");
         var list = (IntPtr*)@new(8);
