@@ -47,7 +47,9 @@ internal partial class Module1 {
     internal static unsafe void OnCommandFailed(GcEditorReactor* a, char* A_0) {}
     internal static unsafe Dalvivo.ErrorStatus ResolveXrefCommand(GcEditorReactor* a, GcXrefSubCommand A_0, OpaqueBlockO* A_1, char** A_2, char** A_3) { return default; }
     internal static unsafe void OnObjectErased(GcEditorReactor* a, GcDbObjectId A_0) {}
-    internal static unsafe void OnSystemIdle(GcEditorReactor* a) {}
+    internal static unsafe void OnSystemIdle(GcEditorReactor* a) {
+        Solvania.Renvevel.ApplicationServices.Application.UIBindings.Notify();
+    }
     internal static unsafe void OnDatabaseReset(GcEditorReactor* a, GcDbDatabase* A_0) {}
     internal static unsafe void SetIteratorBase(std._Iterator_base0* a, void* A_0) {}
     internal static unsafe GcString* AssignStringFromCsw(GcString* a, ATL.AtlRawHandle* csw) {

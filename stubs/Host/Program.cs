@@ -1,9 +1,9 @@
 // Stand-in for the CAD program: it loads the hosted assemblies as the CAD does, starts GcWindows'
 // module as the native side does (Module1's gcrxCreateModuleObject, then InitializeModule, which
 // reaches Application.Initialize), opens a drawing, initialises the extension applications, runs
-// the [CommandMethod] commands named on standard input, raising Idle after the start and after each
-// command, and at the end of input terminates the applications and the module (UninitializeModule,
-// which reaches Application.CleanUp).
+// the [CommandMethod] commands named on standard input, raising Idle (and the editor reactor's idle)
+// after the start and after each command, and at the end of input terminates the applications and
+// the module (UninitializeModule, which reaches Application.CleanUp).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -154,12 +154,17 @@ namespace Solvania.Renvevel.Host
             }
         }
 
-        /// <summary>Raises the host's Idle, as the CAD's message loop does once its queue is empty; only errors are printed.</summary>
+        /// <summary>
+        /// Raises the host's Idle, as the CAD's message loop does once its queue is empty, and tells the
+        /// editor reactor of GcWindows (Module1.OnSystemIdle); only errors are printed.
+        /// </summary>
         static void Idle()
         {
             try
             {
                 CoreApplication.RaiseIdle();
+                if (s_module1 != null)
+                    CallModule1("OnSystemIdle", IntPtr.Zero);
             }
             catch (System.Exception e)
             {

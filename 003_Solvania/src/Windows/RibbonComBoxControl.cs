@@ -171,6 +171,17 @@ namespace Solvania.Windows
 						break;
 					}
 				}
+				// One of the menu items below the list: a gallery command gets the combo, its current
+				// item's property and the menu item; another command gets the menu item.
+				RibbonMenuItem item = menuItem.DataContext as RibbonMenuItem;
+				if (!e.Handled && item?.CommandHandler != null)
+				{
+					object parameter = item.CommandHandler is IGalleryCommand ? new ItemsControlCommandParameter(comboControl, SelectedItemProperty, item) : item;
+					comboControl.IsDropDownOpen = false;
+					if (item.CommandHandler.CanExecute(parameter))
+						item.CommandHandler.Execute(parameter);
+					e.Handled = true;
+				}
 			}
 		}
 

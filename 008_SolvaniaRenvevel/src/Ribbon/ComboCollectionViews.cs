@@ -46,6 +46,28 @@ namespace Solvania.Renvevel.Ribbon
     {
         public bool NotificationsEnabled { get; set; } = true;
 
+        /// <summary>The first entry whose value the test accepts, or null.</summary>
+        public object Find(Func<object, bool> test)
+        {
+            foreach (object item in this)
+            {
+                if (test(item is CollectDataItem entry ? entry.Value : item))
+                    return item;
+            }
+            return null;
+        }
+
+        /// <summary>The entry of the colour, added after the others when there is none.</summary>
+        public object ColorEntry(Color color)
+        {
+            object entry = Find(value => color.Equals(value as Color));
+            if (entry != null)
+                return entry;
+            var added = new CollectDataItem { DataItemValue = ComboCollectionView.NamedColor(color) };
+            Add(added);
+            return added;
+        }
+
         protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
         {
             if (NotificationsEnabled)
@@ -106,26 +128,10 @@ namespace Solvania.Renvevel.Ribbon
         }
 
         /// <summary>The first entry whose value the test accepts, or null.</summary>
-        public object Find(Func<object, bool> test)
-        {
-            foreach (object item in Items)
-            {
-                if (test(item is CollectDataItem entry ? entry.Value : item))
-                    return item;
-            }
-            return null;
-        }
+        public object Find(Func<object, bool> test) => Items.Find(test);
 
         /// <summary>The entry of the colour, added after the others when the view has none.</summary>
-        public object ColorEntry(Color color)
-        {
-            object entry = Find(value => color.Equals(value as Color));
-            if (entry != null)
-                return entry;
-            var added = new CollectDataItem { DataItemValue = NamedColor(color) };
-            Items.Add(added);
-            return added;
-        }
+        public object ColorEntry(Color color) => Items.ColorEntry(color);
 
         protected virtual IEnumerable<object> FixedValues()
         {

@@ -3,8 +3,9 @@
 // bridge reads) and its commands, the drawing's effective properties, and the hatch swatches. The
 // names are this stand-in's. The host (the stand-in program) shows no editor and draws no hatch: the
 // editor's state and the effective properties hold the values written to them (Transparency is the
-// one effective property the ribbon binds, ByLayer at first), each editor command and swatch request
-// is reported on the console, and a swatch is a plain image of the asked size.
+// one effective property the ribbon binds, ByLayer at first; each change is reported to the
+// effective-property reactors), each editor command and swatch request is reported on the console,
+// and a swatch is a plain image of the asked size.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -17,6 +18,7 @@ internal partial class Module1
     static readonly IntPtr s_ipeCharState = Marshal.AllocHGlobal(8);
     static readonly Dictionary<IPECharFlags, object> s_ipeCharValues = new Dictionary<IPECharFlags, object>();
     static readonly Dictionary<string, object> s_textEditorValues = new Dictionary<string, object>();
+    static readonly Dictionary<IntPtr, EffectivePropertySource> s_effectivePropertyReactors = new Dictionary<IntPtr, EffectivePropertySource>();
     static readonly Dictionary<string, KeyValuePair<Type, object>> s_effectiveProperties =
         new Dictionary<string, KeyValuePair<Type, object>>(StringComparer.OrdinalIgnoreCase)
         {
@@ -54,8 +56,22 @@ internal partial class Module1
 
     internal static object GetEffectivePropertyValue(string name) => s_effectiveProperties[name].Value;
 
-    internal static void SetEffectivePropertyValue(string name, object value) =>
+    /// <summary>Sets the effective value and tells each effective-property reactor of the change.</summary>
+    internal static unsafe void SetEffectivePropertyValue(string name, object value)
+    {
         s_effectiveProperties[name] = new KeyValuePair<Type, object>(s_effectiveProperties[name].Key, value);
+        fixed (char* changed = name)
+            foreach (EffectivePropertySource source in new List<EffectivePropertySource>(s_effectivePropertyReactors.Values))
+                source.Changed(changed);
+    }
+
+    /// <summary>An effective-property reactor for the source; delete frees it and ends its reports.</summary>
+    internal static unsafe GcMgEffectivePropertyReactor* CreateEffectivePropertyReactor(EffectivePropertySource source)
+    {
+        var reactor = new IntPtr(@new(16));
+        s_effectivePropertyReactors[reactor] = source;
+        return (GcMgEffectivePropertyReactor*)reactor.ToPointer();
+    }
 
     internal static IntPtr GetPatSwatchImage(string name, Color patternColor, Color backgroundColor, int width, int height) =>
         SwatchImage("GetPatSwatchImage(" + name + ")", width, height);

@@ -16,7 +16,10 @@ internal partial class Module1
     internal static unsafe void delete(void* p)
     {
         if (p != null)
+        {
+            s_effectivePropertyReactors.Remove(new IntPtr(p)); // a deleted reactor reports no more
             Marshal.FreeHGlobal(new IntPtr(p));
+        }
     }
 
     internal static unsafe void delete(void* p, ulong size)

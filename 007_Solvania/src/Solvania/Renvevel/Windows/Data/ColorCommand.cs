@@ -47,7 +47,14 @@ namespace Solvania.Renvevel.Windows.Data
 
     private void ExecuteItemsControlCommand(System.Windows.FrameworkElement uiComponent, Solvania.Windows.ItemsControlCommandParameter @params)
     {
-      SetColor(uiComponent, ChooseColor(uiComponent));
+      // The dialog starts from the colour of the control's current entry; the entry of the chosen
+      // colour (added to the control's entries when they have none) becomes the current one.
+      DependencyProperty current = @params.CurrentProperty;
+      Color color = Module1.GetLayerColorByColorDialog((uiComponent.GetValue(current) as Solvania.Renvevel.Ribbon.CollectDataItem)?.Value as Color);
+      if (color != null && (uiComponent as System.Windows.Controls.ItemsControl)?.ItemsSource is Solvania.Renvevel.Ribbon.ComboItemCollection entries)
+      {
+        uiComponent.SetCurrentValue(current, entries.ColorEntry(color));
+      }
     }
 
     private System.String ColorPropertyName

@@ -130,7 +130,8 @@ namespace Solvania.Renvevel.Windows.Data
         #region Member functions
         internal void Notify()
         {
-            throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet);
+            // Every property the hatch tab binds is read again.
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(string.Empty));
         }
         static internal bool CheckObjectsOnLockedLayer()
         {

@@ -88,8 +88,13 @@ namespace Solvania.Renvevel.Windows.Data
         }
         public IPENumberingType NumberingType
         {
+            get
+            {
+                return State(IPENumberingType.NumberingOff);
+            }
             set
             {
+                SetState(value);
             }
         }
 
@@ -109,15 +114,25 @@ namespace Solvania.Renvevel.Windows.Data
         }
         public bool IsAutoListEnabled
         {
+            get
+            {
+                return State(false);
+            }
             set
             {
+                SetState(value);
             }
         }
 
         public bool NumberingAvailable
         {
+            get
+            {
+                return State(false);
+            }
             set
             {
+                SetState(value);
             }
         }
         public bool InsertField
@@ -447,6 +462,7 @@ namespace Solvania.Renvevel.Windows.Data
 
         internal void Notify()
         {
+            OnTextPropertyChanged(this, null);
         }
 
         internal void OnTextPropertyChanged(object sender, VariableChangedEventArgs e)
