@@ -135,18 +135,19 @@ namespace Solvania.Renvevel.Customization
         protected override void OnClear()
         {
             base.OnClear();
+            SetOwnerIsModified();
         }
 
         protected override void OnRemoveComplete(int idx, object o)
         {
             base.OnRemoveComplete(idx, o);
-            if (!CustomizationSection.IsParsing && Owner != null)
-                SetOwnerIsModified(Owner is HeaderSection ? Owner.Parent : Owner);
+            SetOwnerIsModified();
         }
 
         protected override void OnInsertComplete(int idx, Object o)
         {
             base.OnInsertComplete(idx, o);
+            SetOwnerIsModified();
         }
         protected override void OnSetComplete(int idx, Object oldObject, Object newObject)
         {
@@ -166,6 +167,15 @@ namespace Solvania.Renvevel.Customization
                 }
             }
             return;
+        }
+
+        /// <summary>
+        /// An element inserted, removed or cleared outside parsing marks the owner's part.
+        /// </summary>
+        private void SetOwnerIsModified()
+        {
+            if (!CustomizationSection.IsParsing && Owner != null)
+                SetOwnerIsModified(Owner is HeaderSection ? Owner.Parent : Owner);
         }
 
         /// <summary>

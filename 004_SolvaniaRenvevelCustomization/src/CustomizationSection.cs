@@ -210,7 +210,14 @@ namespace Solvania.Renvevel.Customization
         /// <summary>
         /// 文件是否已修改
         /// </summary>
-        public bool IsModified { get { return false; } }
+        public bool IsModified
+        {
+            get
+            {
+                return HeaderSectionIsModified || WorkspacesAreModified
+                    || Enum.GetValues(typeof(MenuGroup.ItemsCollection)).Cast<MenuGroup.ItemsCollection>().Any(MenuGroup.IsModified);
+            }
+        }
 
         /// <summary>
         /// 返回部分 CUI 文件的列表
@@ -1168,6 +1175,7 @@ namespace Solvania.Renvevel.Customization
                 SavePackageMenu(mp, saveAll);
 
                 mp.Dispose();
+                MakeClean();
             }
             catch (System.IO.IOException e)
             {

@@ -251,14 +251,18 @@ public class MenuMacroCollection : CollectionBase
         }
     }
 
+    // The collection has no owner: a removed macro marks its macro group's part.
     protected override void OnClear()
     {
         base.OnClear();
+        foreach (object o in List)
+            MenuGroupItemsCollection.SetElementIsModified(o);
     }
 
     protected override void OnRemoveComplete(int idx, object o)
     {
         base.OnRemoveComplete(idx, o);
+        MenuGroupItemsCollection.SetElementIsModified(o);
     }
 
     protected override void OnInsertComplete(int idx, object o)

@@ -64,7 +64,7 @@ namespace Solvania.Renvevel.Customization
         /// <summary>
         /// An element added or removed outside parsing marks the part it is saved in (each kind knows its part).
         /// </summary>
-        private static void SetElementIsModified(object o)
+        internal static void SetElementIsModified(object o)
         {
             if (!CustomizationSection.IsParsing)
                 (o as CustomizationElement)?.SetIsModified();

@@ -58,6 +58,8 @@ namespace Solvania.Renvevel.Customization
         protected override void OnClear()
         {
             base.OnClear();
+            foreach (object o in List)
+                SetElementIsModified(o);
         }
 
         protected override void OnRemoveComplete(int idx, object o)

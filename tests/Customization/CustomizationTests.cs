@@ -176,22 +176,34 @@ namespace Solvania.Tests.Customization
         public void SaveWritesThePartsOfAddedAndRemovedElements()
         {
             CustomizationSection section = NewSection(out MenuMacro macro);
+            new MenuMacro(macro.Parent, "Circle", "^C^C_circle", "ID_Circle");
             new ToolbarButton(macro.ElementID, null, new Toolbar("Draw", section.MenuGroup), -1);
             new PopMenu("&Draw", new StringCollection { "POP1" }, "ID_Draw", section.MenuGroup);
-            new ButtonGroup(section.MenuGroup, null, BUTTONPREFIX.AUX);
+            new ButtonItem(new ButtonGroup(section.MenuGroup, null, BUTTONPREFIX.AUX), macro);
+            new ButtonItem(new ButtonGroup(section.MenuGroup, null, BUTTONPREFIX.BUTTONS), macro);
+            new QuickAccessToolbar(section.MenuGroup);
             MenuGroup group = SaveAndLoad(section).MenuGroup;
+            Assert.False(group.CustomizationSection.IsModified);
 
             var line = (MenuMacro)group.CustomizationSection.LookupElement("ID_Line");
             new MenuAccelerator(line, "Ctrl+L", group);
-            new ButtonItem(group.MouseButtons[0], line);
+            new ButtonItem(group.MouseButtons[0], line, 0);
+            group.DigitizerButtons[0].ButtonItems.Clear();
+            group.QuickAccessToolbars.Clear();
+            group.MacroGroups[0].MenuMacros.Remove(1);
             group.LspFiles.Add("tests.lsp");
             group.PopMenus.Remove(group.PopMenus[0]);
             group.Toolbars[0].ToolbarItems.Remove(group.Toolbars[0].ToolbarItems[0]);
+            Assert.True(group.CustomizationSection.IsModified);
             Assert.True(group.CustomizationSection.Save());
+            Assert.False(group.CustomizationSection.IsModified);
 
             MenuGroup saved = new CustomizationSection(PathOf("test.cuix")).MenuGroup;
             Assert.Equal("ID_Line", saved.Accelerators[0].MacroID);
-            Assert.Equal("ID_Line", saved.MouseButtons[0].ButtonItems[0].MacroID);
+            Assert.Equal(2, saved.MouseButtons[0].ButtonItems.Count);
+            Assert.Empty(saved.DigitizerButtons[0].ButtonItems.Cast<ButtonItem>());
+            Assert.Empty(saved.QuickAccessToolbars.Cast<QuickAccessToolbar>());
+            Assert.Null(saved.CustomizationSection.LookupElement("ID_Circle"));
             Assert.Equal(new[] { "tests.lsp" }, saved.LspFiles.Cast<string>());
             Assert.Empty(saved.PopMenus.Cast<PopMenu>());
             Assert.Empty(saved.Toolbars[0].ToolbarItems.Cast<ToolbarItemBase>());
