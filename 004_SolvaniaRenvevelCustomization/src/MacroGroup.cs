@@ -80,6 +80,7 @@ public class MacroGroup : ElementBase
         MenuMacros.Add(menuMac);
 
         menuMac.Parent = this;
+        MenuGroupItemsCollection.SetElementIsModified(menuMac);
     }
 
     /// <summary>

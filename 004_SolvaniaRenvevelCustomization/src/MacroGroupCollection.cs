@@ -251,7 +251,7 @@ public class MenuMacroCollection : CollectionBase
         }
     }
 
-    // The collection has no owner: a removed macro marks its macro group's part.
+    // The collection has no owner: an inserted or removed macro marks its macro group's part.
     protected override void OnClear()
     {
         base.OnClear();
@@ -268,6 +268,7 @@ public class MenuMacroCollection : CollectionBase
     protected override void OnInsertComplete(int idx, object o)
     {
         base.OnInsertComplete(idx, o);
+        MenuGroupItemsCollection.SetElementIsModified(o);
     }
 
     /// <summary>

@@ -207,6 +207,11 @@ namespace Solvania.Tests.Customization
             Assert.Equal(new[] { "tests.lsp" }, saved.LspFiles.Cast<string>());
             Assert.Empty(saved.PopMenus.Cast<PopMenu>());
             Assert.Empty(saved.Toolbars[0].ToolbarItems.Cast<ToolbarItemBase>());
+
+            saved.MacroGroups[0].AddMacro(new MenuMacro("ID_Added", "Added", "^C^C_added", null, null, null));
+            Assert.True(saved.CustomizationSection.IsModified);
+            Assert.True(saved.CustomizationSection.Save());
+            Assert.NotNull(new CustomizationSection(PathOf("test.cuix")).LookupElement("ID_Added"));
         }
 
         [Fact]
