@@ -116,10 +116,11 @@ namespace Solvania.Tests.Bridge
         }
 
         // The list the command line's hint finders read (they hold WPF images, so they do not load here).
+        // Its names are the test's own: the host may have registered its commands before.
         [Fact]
-        public void TheCompletionListHoldsTheHostsCommandsAndSystemVariablesContainingTheInput()
+        public void TheCompletionListHoldsTheNamesContainingTheInputThoseStartingWithItFirst()
         {
-            foreach (string command in new[] { "TestDalvivoColorSet", "ai_send_feedback", "ai_open_subscription" })
+            foreach (string command in new[] { "PromptCompletionTest", "ClipCompletionTest" })
                 Module1.RegisterCommand(command);
             string[] Complete(string input, CommandCompletionType type)
             {
@@ -127,10 +128,9 @@ namespace Solvania.Tests.Bridge
                     return Enumerable.Range(0, list.Length).Select(i => list[i].Value + ":" + list[i].UnderlyingCommand).ToArray();
             }
 
-            Assert.Equal(new[] { "ai_open_subscription:", "ai_send_feedback:" }, Complete("ai_", CommandCompletionType.eSysvarFirst));
-            Assert.Equal(new[] { "CLIPROMPTLINES:SETVAR" }, Complete("clip", CommandCompletionType.eSysvarFirst));
-            Assert.Empty(Complete("clip", CommandCompletionType.Command));
-            Assert.Equal(new[] { "TestDalvivoColorSet:", "ai_open_subscription:" }, Complete("t", CommandCompletionType.Command));
+            Assert.Equal(new[] { "PromptCompletionTest:", "CLIPROMPTLINES:SETVAR" }, Complete("prompt", CommandCompletionType.eSysvarFirst));
+            Assert.Equal(new[] { "CLIPROMPTLINES:SETVAR", "ClipCompletionTest:" }, Complete("clip", CommandCompletionType.eSysvarFirst));
+            Assert.Equal(new[] { "ClipCompletionTest:" }, Complete("clip", CommandCompletionType.Command));
         }
     }
 }

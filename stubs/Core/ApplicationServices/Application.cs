@@ -50,10 +50,10 @@ namespace Solvania.Renvevel.ApplicationServices.Core
         /// <summary>Raises BeginQuit, as the host does before it closes.</summary>
         public static void RaiseBeginQuit() => BeginQuit?.Invoke(null, new BeginQuitEventArgs());
 
-        /// <summary>The value of a system variable; null when the host holds no such variable.</summary>
         /// <summary>The names of the system variables the host holds.</summary>
         public static IEnumerable<string> SystemVariableNames => s_systemVariables.Keys;
 
+        /// <summary>The value of a system variable; null when the host holds no such variable.</summary>
         public static object GetSystemVariable(string name)
         {
             s_systemVariables.TryGetValue(name, out object value);

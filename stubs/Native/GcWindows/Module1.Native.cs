@@ -2,7 +2,8 @@
 // names: the string, container, smart-pointer and object-open helpers of the native libraries, the
 // MFC base-class calls of the palette and control-site classes, and the native runtime classes. The
 // stand-in host holds no native objects: releases and destructions have nothing to free, opens
-// answer eNullObjectPointer, queries answer none.
+// answer eNullObjectPointer, queries answer none; only the command line's completion list is real:
+// its calls count its items, hand one on, and free the list with its items (see Shell.cs).
 using System;
 using Dalvivo;
 

@@ -33,24 +33,23 @@ internal partial class Module1
     internal static void RegisterCommand(string globalName) => s_commandNames.Add(globalName);
 
     /// <summary>
-    /// The commands (Command), or the system variables and then the commands (eSysvarFirst), whose
-    /// names hold the input, those starting with it first; keywords and files are not completed. The
+    /// The commands (Command), or the system variables and the commands (eSysvarFirst), whose names
+    /// hold the input: those starting with it before those holding it further on, system variables
+    /// before commands within each; keywords and files are not completed. The
     /// list is a native block holding a handle on its items; an item is a handle on its texts: value,
     /// global and local name, and the underlying command (SETVAR for a system variable, none for a command).
     /// </summary>
     internal static unsafe GcApAutoCompleteList* CreateAutoCompleteList(string input, CommandCompletionType completionType)
     {
-        var items = new List<IntPtr>();
-        void Add(IEnumerable<string> names, string underlyingCommand)
-        {
-            foreach (string name in names.Where(n => n.IndexOf(input, StringComparison.OrdinalIgnoreCase) >= 0)
-                .OrderBy(n => !n.StartsWith(input, StringComparison.OrdinalIgnoreCase)))
-                items.Add(GCHandle.ToIntPtr(GCHandle.Alloc(new[] { name, name, name, underlyingCommand })));
-        }
+        var names = new List<string[]>();
         if ((completionType & CommandCompletionType.eSysvarFirst) != 0)
-            Add(Solvania.Renvevel.ApplicationServices.Core.Application.SystemVariableNames.OrderBy(n => n, StringComparer.OrdinalIgnoreCase), "SETVAR");
+            names.AddRange(Solvania.Renvevel.ApplicationServices.Core.Application.SystemVariableNames
+                .OrderBy(n => n, StringComparer.OrdinalIgnoreCase).Select(n => new[] { n, n, n, "SETVAR" }));
         if ((completionType & (CommandCompletionType.Command | CommandCompletionType.eSysvarFirst)) != 0)
-            Add(s_commandNames, "");
+            names.AddRange(s_commandNames.Select(n => new[] { n, n, n, "" }));
+        List<IntPtr> items = names.Where(texts => texts[0].IndexOf(input, StringComparison.OrdinalIgnoreCase) >= 0)
+            .OrderBy(texts => !texts[0].StartsWith(input, StringComparison.OrdinalIgnoreCase))
+            .Select(texts => GCHandle.ToIntPtr(GCHandle.Alloc(texts))).ToList();
         var list = (IntPtr*)@new(8);
         *list = GCHandle.ToIntPtr(GCHandle.Alloc(items));
         return (GcApAutoCompleteList*)list;
