@@ -95,5 +95,15 @@ namespace Solvania.Tests.Ribbon
 
             Assert.Equal("NEWS", Assert.Single(units).Name);
         }
+
+        [Fact]
+        public void EqualEntriesAndCollectionsOfThemHaveEqualHashCodes()
+        {
+            ConfigurationUnit news = new ConfigurationUnit("News", "Product", "u", "d", "1", 0, true);
+            ConfigurationUnit copy = new ConfigurationUnit("NEWS", "product", "U", "D", "2", 3, false);
+
+            Assert.Single(new System.Collections.Generic.HashSet<ConfigurationUnit> { news, copy });
+            Assert.Equal(new ConfigurationUnitCollection { news }.GetHashCode(), new ConfigurationUnitCollection { copy }.GetHashCode());
+        }
     }
 }

@@ -143,12 +143,19 @@ namespace Solvania.Internal.InfoCenter
         /// Creates HashCode for ConfigurationUnit object.
         /// </summary>
         /// <returns>
-        /// uses the object's base method.
+        /// combines case-insensitive hashes of Name, Group, Url and Description.
         /// </returns>
         [PrivateUseOnly]
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked {
+                int hash = 17;
+                hash = hash * 31 + (Name == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(Name));
+                hash = hash * 31 + (Group == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(Group));
+                hash = hash * 31 + (Url == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(Url));
+                hash = hash * 31 + (Description == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(Description));
+                return hash;
+            }
         }
 
         #region INotifyPropertyChanged implementation

@@ -196,15 +196,15 @@ namespace Solvania.Internal.InfoCenter
         /// Creates HashCode for ConfigurationUnitCollection object.
         /// </summary>
         /// <returns>
-        /// Returns an int value that is the sum of all deisplayNum of the ConfigurationUnit in this collection.
+        /// Returns an int value that is the sum of the hash codes of the ConfigurationUnit in this collection.
         /// </returns>
         [PrivateUseOnly]
         public override int GetHashCode() {
             int sum = 0;
             foreach( ConfigurationUnit configUnit in this ) {
                 // The sum does not depend on order, so collections that Equals treats as different
-                // can share a hash; entries in slots 0, 2 and 4 give 6.
-                sum = sum + configUnit.DisplayNum;
+                // can share a hash.
+                sum = sum + configUnit.GetHashCode();
             }
 
             return sum;
