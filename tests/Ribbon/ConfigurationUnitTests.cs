@@ -105,5 +105,17 @@ namespace Solvania.Tests.Ribbon
             Assert.Single(new System.Collections.Generic.HashSet<ConfigurationUnit> { news, copy });
             Assert.Equal(new ConfigurationUnitCollection { news }.GetHashCode(), new ConfigurationUnitCollection { copy }.GetHashCode());
         }
+
+        [Fact]
+        public void AGroupWhoseNameIsPartOfAnotherStillNamesItsSlot()
+        {
+            AddEntry("Forum", "Forum", "Learning Center", "1", null);
+            AddEntry("Tips", "Tips", "Learning", "1", null);
+
+            ConfigurationUnitCollection units = new ConfigurationUnitCollection(Channels);
+
+            Assert.Equal("Learning Center, Learning", units.GetGroupStringAt(1));
+            Assert.Equal("Learning Center, Learning", units.GetGroupString(units));
+        }
     }
 }

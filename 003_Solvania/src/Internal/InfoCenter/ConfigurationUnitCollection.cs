@@ -242,7 +242,7 @@ namespace Solvania.Internal.InfoCenter
                     if( str == string.Empty ) {
                         str = configUnit.Group;
                     }
-                    else if( configUnit.Group != string.Empty && !str.Contains( configUnit.Group ) ) {
+                    else if( configUnit.Group != string.Empty && !Array.Exists( str.Split( new[] { ", " }, StringSplitOptions.None ), g => g == configUnit.Group ) ) {
                         str = str + ", " + configUnit.Group;
                     }
                 }
@@ -288,7 +288,7 @@ namespace Solvania.Internal.InfoCenter
                     if( str == "" ) {
                         str = configUnit.Group;
                     }
-                    else if( configUnit.Group != "" && str.IndexOf( configUnit.Group ) == -1 ) {
+                    else if( configUnit.Group != "" && !Array.Exists( str.Split( new[] { ", " }, StringSplitOptions.None ), g => g == configUnit.Group ) ) {
                         str = str + ", " + configUnit.Group;
                     }
                 }
