@@ -115,11 +115,12 @@ namespace Solvania.Internal.InfoCenter
             if ( msg == NativeWin32.WM_GETOBJECT ) {
                 // accessibility support: enable expansion of hwnd, by returning -1
                 if ( ( int ) lParam == UiaCoreApi.UiaRootObjectId ) {
-                    NativeWin32.UiaReturnRawElementProvider( hwnd, wParam, lParam, ( IntPtr ) ( -1 ) );
+                    handled = true;
+                    return NativeWin32.UiaReturnRawElementProvider( hwnd, wParam, lParam, ( IntPtr ) ( -1 ) );
                 }
             }
 
-            // Every message returns zero and handled is left as it came in.
+            // Other messages return zero and handled is left as it came in.
             return IntPtr.Zero;
         }
 
