@@ -55,7 +55,14 @@ namespace Solvania.Internal.Windows
         {
             // Passing false tells Dispose(bool) it runs from the finalizer, where other managed
             // objects may already be finalized, so only unmanaged resources belong on this path.
-            Dispose(false);
+            // An exception escaping a finalizer would end the process, so none is let through.
+            try
+            {
+                Dispose(false);
+            }
+            catch (Exception)
+            {
+            }
         }
 
         /// <summary>
