@@ -112,7 +112,7 @@ namespace Solvania.Internal.Windows
         ///</summary>
         ///<param name="actctx">ACTCTX structure</param>
         ///<returns>The handle to activation context object that is created.</returns>
-        [System.Runtime.InteropServices.DllImport("Kernel32.dll")]
+        [System.Runtime.InteropServices.DllImport("Kernel32.dll", CharSet = CharSet.Unicode)]
         private extern static IntPtr CreateActCtx(ref ACTCTX actctx);
 
         ///<summary>
