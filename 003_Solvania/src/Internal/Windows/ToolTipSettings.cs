@@ -256,10 +256,10 @@ namespace Solvania.Internal.Windows
 
         /// <summary>
         /// Read once when each instance is constructed, so later changes to the system hover time
-        /// do not reach an existing instance. TimeSpan.Milliseconds is the millisecond component,
+        /// do not reach an existing instance. TimeSpan.TotalMilliseconds is the whole hover time,
         /// so a 400 ms hover time gives 400.
         /// </summary>
-        private int _nInitialShowDelay = SystemParameters.MouseHoverTime.Milliseconds;
+        private int _nInitialShowDelay = (int)SystemParameters.MouseHoverTime.TotalMilliseconds;
         /// <summary>
         /// Gets or sets the delay time (in milliseconds) for the tool tips to appear when the cursor is positioned on a control. Default value is 
         /// the system mouse hover time. See also ProgressiveDisplayDelay.
