@@ -1603,9 +1603,9 @@ namespace Solvania.JalveTor.KeyTip
                 }
                 else
                 {
-                    _readyToExit = true;
-
                     LeaveKeyTipMode();
+
+                    _readyToExit = true;
 
                     //quick access toolbar items without a scope raise the event on their inner control
                     if (!OnKeyTipExactMatchForQAT(exactMatchElement))
@@ -2308,8 +2308,19 @@ namespace Solvania.JalveTor.KeyTip
         {
             try
             {
-                if (!IsKeyTipMsg(ref msg) || _readyToExit)
+                if (!IsKeyTipMsg(ref msg))
                 {
+                    return false;
+                }
+
+                if (_readyToExit)
+                {
+                    // messages of the accessing key are passed on until its key up
+                    MsgType exitMsgType = (MsgType)msg.message;
+                    if (exitMsgType == MsgType.WM_KEYUP || exitMsgType == MsgType.WM_SYSKEYUP)
+                    {
+                        _readyToExit = false;
+                    }
                     return false;
                 }
 
