@@ -1,7 +1,7 @@
 /*
  * WPF control that presents a BalloonBase through its Content dependency property, next to display
- * settings for duration, opacity and fading. Its static constructor registers only IsFadingEnabled
- * and Content; DisplayDurationProperty and CustomizeOpacityProperty are assigned null. It also
+ * settings for duration, opacity and fading. Its static constructor registers DisplayDuration,
+ * CustomizeOpacity, IsFadingEnabled and Content. It also
  * defines the event data for a balloon's function click.
  */
 using Solvania.Internal.InfoCenter;
@@ -26,9 +26,11 @@ namespace Solvania.Private.InfoCenter
 
         static BalloonControl()
         {
-            DisplayDurationProperty =null;
+            DisplayDurationProperty = DependencyProperty.Register(
+                "DisplayDuration", typeof(int), typeof(BalloonControl));
 
-            CustomizeOpacityProperty =null;
+            CustomizeOpacityProperty = DependencyProperty.Register(
+                "CustomizeOpacity", typeof(double), typeof(BalloonControl));
 
             // Fading is on by default for any control that has no value set.
             IsFadingEnabledProperty = DependencyProperty.Register(
