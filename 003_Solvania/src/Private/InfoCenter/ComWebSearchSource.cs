@@ -78,9 +78,9 @@ namespace Solvania.Private.InfoCenter
                 ResultItem resultItem = _resultItems.CreateResultItem();
                 resultItem.Title = _helpString.HelpInquire;
                 resultItem.Info = _helpString.VisitURL;
-                // Builds the fallback help link by appending the raw search text to the default
-                // URL, with no encoding.
-                resultItem.LocationValue.Url = _helpString.DefaultURL + _resultItems.SearchingText;
+                // Builds the fallback help link by appending the URL-encoded search text to the
+                // default URL.
+                resultItem.LocationValue.Url = _helpString.DefaultURL + Uri.EscapeDataString(_resultItems.SearchingText ?? string.Empty);
                 resultItem.PresentState = ResultItemState.NormalResult;
                 _resultItems.Add(resultItem);
 
