@@ -110,10 +110,11 @@ namespace Solvania.Private.InfoCenter
             if (this.IsDataGridTextBox)
             {
                 // Selects the whole text on focus: for "abc" the selection starts at 0 with length
-                // 3. The base handler is not called.
+                // 3.
                 this.SelectionStart = 0;
                 this.SelectionLength = this.Text.Length;
             }
+            base.OnGotFocus(e);
         }
         #endregion
 
@@ -133,10 +134,10 @@ namespace Solvania.Private.InfoCenter
         {
             if (this.IsDataGridTextBox)
             {
-                // Collapses the selection while leaving the caret where the selection started; the
-                // base handler is not called.
+                // Collapses the selection while leaving the caret where the selection started.
                 this.SelectionLength = 0;
             }
+            base.OnLostFocus(e);
         }
         #endregion
 
