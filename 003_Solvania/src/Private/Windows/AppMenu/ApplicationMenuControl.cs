@@ -416,7 +416,7 @@ namespace Solvania.Private.Windows.AppMenu
                         }
                         else
                         {
-                            footerItemIndex--;
+                            footerItemIndex = (footerItemIndex + 1) % _footerButtonList.Items.Count;
                             if (FooterPaneMoveFocusByIndex(footerItemIndex))
                                 e.Handled = true;
                         }
