@@ -110,8 +110,8 @@ namespace Solvania.Private.Windows.AppMenu
         internal static readonly DependencyProperty LargeImageSourceProperty = DependencyProperty.Register("LargeImageSource", typeof(ImageSource), typeof(ApplicationMenuItemControl), new FrameworkPropertyMetadata(null));
 
         /// <summary>
-        /// This read-only property defaults to true. A top-level item clears it on the containers
-        /// it generates, in PrepareContainerForItemOverride. Every other item keeps true, which
+        /// This read-only property defaults to true. An item clears it on the containers
+        /// it generates, in PrepareContainerForItemOverride. Items of the main menu keep true, which
         /// selects the top-level behaviour: placeholder bindings, selection events and the footer
         /// and MRU focus hand-off.
         /// </summary>
@@ -152,9 +152,6 @@ namespace Solvania.Private.Windows.AppMenu
         /// </summary>
         public ApplicationMenuItemControl()
         {
-            // KeyTip support
-            EventManager.RegisterClassHandler(typeof(ApplicationMenuItemControl), HcKeyTipService.ActivatingKeyTipEvent, new ActivatingKeyTipEventHandler(OnActivatingKeyTipThunk));
-            EventManager.RegisterClassHandler(typeof(ApplicationMenuItemControl), HcKeyTipService.PreviewKeyTipAccessedEvent, new KeyTipAccessedEventHandler(OnPreviewKeyTipAccessedThunk));
         }
 
         static ApplicationMenuItemControl()
@@ -181,6 +178,10 @@ namespace Solvania.Private.Windows.AppMenu
             EventManager.RegisterClassHandler(ownerType, ApplicationMenuControl.ItemSelectedChangedEvent, new RoutedPropertyChangedEventHandler<bool>(OnItemSelectedChanged));
             // Executing ApplicationMenuItemCommand on an item toggles that item's submenu.
             CommandManager.RegisterClassCommandBinding(ownerType, new CommandBinding(InternalCommandRegisterManager.ApplicationMenuItemCommand, OnExecuteApplicationMenuItemCommandThunk));
+
+            // KeyTip support
+            EventManager.RegisterClassHandler(ownerType, HcKeyTipService.ActivatingKeyTipEvent, new ActivatingKeyTipEventHandler(OnActivatingKeyTipThunk));
+            EventManager.RegisterClassHandler(ownerType, HcKeyTipService.PreviewKeyTipAccessedEvent, new KeyTipAccessedEventHandler(OnPreviewKeyTipAccessedThunk));
         }
 
         /// <summary>
@@ -280,7 +281,7 @@ namespace Solvania.Private.Windows.AppMenu
                             Debug.WriteLine("ApplicationMenuItemControl.OnPreviewKeyTipAccessed OpenSubmenu");
                             itemControl.OpenSubmenu();
                             // Target $PARENT_SCOPE arrow button
-                            e.TargetKeyTipScope = this.ArrowButton;
+                            e.TargetKeyTipScope = itemControl.ArrowButton;
                             // Marking the event handled stops further tunnelling once the submenu
                             // has been opened and the key-tip scope has been redirected.
                             e.Handled = true;
@@ -499,12 +500,9 @@ namespace Solvania.Private.Windows.AppMenu
             ApplicationMenuItemControl itemControl = element as ApplicationMenuItemControl;
             if (itemControl is not null)
             {
-                // Only a top-level item clears IsTopMenu on the containers it generates. The check
+                // Every item clears IsTopMenu on the containers it generates. This
                 // runs after base preparation has applied the container style.
-                if (this.IsTopMenu)
-                {
-                    itemControl.IsTopMenu = false;
-                }
+                itemControl.IsTopMenu = false;
             }
         }
 
@@ -602,7 +600,7 @@ namespace Solvania.Private.Windows.AppMenu
                         {
                             if (itemControl.IsSubmenuOpen && itemControl != this)
                             {
-                                SetTimerToCloseSubmenu();
+                                itemControl.SetTimerToCloseSubmenu();
                             }
                         }
                     }
@@ -995,7 +993,7 @@ namespace Solvania.Private.Windows.AppMenu
 
                                 if (i > 0)
                                 {
-                                    int prevItemIndex = i = i - 1;
+                                    int prevItemIndex = i - 1;
                                     prevDepObj = ItemContainerGenerator.ContainerFromIndex(prevItemIndex);
 
                                     // An ungenerated container ends handling without marking the
@@ -1281,6 +1279,7 @@ namespace Solvania.Private.Windows.AppMenu
 
             ArrowButton = GetTemplateChild(ArrowButtonTemplatePartName) as RibbonButtonControl;
 
+            this.IsKeyboardFocusedChanged -= ApplicationMenuItemControl_IsKeyboardFocusedChanged;
             this.IsKeyboardFocusedChanged += ApplicationMenuItemControl_IsKeyboardFocusedChanged;
 
             // A top-level popup is placed over the main menu's SubmenuPlaceholder and sized to it;
@@ -1335,12 +1334,12 @@ namespace Solvania.Private.Windows.AppMenu
 
         private void Popup_PreviewLostKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e)
         {
-            // This assumes the item sits directly in the main menu, since the parent is used as an
-            // ApplicationMenuControl.
+            // The parent is the main menu only for top-level items; nested items skip the
+            // main-menu checks.
             ApplicationMenuControl applicationMenuControl = ParentItemsControl as ApplicationMenuControl;
             // When the pointer is on a different item of the main list, focus is allowed to leave,
             // because that item is taking over.
-            if (IsMouseWithin(applicationMenuControl.MenuPaneHost))
+            if (applicationMenuControl is not null && IsMouseWithin(applicationMenuControl.MenuPaneHost))
             {
                 IInputElement target = Mouse.PrimaryDevice.Target;
                 if (target is FrameworkElement targetElement && targetElement.DataContext is ApplicationMenuItem item)
@@ -1357,7 +1356,7 @@ namespace Solvania.Private.Windows.AppMenu
             }
 
             // If mouse is under right pane button, dont close it's popup.
-            if(IsMouseWithin(applicationMenuControl.FootButtonList))
+            if(applicationMenuControl is not null && IsMouseWithin(applicationMenuControl.FootButtonList))
             {
                 return;
             }
