@@ -29,11 +29,4 @@ namespace Solvania.Private.Windows
             IsOpen = false;
         }
     }
-
-    /// <summary>
-    /// A plain ribbon popup; also the owner type of the popups' CloseDelay property.
-    /// </summary>
-    internal class RibbonPopup : RibbonBasicPopup
-    {
-    }
 }

@@ -34,7 +34,7 @@ namespace Solvania.Private.Windows.Ribbon
         public static readonly DependencyProperty ChildPopupProperty = DependencyProperty.Register("ChildPopup", typeof(PinPopup), typeof(RibbonPopupBase), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.None, null));
         public static readonly DependencyProperty DalvivoPopupChildProperty = DependencyProperty.Register("DalvivoPopupChild", typeof(bool), typeof(RibbonPopupBase), new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.None, null));
         public static readonly DependencyProperty IsPositionUpdateProperty = DependencyProperty.Register("IsPositionUpdate", typeof(bool), typeof(RibbonPopupBase), new PropertyMetadata(true, IsPositionUpdateChanged));
-        public static readonly DependencyProperty CloseDelayProperty = DependencyProperty.Register("CloseDelay", typeof(int), typeof(RibbonPopup), new FrameworkPropertyMetadata(500, FrameworkPropertyMetadataOptions.None, null));
+        public static readonly DependencyProperty CloseDelayProperty = DependencyProperty.Register("CloseDelay", typeof(int), typeof(RibbonPopupBase), new FrameworkPropertyMetadata(500, FrameworkPropertyMetadataOptions.None, null));
 
         public bool DalvivoPopupChild
         {
@@ -280,6 +280,7 @@ namespace Solvania.Private.Windows.Ribbon
             RibbonPopupBase popup = obj as RibbonPopupBase;
             if (popup != null)
             {
+                popup.OnPop_UnLoad();
                 popup.Pop_Loaded(popup, null);
             }
         }
