@@ -152,9 +152,9 @@ namespace Solvania.Private.Windows
             if ((ribbonListButtonData != null) && ((popup = sender as Popup) != null))
             {
                 int index = ribbonListButtonData.Items.IndexOf(ribbonListButtonData.Current);
+                ribbonListButtonData?.FireDropDownOpened();
                 if( index >= 0 )
                 {
-                    ribbonListButtonData?.FireDropDownOpened();
                     UpdateFocus(popup, index);
                 }
             }
@@ -165,8 +165,8 @@ namespace Solvania.Private.Windows
             if ((ribbonListButtonData != null) && (ribbonListButtonData.Behavior != Solvania.Windows.RibbonListButtonBehavior.SplitNoFollow))
             {
                 RestoreItemCheckStatus(ribbonListButtonData, ribbonListButtonData.Current);
-                ribbonListButtonData?.FireDropDownClosed();
             }
+            ribbonListButtonData?.FireDropDownClosed();
         }
         private static void RestoreItemCheckStatus(Solvania.Windows.RibbonListButton ribbonListButtonData, Solvania.Windows.RibbonItem item)
         {
@@ -231,7 +231,7 @@ namespace Solvania.Private.Windows
                 Solvania.Windows.RibbonListButton ribbonListButtonData = this.DataContext as Solvania.Windows.RibbonListButton;
                 if (ribbonListButtonData != null)
                 {
-                    if (ribbonListButtonData.Items.Count >= 0)
+                    if (ribbonListButtonData.Items.Count > 0)
                     {
                         this.Focus();
                         base.IsDropDownOpen = true;
@@ -292,7 +292,8 @@ namespace Solvania.Private.Windows
         public override void OnApplyTemplate()
         {
             base.OnApplyTemplate();
-            EventManager.RegisterClassHandler(typeof(RibbonSplitButtonControl), UIElement.MouseRightButtonUpEvent, new RoutedEventHandler(OnMouseRightButtonUp));
+            RemoveHandler(UIElement.MouseRightButtonUpEvent, new RoutedEventHandler(OnMouseRightButtonUp));
+            AddHandler(UIElement.MouseRightButtonUpEvent, new RoutedEventHandler(OnMouseRightButtonUp));
             _popup = GetTemplateChild("PART_Popup") as Popup;
             if (_popup != null)
             {
@@ -363,6 +364,7 @@ namespace Solvania.Private.Windows
                 }
                 if ((ribbonListButtonData.IsSynchronizedWithCurrentItem) && (ribbonListButtonData.Behavior != Solvania.Windows.RibbonListButtonBehavior.SplitNoFollow))
                 {
+                    ribbonListButtonData.CurrentChanged -= new EventHandler<Solvania.Windows.RibbonPropertyChangedEventArgs>(OnCurrentChanged);
                     ribbonListButtonData.CurrentChanged += new EventHandler<Solvania.Windows.RibbonPropertyChangedEventArgs>(OnCurrentChanged);
                 }
                 if (ribbonListButtonData.Size == Solvania.Windows.RibbonItemSize.Standard && ControlSizeDefinition.ImageSize == RibbonImageSize.Large)
