@@ -30,6 +30,7 @@ namespace Solvania.Private.Windows
             else
             {
                 this.Unloaded += new RoutedEventHandler(PanelsVisibilityRibbonMenuItem_Unloaded);
+                this.Loaded += new RoutedEventHandler(PanelsVisibilityRibbonMenuItem_Loaded);
             }
         }
 
@@ -40,6 +41,18 @@ namespace Solvania.Private.Windows
                 if (item != null)
                 {
                     item.Click -= new RoutedEventHandler(MenuItem_Click);
+                }
+            }
+        }
+
+        private void PanelsVisibilityRibbonMenuItem_Loaded(object sender, RoutedEventArgs e)
+        {
+            foreach (PanelsVisibilityRibbonMenuItem item in Items)
+            {
+                if (item != null)
+                {
+                    item.Click -= new RoutedEventHandler(MenuItem_Click);
+                    item.Click += new RoutedEventHandler(MenuItem_Click);
                 }
             }
         }

@@ -22,9 +22,8 @@ namespace Solvania.Private.Windows
 
         /// <summary>
         /// Two modes: with a tab the instance is a child entry bound to that tab, and with null it
-        /// is the root, which subscribes to Unloaded for cleanup. IsCheckable follows the tab's
-        /// visibility at creation, so a tab that is hidden at that point gives an entry that cannot
-        /// be checked.
+        /// is the root, which subscribes to Unloaded for cleanup. IsChecked follows the tab's
+        /// visibility at creation, and every child entry is checkable.
         /// </summary>
         internal TabsVisibilityRibbonMenuItem(RibbonTab tab)
         {
@@ -32,12 +31,13 @@ namespace Solvania.Private.Windows
             {
                 BindRibbonTab = tab;
                 Header = tab.Title;
-                IsCheckable = tab.IsVisible;
+                IsCheckable = true;
                 IsChecked = tab.IsVisible;
             }
             else
             {
                 this.Unloaded += new RoutedEventHandler(TabsVisibilityRibbonMenuItem_Unloaded);
+                this.Loaded += new RoutedEventHandler(TabsVisibilityRibbonMenuItem_Loaded);
             }
         }
 
@@ -52,6 +52,18 @@ namespace Solvania.Private.Windows
                 if (item != null)
                 {
                     item.Click -= new RoutedEventHandler(MenuItem_Click);
+                }
+            }
+        }
+
+        private void TabsVisibilityRibbonMenuItem_Loaded(object sender, RoutedEventArgs e)
+        {
+            foreach (TabsVisibilityRibbonMenuItem item in Items)
+            {
+                if (item != null)
+                {
+                    item.Click -= new RoutedEventHandler(MenuItem_Click);
+                    item.Click += new RoutedEventHandler(MenuItem_Click);
                 }
             }
         }
