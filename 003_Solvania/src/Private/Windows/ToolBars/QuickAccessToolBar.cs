@@ -875,6 +875,10 @@ namespace Solvania.Private.Windows.ToolBars
             #endregion Fix Disabled Item Selected
 
             ContextMenu contextMenu = GetContextMenu(originalSource.DataContext as RibbonItem);
+            if (contextMenu == null)
+            {
+                return;
+            }
 
             // The menu is attached to the clicked element's templated parent and recorded in
             // ComponentManager.ContextMenuElement. ContextMenuService then opens that element's
