@@ -216,9 +216,9 @@ namespace Solvania.Private.Windows.ToolBars
             }
 
             solvaniaSource = _source as ToolBarSource;
-            // This separator is added only when _source is a ToolBarSource that has a customize
-            // command.
-            if (solvaniaSource != null && solvaniaSource.HasCustomizeCommand)
+            // This separator is added only when _source is a ToolBarSource that has a
+            // minimize-ribbon command.
+            if (solvaniaSource != null && solvaniaSource.HasMinimizeRibbonCommand)
             {
                 RibbonSeparator separator = new RibbonSeparator();
                 separator.SeparatorStyle = RibbonSeparatorStyle.Line;
