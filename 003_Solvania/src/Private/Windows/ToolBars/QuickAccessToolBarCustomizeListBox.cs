@@ -61,7 +61,7 @@ namespace Solvania.Private.Windows.ToolBars
             for (int i = 0; i < VisualTreeHelper.GetChildrenCount(element); i++)
             {
                 UIElement child = VisualTreeHelper.GetChild(element, i) as UIElement;
-                foundElem = GetDescendantByType(child, typeToFind, name, --searchDepth);
+                foundElem = GetDescendantByType(child, typeToFind, name, searchDepth - 1);
                 // The first match in child order is returned.
                 if (foundElem != null) { break; }
             }
