@@ -137,6 +137,7 @@ namespace Solvania.Private.Windows.ToolBars
 				{
 					ribbonButton.IsEnabled = false;
 				}
+				ItemContainerGenerator.StatusChanged -= ItemContainerGenerator_StatusChanged;
 				ItemContainerGenerator.StatusChanged += ItemContainerGenerator_StatusChanged;
 			}
 		}
