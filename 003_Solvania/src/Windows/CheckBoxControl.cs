@@ -92,7 +92,7 @@ namespace Solvania.Windows
 
 		protected override void OnToggle()
 		{
-			base.OnToggle();
+			this.SetCurrentValue(IsCheckedProperty, this.IsChecked != true);
 		}
 
 		protected override void OnPropertyChanged(DependencyPropertyChangedEventArgs e)
