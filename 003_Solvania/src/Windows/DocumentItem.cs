@@ -183,7 +183,7 @@ public class DocumentItem : RibbonCommandItem
     /// The enum is a flag set: None is 0, PreviewImage is bit 0, and All sets every bit of a
     /// positive int, so All includes PreviewImage and any flag later added below the sign bit.
     /// </summary>
-    [DefaultValue(DocumentItemToolTipAttributes.All)]
+    [DefaultValue(DocumentItemToolTipAttributes.None)]
     [PublicApi]
     public DocumentItemToolTipAttributes DocumentItemToolTipAttributes
     {
