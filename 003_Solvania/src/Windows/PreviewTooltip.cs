@@ -21,7 +21,7 @@ public class PreviewToolTip : RibbonToolTipBase
     /// Specifies if this tooltip will be displayed progressively
     /// If this tooltip has items there is no reason to do it progressively
     /// </summary>
-    [DefaultValue(true)]
+    [DefaultValue(false)]
     [PublicApi]
     public bool IsProgressive { get; set; }
     #endregion
