@@ -52,6 +52,7 @@ namespace Solvania.Windows
             // drop-down select the matching entry, and key tip access opens the list.
             EventManager.RegisterClassHandler(typeof(RibbonComBoxControl), System.Windows.Controls.MenuItem.ClickEvent, new RoutedEventHandler(OnComboxMenuItemClick));
             EventManager.RegisterClassHandler(typeof(RibbonComBoxControl), HcKeyTipService.KeyTipAccessedEvent, new KeyTipAccessedEventHandler(OnKeyTipAccessedThunk));
+            EventManager.RegisterClassHandler(typeof(RibbonComBoxControl), UIElement.MouseRightButtonUpEvent, new RoutedEventHandler((s, args) => ((RibbonComBoxControl)s).OnMouseRightButtonUp(s, args)));
         }
 
 		public RibbonComBoxControl()
@@ -286,15 +287,18 @@ namespace Solvania.Windows
 					{
 						string name = comboxControl.FontFamily.ToString();
 						float size = (float)comboxControl.FontSize;
-						System.Drawing.Font font = new System.Drawing.Font(name, size);
-						System.Drawing.Size size1 = System.Windows.Forms.TextRenderer.MeasureText(str, font);
-						width1 = Math.Max(width1, size1.Width);
+						using (System.Drawing.Font font = new System.Drawing.Font(name, size))
+						{
+							System.Drawing.Size size1 = System.Windows.Forms.TextRenderer.MeasureText(str, font);
+							width1 = Math.Max(width1, size1.Width);
+						}
 					}
 				}
 				System.Drawing.Graphics g = System.Drawing.Graphics.FromHwnd(IntPtr.Zero);
 				// The pixel width is divided by the DPI scale and capped at 400: at 144 DPI a
 				// 450-pixel string gives 450 / 1.5 = 300.
 				float dpiRate = g.DpiX / 96;
+				g.Dispose();
 				width1 = width1 / dpiRate;
 				if (width1 > dropdownPopupWidthLimit)
 				{
@@ -409,8 +413,6 @@ namespace Solvania.Windows
 		public override void OnApplyTemplate()
 		{
 			base.OnApplyTemplate();
-
-			EventManager.RegisterClassHandler(typeof(RibbonComBoxControl), UIElement.MouseRightButtonUpEvent, new RoutedEventHandler(OnMouseRightButtonUp));
 
 			this._popup = this.Template.FindName("PART_Popup", this) as Popup;
 
