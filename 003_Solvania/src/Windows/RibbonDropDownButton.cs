@@ -56,6 +56,8 @@ namespace Solvania.Windows
 
         private Popup _popup = null;
 
+        private RibbonListButton _currentChangedSource = null;
+
         /// <summary>
         ///  Constructor
         /// </summary>
@@ -74,6 +76,11 @@ namespace Solvania.Windows
         {
             this.ContextMenuOpening += new ContextMenuEventHandler(OnContextMenuOpening);
             Solvania.Internal.Windows.ThemeManager.Instance.ThemeChanged += Instance_ThemeChanged;
+            if (null != _currentChangedSource)
+            {
+                _currentChangedSource.CurrentChanged -= OnCurrentChanged;
+                _currentChangedSource.CurrentChanged += OnCurrentChanged;
+            }
         }
 
         /// <summary>
@@ -106,6 +113,10 @@ namespace Solvania.Windows
         {
             this.ContextMenuOpening -= new ContextMenuEventHandler(OnContextMenuOpening);
             Solvania.Internal.Windows.ThemeManager.Instance.ThemeChanged -= Instance_ThemeChanged;
+            if (null != _currentChangedSource)
+            {
+                _currentChangedSource.CurrentChanged -= OnCurrentChanged;
+            }
         }
 
         /// <summary>
@@ -177,7 +188,7 @@ namespace Solvania.Windows
 
         private void OnMouseRightButtonUp(object sender, RoutedEventArgs e)
         {
-            if (_popup.IsOpen)
+            if (null != _popup && _popup.IsOpen)
             {
                 e.Handled = true;
             }
@@ -234,7 +245,7 @@ namespace Solvania.Windows
                 RibbonListButton data = DataContext as RibbonListButton;
                 if (null != data)
                 {
-                    if (data.Items.Count >= 0)
+                    if (data.Items.Count > 0)
                     {
                         Focus();
                         IsDropDownOpen = true;
@@ -442,7 +453,13 @@ namespace Solvania.Windows
         {
             base.OnApplyTemplate();
 
-            EventManager.RegisterClassHandler(typeof(RibbonDropDownButton), UIElement.MouseRightButtonUpEvent, new RoutedEventHandler(OnMouseRightButtonUp));
+            RemoveHandler(UIElement.MouseRightButtonUpEvent, new RoutedEventHandler(OnMouseRightButtonUp));
+            AddHandler(UIElement.MouseRightButtonUpEvent, new RoutedEventHandler(OnMouseRightButtonUp));
+            if (null != _currentChangedSource)
+            {
+                _currentChangedSource.CurrentChanged -= OnCurrentChanged;
+                _currentChangedSource = null;
+            }
 
             _popup = Template.FindName("PART_Popup", this) as Popup;
             if (null != _popup)
@@ -544,7 +561,8 @@ namespace Solvania.Windows
 
                 if (RibbonListButtonBehavior.SplitNoFollow != ribbonListButtonData.Behavior)
                 {
-                    ribbonListButtonData.CurrentChanged += (sender, e) => OnCurrentChanged(sender, e);
+                    _currentChangedSource = ribbonListButtonData;
+                    ribbonListButtonData.CurrentChanged += OnCurrentChanged;
                 }
             }
             else
