@@ -151,6 +151,14 @@ namespace Solvania.Windows
                     var rt = new RibbonToolTip { Title = toolTipText };
                     toolTip.Content = rt;
                 }
+                else if (item.ToolTip == null && ToolTip is RibbonToolTip defaultToolTip)
+                {
+                    toolTip.Content = defaultToolTip;
+                }
+                else if (item.ToolTip == null && ToolTip is UserSetStyleToolTip currentToolTip)
+                {
+                    toolTip = currentToolTip;
+                }
 
                 ToolTip = toolTip;
             }
