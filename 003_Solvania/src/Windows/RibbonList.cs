@@ -16,6 +16,8 @@ namespace Solvania.Windows
         protected RibbonList()
 		{
             InitImpl();
+            Impl.CurrentChanging += (s, a) => CurrentChanging?.Invoke(this, a);
+            Impl.CurrentChanged += (s, a) => CurrentChanged?.Invoke(this, a);
         }
 
         [HcUseOnly]
@@ -435,7 +437,7 @@ namespace Solvania.Windows
                 {
                     return CurrentInternal;
                 }
-                set { SetCurrentInternal(_current, value); }
+                set { SetCurrentInternal(CurrentInternal, value); }
             }
 
             [DefaultValue(null)]
