@@ -106,9 +106,11 @@ namespace Solvania.Windows {
                     }
                 }
                 CurrentInternal = FindRibbonItem(selectedItem);
+                RibbonItem newCurrent = CurrentInternal;
+                object boundValue;
 
-                if (IsInitialized) {
-                    OnCurrentChanged(new RibbonPropertyChangedEventArgs(oldValue, newValue));
+                if (IsInitialized && newCurrent != oldValue && (newCurrent == null || !GetBindingValue(CurrentIndirectProperty, BindingDatas[RibbonListButton.CurrentPropertyName], out boundValue))) {
+                    OnCurrentChanged(new RibbonPropertyChangedEventArgs(oldValue, newCurrent));
                 }
                 NotifyRibbonItemPropertyChanged(RibbonListButton.CurrentPropertyName);
             }
@@ -361,7 +363,7 @@ namespace Solvania.Windows {
             set { Impl.CurrentIndex = value; }
         }
         [PublicApi]
-        [DefaultValue(false)]
+        [DefaultValue(HighlightMode.None)]
         public HighlightMode HighlightDropDown {
             get { return Impl.HighlightDropDown; }
             set { Impl.HighlightDropDown = value; }
@@ -385,7 +387,7 @@ namespace Solvania.Windows {
             set { Impl.IsQuickAccessUndo = value; }
         }
         [PublicApi]
-        [DefaultValue(false)]
+        [DefaultValue(true)]
         public bool IsSynchronizedWithCurrentItem {
             get { return Impl.IsSynchronizedWithCurrentItem; }
             set { Impl.IsSynchronizedWithCurrentItem = value; }
@@ -443,7 +445,7 @@ namespace Solvania.Windows {
             }
         }
         [PublicApi]
-        [DefaultValue(false)]
+        [DefaultValue(true)]
         public bool AllowOrientation {
             get { return _bAllowOrientation; }
             set {
