@@ -29,7 +29,7 @@ namespace Solvania.Windows
 
         // Using a DependencyProperty as the backing store for IsItemMixIcon.  This enables animation, styling, binding, etc...
         public static readonly DependencyProperty IsItemMixIconProperty =
-            DependencyProperty.Register("IsItemMixIcon", typeof(bool), typeof(RibbonMenuButtonDropDownMenuControl), new PropertyMetadata(false));
+            DependencyProperty.Register("IsItemMixIcon", typeof(bool), typeof(RibbonMenuButtonDropDownMenuItemControl), new PropertyMetadata(false));
     }
 
     /// <summary>
@@ -120,6 +120,12 @@ namespace Solvania.Windows
             LostFocus += MTextEditControl_LostFocus;
             GotFocus += MTextEditControl_GotFocus;
             ContextMenuOpening += OnContextMenuOpening;
+
+            if (Source != null && Source.IsSynchronizedWithCurrentItem)
+            {
+                Source.CurrentChanged -= OnCurrentChanged;
+                Source.CurrentChanged += OnCurrentChanged;
+            }
         }
 
         /// <summary>
@@ -135,6 +141,11 @@ namespace Solvania.Windows
             LostFocus -= MTextEditControl_LostFocus;
             GotFocus -= MTextEditControl_GotFocus;
             ContextMenuOpening -= OnContextMenuOpening;
+
+            if (Source != null)
+            {
+                Source.CurrentChanged -= OnCurrentChanged;
+            }
         }
 
         private void OnContextMenuOpening(object sender, ContextMenuEventArgs e)
@@ -657,6 +668,7 @@ namespace Solvania.Windows
             // synchronize briefly if current set
             if (Source != null && Source.IsSynchronizedWithCurrentItem)
             {
+                Source.CurrentChanged -= OnCurrentChanged;
                 Source.CurrentChanged += OnCurrentChanged;
 
                 if (Source.Current != null)
