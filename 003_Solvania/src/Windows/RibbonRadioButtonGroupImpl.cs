@@ -223,7 +223,7 @@ namespace Solvania.Windows
                     if (_collapsedSize != value)
                     {
                         _collapsedSize = value;
-                        NotifyRibbonItemPropertyChanged("CollpasedSize");
+                        NotifyRibbonItemPropertyChanged("CollapsedSize");
                     }
                 }
             }
