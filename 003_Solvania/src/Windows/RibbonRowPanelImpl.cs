@@ -24,6 +24,14 @@ namespace Solvania.Windows
 
                 if (impl is RibbonRowPanelImpl rpImpl)
                 {
+                    _items.Clear();
+
+                    Source = rpImpl._subPanelSource;
+                    ResizePriority = rpImpl.ResizePriority;
+                    SubPanelResizeStyle = rpImpl.SubPanelResizeStyle;
+                    IsTopJustified = rpImpl.IsTopJustified;
+                    AreItemsArrangedFromRightToLeft = rpImpl.AreItemsArrangedFromRightToLeft;
+
                     foreach (RibbonItem item in rpImpl._items)
                     {
                         ICloneable ic = item as ICloneable;
@@ -116,6 +124,7 @@ namespace Solvania.Windows
                     {
                         subRowPanel.Impl.ItemsChanged -= SubRowPanelItemsChanged;
                         _nestedRowPanelNumber--;
+                        CheckOldItems(subRowPanel.Items);
                     }
                 }
             }
