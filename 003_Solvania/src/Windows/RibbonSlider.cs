@@ -360,6 +360,7 @@ namespace Solvania.Windows
                         _ticks = sliderImpl._ticks;
                         _textBoxText = sliderImpl._textBoxText;
                         _textBoxVisibility = sliderImpl._textBoxVisibility;
+                        _textBoxEditable = sliderImpl._textBoxEditable;
                         _textBoxWidth = sliderImpl._textBoxWidth;
                     }
                     return;
