@@ -1210,7 +1210,7 @@ public class RibbonTab : ICloneable, IRibbonContentUid, INotifyPropertyChanged, 
         // visited, and an Active-target event only while it is active.
         if ((e.Target != RibbonHostEventTargets.Visited || IsVisited)
             && (e.Target != RibbonHostEventTargets.Active || IsActive)
-            && (e.Target != RibbonHostEventTargets.Visible || IsActive))
+            && (e.Target != RibbonHostEventTargets.Visible || IsVisible))
         {
             // The tab's own HostEvent subscribers run before the panels and can end dispatch by
             // handling an event marked StopIfHandled.
