@@ -452,7 +452,7 @@ namespace Solvania.Windows.ToolBars
 					throw new ArgumentException("Item ineligible for Quick Access default commands");
 			}
 
-			int globalIdx = Items.IndexOf(_standardItems[index]);
+			int globalIdx = index < _standardItems.Count ? Items.IndexOf(_standardItems[index]) : Items.Count;
 			Items.Insert(globalIdx, item);
 			_standardItems.Insert(index, item);
 		}
@@ -541,7 +541,7 @@ namespace Solvania.Windows.ToolBars
 		[PrivateUseOnly]
 		public void ShowMenuBar(RibbonMenuItem menuItem, bool isVisible)
 		{
-			_isMenuBarVisible = isVisible;
+			IsMenuBarVisible = isVisible;
 		}
 
 		internal void AddItem(RibbonItem item)
