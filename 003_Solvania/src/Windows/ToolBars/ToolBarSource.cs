@@ -911,9 +911,10 @@ namespace Solvania.Windows.ToolBars
             Height = toolBarSource.Height;
 
             // Each width setter checks the incoming value against the limits this instance already
-            // holds, so the order of these three assignments decides which old values each check
-            // sees. On a fresh clone the minimum is 0 and the maximum is infinity, so any
-            // non-negative current width passes.
+            // holds, so the limits are first cleared; any non-negative current width then passes,
+            // and the source limits are applied after it.
+            MinimumWidth = Double.NaN;
+            MaximumWidth = Double.PositiveInfinity;
             CurrentWidth = toolBarSource.CurrentWidth;
             MaximumWidth = toolBarSource.MaximumWidth;
 
@@ -922,6 +923,8 @@ namespace Solvania.Windows.ToolBars
             IsEnabled = toolBarSource.IsEnabled;
             IsVisible = toolBarSource.IsVisible;
             HorizontalAlignment = toolBarSource.HorizontalAlignment;
+            BorderThickness = toolBarSource.BorderThickness;
+            MarginThickness = toolBarSource.MarginThickness;
             ResizePriority = toolBarSource.ResizePriority;
             Theme = toolBarSource.Theme;
 
@@ -934,6 +937,8 @@ namespace Solvania.Windows.ToolBars
             // next line is copied element by element.
             CustomizeCommand = toolBarSource.CustomizeCommand;
             CopyCustomizeCommands(toolBarSource.CustomizeCommands);
+            MinimizeRibbonCommand = toolBarSource.MinimizeRibbonCommand;
+            HasMinimizeRibbonCommand = toolBarSource.HasMinimizeRibbonCommand;
 
             AreKeyTipsSupported = toolBarSource.AreKeyTipsSupported;
             AreCustomizeVisibilityItemPositionsFixed = toolBarSource.AreCustomizeVisibilityItemPositionsFixed;
