@@ -179,7 +179,7 @@ namespace Solvania.Renvevel.Customization
         [XmlIgnore]
         public CustomizationCollection ContainerCollection
         {
-            get { return _buttonItems; }
+            get { return ButtonItems != null ? ButtonItems : _buttonItems; }
         }
         #endregion // Public properties
     }
