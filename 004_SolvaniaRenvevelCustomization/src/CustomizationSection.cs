@@ -418,6 +418,8 @@ namespace Solvania.Renvevel.Customization
                     MenuGroup.Name = menuGroupName.Replace(" ", "_");
             }
 
+            ReadOnly = readOnly;
+
             PostProcess(null);
 
             CUIOriginalFileName = strFileName;
@@ -723,12 +725,18 @@ namespace Solvania.Renvevel.Customization
             Uri infoUri = System.IO.Packaging.PackUriHelper.CreatePartUri(new Uri("Menu_Package_Info.xml", UriKind.Relative));
             if (!zipPackage.PartExists(infoUri))
             {
+                opcPackage.Close();
+                if (!string.IsNullOrEmpty(tempCuix))
+                    File.Delete(tempCuix);
                 return null;
             }
 
             System.IO.Packaging.PackagePart infoPart = zipPackage.GetPart(infoUri);
             if (infoPart == null)
             {
+                opcPackage.Close();
+                if (!string.IsNullOrEmpty(tempCuix))
+                    File.Delete(tempCuix);
                 return null;
             }
 
@@ -1016,7 +1024,7 @@ namespace Solvania.Renvevel.Customization
             {
                 return SaveFormatPackageMenu(forceSaveAll);
             }
-            catch (Exception)
+            catch (Exception e) when (!(e is FileSaveException))
             {
                 return false;
             }
@@ -1155,9 +1163,10 @@ namespace Solvania.Renvevel.Customization
         /// </summary>
         private bool SaveFormatPackageMenu(bool saveAll)
         {
+            MenuPackage? mp = null;
             try
             {
-                MenuPackage mp = new MenuPackage();
+                mp = new MenuPackage();
                 if (File.Exists(CUIFileName))
                 {
                     mp.OpenCuixPackageForWrite(CUIFileName);
@@ -1199,6 +1208,10 @@ namespace Solvania.Renvevel.Customization
                 {
                     throw new FileSaveException(message, e);
                 }
+            }
+            finally
+            {
+                mp?.Dispose();
             }
             return true;
         }
