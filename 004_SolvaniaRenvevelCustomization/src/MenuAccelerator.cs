@@ -129,7 +129,7 @@ namespace Solvania.Renvevel.Customization
         /// <param name="sourceAccelerator">Source Accelerator item to copy.</param>
         /// <param name="parent">New Accelerator item's parent menu group.</param>
         public MenuAccelerator(MenuAccelerator sourceAccelerator, MenuGroup parent, int index)
-            : base(parent)
+            : base(parent, sourceAccelerator.MacroID)
         {
             keyCombo_ = new AcceleratorKeyCombo(sourceAccelerator.KeyCombo);
             AcceleratorAddInsert(index);
@@ -253,9 +253,10 @@ namespace Solvania.Renvevel.Customization
                 if (value != Accelerator.KeyCombo.ToString())
                 {
                     string newVal = value == null ? "" : value;
-                    if (newVal.Length != 0)
+                    AcceleratorKeyCombo newCombo = new AcceleratorKeyCombo(newVal);
+                    if (newVal.Length != 0 && newCombo.ToString().Length == 0)
                         throw new ArgumentOutOfRangeException("Invalid keys combination!");
-                    Accelerator.KeyCombo = new AcceleratorKeyCombo(newVal);
+                    Accelerator.KeyCombo = newCombo;
                 }
             }
         }

@@ -113,6 +113,20 @@ namespace Solvania.Tests.Customization
         }
 
         [Fact]
+        public void AnAcceleratorKeyCanBeChangedAndACopyKeepsItsMacro()
+        {
+            CustomizationSection section = NewSection(out MenuMacro macro);
+            var accelerator = new MenuAccelerator(macro, "Ctrl+L", section.MenuGroup);
+            accelerator.AcceleratorShortcutKey = "Ctrl+K";
+            new MenuAccelerator(accelerator, section.MenuGroup);
+
+            MenuGroup loaded = SaveAndLoad(section).MenuGroup;
+            Assert.Equal("K", loaded.Accelerators[0].AcceleratorShortcutKey);
+            Assert.Equal("K", loaded.Accelerators[1].AcceleratorShortcutKey);
+            Assert.Equal("ID_Line", loaded.Accelerators[1].MacroID);
+        }
+
+        [Fact]
         public void J4c_RibbonTabsPanelsRowsItemsAndQuickAccessToolbarsLoadBack()
         {
             CustomizationSection section = NewSection(out MenuMacro macro);
