@@ -61,6 +61,11 @@ namespace Solvania.Renvevel.Customization
             {
                 ElementID = menuMacIn.ElementID;
             }
+            foreach (Macro mac in menuMacIn.Macros)
+            {
+                if (mac != null)
+                    AddMacro(DeepClone ? new Macro(mac, this, true) : mac);
+            }
         }
 
         #region Overrides
@@ -288,6 +293,10 @@ namespace Solvania.Renvevel.Customization
             {
                 SerializedHelpString = new XlateString(helpStr, labelID);
             }
+            else if (helpStr != null)
+            {
+                SerializedHelpString = new XlateString(helpStr);
+            }
             SmallImage = smlImage;
             LargeImage = lgImage;
             type = mType;
@@ -309,6 +318,10 @@ namespace Solvania.Renvevel.Customization
                 if (macIn.mClicmd != null)
                     mClicmd = new XlateString(macIn.mClicmd);
                 _toolTip = new ToolTip(this, macIn.ToolTip);
+                SmallImage = macIn.SmallImage;
+                LargeImage = macIn.LargeImage;
+                if (macIn.mTags != null)
+                    foreach (string t in macIn.mTags) Tags.Add(t);
                 this.Revision = new Revision(macIn.Revision);
             }
         }
@@ -452,7 +465,6 @@ namespace Solvania.Renvevel.Customization
             {
                 if (Name == value) return;
                 var oldValue = Name;
-                mName = XlateString.Assign(this, mName, value);
                 if (string.IsNullOrEmpty(value))
                 {
                     throw new System.ArgumentOutOfRangeException("Name", value, "EXCEPTION_PROPERTY_Name_CannotBeNull");
@@ -778,7 +790,10 @@ namespace Solvania.Renvevel.Customization
                     SerializedBasicContent = new XlateString(toolTip.SerializedBasicContent);
                 }
 
-                ExtendedContent = toolTip.ExtendedContent;
+                if (toolTip.mExtendedContent != null)
+                {
+                    ExtendedContent = new ToolTipContent { UriSource = toolTip.mExtendedContent.UriSource, SourceKey = toolTip.mExtendedContent.SourceKey };
+                }
             }
         }
 
@@ -1089,6 +1104,7 @@ namespace Solvania.Renvevel.Customization
                         mExtendedContent = new ToolTipContent();
                     }
                     mExtendedContent.UriSource = value;
+                    mExtendedContent.SourceKey = null;
                     int n = 0;
                     while ((n = value.IndexOf(':', n)) != -1)
                     {
