@@ -97,6 +97,7 @@ namespace Solvania.Renvevel.Customization
             }
             catch
             {
+                Close();
                 Clear();
             }
 
@@ -117,6 +118,7 @@ namespace Solvania.Renvevel.Customization
             }
             catch
             {
+                Close();
                 Clear();
             }
 
@@ -448,14 +450,24 @@ namespace Solvania.Renvevel.Customization
 
             if (cuixPackage.OpenPackageForRead(strPackageName))
             {
-                if (cuixPackage.HasPart(strImageName))
+                try
                 {
-                    Stream stream = cuixPackage.GetPartStreamForRead(strImageName);
-                    if (stream != null)
-                        bitmap = new Bitmap(stream);
+                    if (cuixPackage.HasPart(strImageName))
+                    {
+                        Stream stream = cuixPackage.GetPartStreamForRead(strImageName);
+                        if (stream != null)
+                        {
+                            MemoryStream memoryStream = new MemoryStream();
+                            stream.CopyTo(memoryStream);
+                            memoryStream.Position = 0;
+                            bitmap = new Bitmap(memoryStream);
+                        }
+                    }
                 }
-
-                cuixPackage.Dispose();
+                finally
+                {
+                    cuixPackage.Dispose();
+                }
             }
             return bitmap;
         }
@@ -475,6 +487,7 @@ namespace Solvania.Renvevel.Customization
                         stream.Seek(0, SeekOrigin.Begin);
                         bitmapImage = new BitmapImage();
                         bitmapImage.BeginInit();
+                        bitmapImage.CacheOption = BitmapCacheOption.OnLoad;
                         bitmapImage.StreamSource = stream;
                         bitmapImage.EndInit();
                     }
