@@ -352,6 +352,8 @@ namespace Solvania.Renvevel.Customization
                 {
                     mLowerPanel.Parent = this;
                 }
+
+                FireRevisionChanged();
             }
         }
 
