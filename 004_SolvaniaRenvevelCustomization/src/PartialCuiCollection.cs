@@ -183,6 +183,8 @@ public class CuiFileCollectionBase : StringCollection
         }
 
         this[i] = newFile;
+
+        OnModified();
     }
 
     protected virtual void OnModified()
