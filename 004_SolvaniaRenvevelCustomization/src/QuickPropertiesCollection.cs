@@ -60,7 +60,7 @@ namespace Solvania.Renvevel.Customization
 				foreach(QuickPropertySet qps in List)
 				{
 					ct = m.ToolkitHost.GetType(qps.ObjectName);
-					if(ct != null && ct.IsInstanceOfType(ct))
+					if(ct != null && ct.IsAssignableFrom(t))
 							return qps;
 				}
 			}
