@@ -22,6 +22,8 @@ namespace Solvania.Renvevel.Customization
         {
             SetVerson(rev.MajorVersion, rev.MinorVersion, rev.UserVersion);
             SerializedUpdateVersion = rev.UpdateVersion;
+            SerializedUpdateType = rev.UpdateType;
+            SerializedUpdateSource = rev.UpdateSource;
         }
 
         public Revision(int major, int minor, int user)
