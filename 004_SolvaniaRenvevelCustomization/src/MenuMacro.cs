@@ -577,12 +577,15 @@ namespace Solvania.Renvevel.Customization
             }
             set
             {
+                string oldImage = _smallImage;
                 _smallImage = value;
                 if (_serializedSmallImage == null)
                 {
                     _serializedSmallImage = new ImageName();
                 }
                 _serializedSmallImage.Name = value;
+                if (oldImage != value)
+                    FireImageUpdated(oldImage, value);
             }
         }
         private string _smallImage;
@@ -627,12 +630,15 @@ namespace Solvania.Renvevel.Customization
             }
             set
             {
+                string oldImage = _largeImage;
                 _largeImage = value;
                 if (_serializedLargeImage == null)
                 {
                     _serializedLargeImage = new ImageName();
                 }
                 _serializedLargeImage.Name = value;
+                if (oldImage != value)
+                    FireImageUpdated(oldImage, value);
             }
         }
         private string _largeImage;

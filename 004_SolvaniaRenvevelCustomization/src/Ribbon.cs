@@ -241,8 +241,10 @@ namespace Solvania.Renvevel.Customization
             {
                 if (_smallImage == value)
                     return;
+                string oldImage = _smallImage;
                 _smallImage = value;
                 FireRevisionChanged();
+                FireImageUpdated(oldImage, value);
             }
         }
 
@@ -259,8 +261,10 @@ namespace Solvania.Renvevel.Customization
             {
                 if (_largeImage == value)
                     return;
+                string oldImage = _largeImage;
                 _largeImage = value;
                 FireRevisionChanged();
+                FireImageUpdated(oldImage, value);
             }
         }
 
@@ -689,8 +693,10 @@ namespace Solvania.Renvevel.Customization
             {
                 if (_smallImage == value)
                     return;
+                string oldImage = _smallImage;
                 _smallImage = value;
                 FireRevisionChanged();
+                FireImageUpdated(oldImage, value);
             }
         }
 
@@ -707,8 +713,10 @@ namespace Solvania.Renvevel.Customization
             {
                 if (_largeImage == value)
                     return;
+                string oldImage = _largeImage;
                 _largeImage = value;
                 FireRevisionChanged();
+                FireImageUpdated(oldImage, value);
             }
         }
 
@@ -1091,8 +1099,10 @@ namespace Solvania.Renvevel.Customization
             {
                 if (_smallImage == value)
                     return;
+                string oldImage = _smallImage;
                 _smallImage = value;
                 FireRevisionChanged();
+                FireImageUpdated(oldImage, value);
             }
         }
 
@@ -1111,8 +1121,10 @@ namespace Solvania.Renvevel.Customization
             {
                 if (_largeImage == value)
                     return;
+                string oldImage = _largeImage;
                 _largeImage = value;
                 FireRevisionChanged();
+                FireImageUpdated(oldImage, value);
             }
         }
         #endregion
