@@ -69,6 +69,7 @@ namespace Solvania.Renvevel.Customization
             if (rCBtn != null)
             {
                 ButtonStyle = rCBtn.ButtonStyle;
+                MacroID = rCBtn.MacroID;
                 KeyTip = rCBtn.KeyTip;
                 GroupName = rCBtn.GroupName;
                 TooltipTitle = rCBtn.TooltipTitle;
