@@ -47,7 +47,7 @@ namespace Solvania.Renvevel.Customization
             RibbonItem clone = Activator.CreateInstance(GetType(), true) as RibbonItem;
             if (Parent != null)
             {
-                clone.Parent = this;
+                clone.Parent = Parent;
             }
             clone.CopyFrom(this);
             return clone;
