@@ -74,6 +74,17 @@ namespace Solvania.Renvevel.Customization
                 throw new InvalidCastException("EXCEPTION_API_InvalidType");
             }
             Items.Clear();
+            RibbonRow row = (RibbonRow)element;
+            for (int i = 0; i < row.Items.Count; i++)
+            {
+                RibbonItem newitem = Activator.CreateInstance(row.Items[i].GetType(), true) as RibbonItem;
+                if (this.Parent != null)
+                {
+                    newitem.Parent = this;
+                }
+                newitem.CopyFrom(row.Items[i]);
+                Items.Add(newitem);
+            }
         }
 
         #region Private methods
