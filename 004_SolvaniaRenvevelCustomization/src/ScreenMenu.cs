@@ -190,6 +190,9 @@ namespace Solvania.Renvevel.Customization
             Name = name;
             StartLine = start;
             Description = description;
+            if (aliasList != null)
+                foreach (string alias in aliasList)
+                    Aliases.Add(alias);
             // Check if index is less then 0 and greater then max number of ScreenMenus
             AddInsertScreenMenus(index);
         }
