@@ -311,7 +311,7 @@ namespace Solvania.Renvevel.Customization
                     }
 
                 if (dif < 0)
-                    ScreenMenuItems.RemoveRange(value, ScreenMenuItems.Count - value);
+                    ScreenMenuItems.RemoveRange(value, ScreenMenuItems.Count - 1);
 
             }
         }

@@ -72,7 +72,7 @@ namespace Solvania.Renvevel.Customization
         }
         public void RemoveRange(int startIndex, int endIndex)
         {
-            for (int lastIndex = Math.Max(startIndex,endIndex), chgIndex = Math.Min(startIndex,endIndex); lastIndex > chgIndex; lastIndex--)
+            for (int lastIndex = Math.Max(startIndex,endIndex), chgIndex = Math.Min(startIndex,endIndex); lastIndex >= chgIndex; lastIndex--)
                 List.RemoveAt(lastIndex);
         }
 

@@ -187,6 +187,19 @@ namespace Solvania.Tests.Customization
         }
 
         [Fact]
+        public void AShortenedScreenMenuKeepsItsFirstLines()
+        {
+            CustomizationSection section = NewSection(out MenuMacro macro);
+            var screen = new ScreenMenu(section.MenuGroup, "S", null, 1, false);
+            for (int i = 0; i < 5; i++)
+                new ScreenMenuItem(screen, macro);
+            ScreenMenuItem second = screen.ScreenMenuItems[1];
+            screen.NumLines = 3;
+            Assert.Equal(3, screen.NumLines);
+            Assert.Same(second, screen.ScreenMenuItems[1]);
+        }
+
+        [Fact]
         public void SaveWritesThePartsOfAddedAndRemovedElements()
         {
             CustomizationSection section = NewSection(out MenuMacro macro);
