@@ -119,7 +119,7 @@ public class TabletMenuItemCollection : CustomizationCollection
     /// <param name="endIndex">O último índice para remover dos itens do menu.</param>
     public void RemoveRange(int startIndex, int endIndex)
 	{
-		for (int i = Math.Min(startIndex, endIndex), end = Math.Max(startIndex, endIndex); i < end; end--)
+		for (int i = Math.Min(startIndex, endIndex), end = Math.Max(startIndex, endIndex); i <= end; end--)
 		{
 			List.RemoveAt(end);
 		}
