@@ -403,7 +403,7 @@ namespace Solvania.Renvevel.Customization
 
             if (Aliases.Count <= 0)
             {
-                if (Name == null || !Parent.ToolPanels.IsNameFree(Name))
+                if (Name == null || !ReferenceEquals(Parent.ToolPanels.FindToolPanelWithName(Name) ?? this, this))
                 {
                     Name = Parent.ToolPanels.NextName();
                 }

@@ -242,6 +242,15 @@ namespace Solvania.Tests.Customization
         }
 
         [Fact]
+        public void AToolPanelWithoutAliasesKeepsItsNameOnLoad()
+        {
+            CustomizationSection section = NewSection(out _);
+            new ToolPanel("Tools", section.MenuGroup).Aliases.Clear();
+
+            Assert.Equal("Tools", SaveAndLoad(section).MenuGroup.ToolPanels[0].Name);
+        }
+
+        [Fact]
         public void AMalformedPartIsRecordedAndTheOtherPartsLoad()
         {
             using (ZipArchive zip = ZipFile.Open(SaveWithAToolbar("malformed.cuix"), ZipArchiveMode.Update))
