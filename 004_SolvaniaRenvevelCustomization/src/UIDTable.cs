@@ -116,7 +116,6 @@ namespace Solvania.Renvevel.Customization
         {
             if (strID == null ||
                 tableId[strID] == item ||
-                blnAllowDuplicates ||
                 tableId.ContainsKey(strID))
             {
                 return;
