@@ -138,6 +138,7 @@ namespace Solvania.Renvevel.Customization
                               base(parent)
         {
             Initialize();
+            CopyFrom(from);
             parent.WorkspaceRibbonRoot = this;
         }
 
