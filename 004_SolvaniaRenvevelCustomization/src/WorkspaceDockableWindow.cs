@@ -428,12 +428,12 @@ namespace Solvania.Renvevel.Customization
             {
                 Orientation = value;
 
-                switch (DockFloat)
+                switch (value)
                 {
-                    case DockedFloatingIgnoreToggle.floating:
+                    case DockableWindowOrient.floating:
                         DockFloat = DockedFloatingIgnoreToggle.floating;
                         break;
-                    case DockedFloatingIgnoreToggle.ignore:
+                    case DockableWindowOrient.ignore:
                         DockFloat = DockedFloatingIgnoreToggle.ignore;
                         break;
                     default:
@@ -497,6 +497,9 @@ namespace Solvania.Renvevel.Customization
                 this.TransparencyAmount = copyFromWorkspace.TransparencyAmount;
                 this.DockWidth = copyFromWorkspace.DockWidth;
                 this.DockHeight = copyFromWorkspace.DockHeight;
+                this.Height = copyFromWorkspace.Height;
+                this.Width = copyFromWorkspace.Width;
+                this.AnchorPosition = copyFromWorkspace.AnchorPosition;
                 this.DockColumn = copyFromWorkspace.DockColumn;
                 this.DockRow = copyFromWorkspace.DockRow;
                 this.CommandPosition = copyFromWorkspace.CommandPosition;
