@@ -56,6 +56,7 @@ namespace Solvania.Renvevel.Customization
             {
                 this.ToolbarId = fromWQAT.ToolbarId;
                 this.MenuGroup = fromWQAT.MenuGroup;
+                this.Orientation = fromWQAT.Orientation;
             }
             Parent.WorkspaceQuickAccessToolbar = this;
         }
