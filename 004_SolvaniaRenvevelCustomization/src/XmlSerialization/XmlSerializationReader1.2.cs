@@ -477,7 +477,8 @@ namespace Solvania.Renvevel.Customization.XmlSerialization {
                             && (Reader.LocalName == this.id37_Name)) 
                             && (Reader.NamespaceURI == this.id2_Item))) {
                     o.Name = Reader.Value;
-                    o.DisplayName = Reader.Value;
+                    if (!paramsRead[4])
+                        o.DisplayName = Reader.Value;
                     paramsRead[3] = true;
                 }
                 else if (((!paramsRead[4] 
