@@ -170,9 +170,9 @@ public sealed partial class MPolygonCrossingCollection : DisposableWrapper, ILis
     public bool IsSynchronized => false;
 
     /// <summary>
-    ///   Get the syncRoot for the collection. Always returns null.
+    ///   Get the syncRoot for the collection: the collection itself.
     /// </summary>
-    public object SyncRoot => null;
+    public object SyncRoot => this;
     #endregion
 }
 #pragma warning restore 591

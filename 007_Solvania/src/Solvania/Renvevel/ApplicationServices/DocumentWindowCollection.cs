@@ -268,7 +268,7 @@ namespace Solvania.Renvevel.ApplicationServices
 		{
 			get
 			{
-				return null; 
+				return this; 
 			}
 		}
 

@@ -86,7 +86,7 @@ namespace Solvania.Renvevel.Windows
             }
         }
 
-        object System.Collections.ICollection.SyncRoot => null;
+        object System.Collections.ICollection.SyncRoot => this;
 
         object System.Collections.IList.this[int index]
         {

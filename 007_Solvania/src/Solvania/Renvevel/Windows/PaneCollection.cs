@@ -60,12 +60,12 @@ namespace Solvania.Renvevel.Windows {
         }
 
         /// <summary>
-        /// SyncRoot is null and IsSynchronized is false, so a caller has no lock object from
-        /// ICollection.
+        /// SyncRoot is the collection itself and IsSynchronized is false, so a caller locks on the
+        /// collection.
         /// </summary>
         Object ICollection.SyncRoot {
             get {
-                return null;
+                return this;
             }
         }
 

@@ -54,8 +54,7 @@ namespace Solvania.Renvevel.Windows
         }
 
         /// <summary>
-        /// Reports false and, through SyncRoot, gives null, so the collection supplies no object to
-        /// lock on.
+        /// Reports false and, through SyncRoot, gives the collection itself to lock on.
         /// </summary>
         bool System.Collections.ICollection.IsSynchronized
         {
@@ -70,7 +69,7 @@ namespace Solvania.Renvevel.Windows
         {
             get
             {
-                return null;
+                return this;
             }
         }
 
