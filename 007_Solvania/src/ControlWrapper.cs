@@ -21,7 +21,10 @@ public class ControlWrapper : System.Windows.Forms.Control
 			// At this point we've caught an exception, so just delete any
 			// unmanaged memory and re-throw.
 			if (!constructed)
+			{
+				GC.SuppressFinalize(this);
 				base.Dispose(true);
+			}
 		}
 	}
 

@@ -20,8 +20,10 @@ namespace Solvania.Renvevel.Internal
             try {
                 throw new Runtime.Exception(Runtime.ErrorStatus.NotImplementedYet);
             } finally {
-                if (success == false)
+                if (success == false) {
+                    GC.SuppressFinalize(this);
                     base.Dispose(true);
+                }
             }
         }
 
