@@ -20,7 +20,7 @@ namespace Solvania.Renvevel.Internal.Calculator
 				}
 
 		internal CalcEngine (
-			System.IntPtr unmanagedPointer, bool autoDelete): base (unmanagedPointer, false) {
+			System.IntPtr unmanagedPointer, bool autoDelete): base (unmanagedPointer, autoDelete) {
 			bool success = false;
 			try {
 				throw new Solvania.Renvevel.Runtime.Exception (Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet);
