@@ -14,10 +14,11 @@ namespace Solvania.Renvevel.Internal.Windows
   {
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-      if (!disposing)
+      if (disposing)
       {
-        ReleaseNative();
+        ReleaseManaged();
       }
+      ReleaseNative();
     }
 
     private void ReleaseNative()
