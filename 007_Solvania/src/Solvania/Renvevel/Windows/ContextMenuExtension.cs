@@ -21,7 +21,7 @@ namespace Solvania.Renvevel.Windows
 
         internal override uint IssueMenuId()
         {
-            return m_menuID;
+            return ++m_menuID;
         }
 
         internal IList<IMenuItem> getMenuItems()
