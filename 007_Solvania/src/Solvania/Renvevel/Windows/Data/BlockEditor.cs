@@ -79,7 +79,7 @@ public partial class BlockEditor : System.ComponentModel.INotifyPropertyChanged,
         InitData();
         if (System.String.CompareOrdinal(mCurrentVisibilityStateName, value) != 0)
         {
-          Solvania.Renvevel.Internal.Utils.Do_Cmd(System.String.Format("_-BVSTATE _s {0}", value), false, true, false, false);
+          Solvania.Renvevel.Internal.Utils.Do_Cmd(System.String.Format("_-BVSTATE _s \"{0}\"", value), false, true, false, false);
           mCurrentVisibilityStateName = value;
         }
       }
@@ -196,6 +196,9 @@ public partial class BlockEditor : System.ComponentModel.INotifyPropertyChanged,
     if (disposing)
     {
       Solvania.Renvevel.ApplicationServices.Core.Application.Idle -= new System.EventHandler(Refresh);
+      Solvania.Renvevel.ApplicationServices.Core.Application.DocumentManager.DocumentActivated -=
+          new Solvania.Renvevel.ApplicationServices.DocumentCollectionEventHandler(
+              OnDocumentActivated);
       System.GC.KeepAlive(this);
     }
   }
