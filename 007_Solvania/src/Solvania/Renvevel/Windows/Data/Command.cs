@@ -38,6 +38,7 @@ namespace Solvania.Renvevel.Windows.Data
         {
             Command clonedCommand = new Command(m_sCommand);
             clonedCommand.m_bSynchronous = m_bSynchronous;
+            clonedCommand.m_bHidden = m_bHidden;
             clonedCommand.m_bIsFocusAble = m_bIsFocusAble;
             GC.KeepAlive(this);
             return clonedCommand;
