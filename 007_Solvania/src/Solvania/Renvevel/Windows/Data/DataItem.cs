@@ -199,7 +199,7 @@ namespace Solvania.Renvevel.Windows.Data
 
         public virtual object GetEditor(Type type)
         {
-            object editor = System.ComponentModel.TypeDescriptor.GetEditor(mObjectType, type);
+            object editor = System.ComponentModel.TypeDescriptor.GetEditor(ObjectType, type);
             GC.KeepAlive(this);
             return editor;
         }
