@@ -30,7 +30,7 @@ internal class DataItemCache
 			ObjectId objectId = item.ObjectId;
 			if (!objectId.IsNull)
 			{
-				m_cache.Remove(objectId);
+				m_cache?.Remove(objectId);
 			}
 		}
 	}
