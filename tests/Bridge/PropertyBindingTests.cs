@@ -88,5 +88,21 @@ namespace Solvania.Tests.Bridge
             Assert.Equal(".", CoreApplication.GetSystemVariable("HPCOLOR"));
             Assert.Same(variable, App.UIBindings.SystemVariables["HPCOLOR"]);
         }
+
+        class OtherDescriptor : CustomTypeDescriptor { }
+
+        [Fact]
+        public void TheColourListCopiesIntoAListAndFindsNoOtherDescriptor()
+        {
+            ColorCollection colors = App.UIBindings.Collections.Colors;
+            var item = new NewDataItem("1,2,3", Solvania.Renvevel.Colors.Color.FromRgb(1, 2, 3));
+            colors.AddIfNotContain(item);
+
+            var copy = new List<ICustomTypeDescriptor>(colors);
+            Assert.Same(item, copy[copy.Count - 1]);
+            IList<ICustomTypeDescriptor> list = colors;
+            Assert.False(list.Contains(new OtherDescriptor()));
+            Assert.Equal(-1, list.IndexOf(new OtherDescriptor()));
+        }
     }
 }

@@ -114,7 +114,7 @@ public partial class DataItemCollection : System.Collections.Generic.IList<Syste
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
   internal virtual bool Contains(System.ComponentModel.ICustomTypeDescriptor item)
   {
-    bool result = this.mList.Contains((Solvania.Renvevel.Windows.Data.NewDataItem)item);
+    bool result = (item == null || item is Solvania.Renvevel.Windows.Data.NewDataItem) && this.mList.Contains(item as Solvania.Renvevel.Windows.Data.NewDataItem);
     System.GC.KeepAlive(this);
     return result;
   }
@@ -126,7 +126,7 @@ public partial class DataItemCollection : System.Collections.Generic.IList<Syste
 
   internal virtual void CopyTo(System.ComponentModel.ICustomTypeDescriptor[] array, int arrayIndex)
   {
-    this.mList.CopyTo((Solvania.Renvevel.Windows.Data.NewDataItem[])(object)array, arrayIndex);
+    ((System.Collections.ICollection)this.mList).CopyTo(array, arrayIndex);
     System.GC.KeepAlive(this);
   }
 
@@ -148,7 +148,7 @@ public partial class DataItemCollection : System.Collections.Generic.IList<Syste
 
   internal virtual int IndexOf(System.ComponentModel.ICustomTypeDescriptor item)
   {
-    int result = this.mList.IndexOf((Solvania.Renvevel.Windows.Data.NewDataItem)item);
+    int result = (item == null || item is Solvania.Renvevel.Windows.Data.NewDataItem) ? this.mList.IndexOf(item as Solvania.Renvevel.Windows.Data.NewDataItem) : -1;
     System.GC.KeepAlive(this);
     return result;
   }

@@ -71,7 +71,7 @@ public partial class EnumItemCollection : IList<ICustomTypeDescriptor>, ICollect
 
 	internal virtual int IList_IndexOf(ICustomTypeDescriptor item)
 	{
-		int result = mList.IndexOf((NewDataItem)(object)item);
+		int result = (item == null || item is NewDataItem) ? mList.IndexOf(item as NewDataItem) : -1;
 		GC.KeepAlive(this);
 		return result;
 	}
@@ -95,7 +95,7 @@ public partial class EnumItemCollection : IList<ICustomTypeDescriptor>, ICollect
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal virtual bool IList_Contains(ICustomTypeDescriptor item)
 	{
-		bool result = mList.Contains((NewDataItem)(object)item);
+		bool result = (item == null || item is NewDataItem) && mList.Contains(item as NewDataItem);
 		GC.KeepAlive(this);
 		return result;
 	}

@@ -197,7 +197,7 @@ namespace Solvania.Renvevel.Windows.Data
 
         {
 
-            return mList.Contains((NewDataItem)item);
+            return (item == null || item is NewDataItem) && mList.Contains(item as NewDataItem);
 
         }
 
@@ -264,7 +264,7 @@ namespace Solvania.Renvevel.Windows.Data
 
         {
 
-            return mList.IndexOf((NewDataItem)item);
+            return (item == null || item is NewDataItem) ? mList.IndexOf(item as NewDataItem) : -1;
 
         }
 
