@@ -40,7 +40,7 @@ public partial class EnumItemCollection : IList<ICustomTypeDescriptor>, ICollect
 
 	internal virtual void IList_CopyTo(ICustomTypeDescriptor[] array, int arrayIndex)
 	{
-		mList.CopyTo(array as NewDataItem[], arrayIndex);
+		((ICollection)mList).CopyTo(array, arrayIndex);
 		GC.KeepAlive(this);
 	}
 
