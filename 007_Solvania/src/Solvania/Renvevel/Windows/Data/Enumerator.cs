@@ -26,7 +26,9 @@ internal struct Enumerator<I, T> : IEnumerator<I>, IEnumerator, IDisposable wher
 
 	public void Reset()
 	{
-		((IEnumerator)mListEnumerator).Reset();
+		IEnumerator boxed = mListEnumerator;
+		boxed.Reset();
+		mListEnumerator = (List<T>.Enumerator)boxed;
 	}
 
 	public void Dispose()
