@@ -117,7 +117,7 @@ namespace Solvania.Renvevel.Windows.Data
          get { return mValue; }
          set
          {
-            if (mValue != value)
+            if (!Object.Equals(mValue, value))
             {
                mValue = value;
                raise_PropertyChanged(this, new PropertyChangedEventArgs("Value"));
@@ -152,8 +152,9 @@ namespace Solvania.Renvevel.Windows.Data
 
       protected virtual void raise_PropertyChanged(System.Object value0, System.ComponentModel.PropertyChangedEventArgs value1)
       {
-         if (mPropertyChangedEventHandler != null)
-            mPropertyChangedEventHandler(value0, value1);
+         PropertyChangedEventHandler handler = mPropertyChangedEventHandler;
+         if (handler != null)
+            handler(value0, value1);
          GC.KeepAlive(this);
       }
 
