@@ -329,6 +329,14 @@ namespace Solvania.Renvevel.Windows.Data
 
         protected virtual void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                Selection _selection = Application.UIBindings.Collections.Selection;
+                if (_selection != null)
+                {
+                    _selection.PropertyChanged -= new PropertyChangedEventHandler(OnSelectionChanged);
+                }
+            }
         }
 
         public void Dispose()
