@@ -53,6 +53,14 @@ namespace Solvania.Tests.Bridge
         }
 
         [Fact]
+        public void APropertySetOnlyOnALaterObjectVaries()
+        {
+            CommonProperties properties = Select(new Hatch { Layer = null }, new Hatch { Layer = "Walls" });
+
+            Assert.Null(properties["Layer"].GetValue());
+        }
+
+        [Fact]
         public void TrueValuesShowHatchColoursAndConvertColoursBothWays()
         {
             var first = new Hatch { PatternColor = "." };

@@ -725,11 +725,13 @@ namespace Solvania.Renvevel.Windows.Data
 			if (m_pairs != null)
 			{
 				var vals = m_pairs;
+				bool first = true;
 				foreach (var item in vals)
 				{
 					object v = item.Value.GetValue(item.Key);
-					if (null == value)
+					if (first)
 					{
+						first = false;
 						value = v;
 						continue;
 					}
