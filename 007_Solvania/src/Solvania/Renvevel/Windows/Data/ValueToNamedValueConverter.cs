@@ -19,7 +19,7 @@ namespace Solvania.Renvevel.Windows.Data {
         public virtual object Convert(object value, global::System.Type targetType, object parameter, global::System.Globalization.CultureInfo culture) {
             // The display text comes from the TypeDescriptor converter for the value's own runtime
             // type, so an enum value yields its member name and an int yields its digits.
-            NewDataItem result = new NewDataItem(TypeDescriptor.GetConverter(value).ConvertToString(value), value);
+            NewDataItem result = new NewDataItem(value == null ? string.Empty : TypeDescriptor.GetConverter(value).ConvertToString(value), value);
             global::System.GC.KeepAlive(this);
             return result;
         }
