@@ -58,6 +58,15 @@ namespace Solvania.Renvevel.Windows.Data
     void DisposeManaged()
     {
       Solvania.Renvevel.ApplicationServices.Core.Application.Idle -= new System.EventHandler(DisableCombo);
+
+      CuiEventManager cuiManager = CuiEventManager.Instance();
+      cuiManager.LoadRibbon -= new LoadRibbonEventHandler(CUILoaded);
+      cuiManager.WorkspaceRibbonSave -= new WorkspaceRibbonSaveEventHandler(WorkspaceSaved);
+      cuiManager.WorkspaceSettingsSaved -= new WorkspaceSettingsSavedEventHandler(WorkspaceSettingsSaved);
+
+      ILookup<SystemVariable> systemVariables = Solvania.Renvevel.ApplicationServices.Application.UIBindings.SystemVariables;
+      systemVariables["WSCURRENT"].PropertyChanged -= new PropertyChangedEventHandler(OnSysvarWSCurrentChanged);
+      systemVariables["CMDNAMES"].PropertyChanged -= new PropertyChangedEventHandler(OnSysvarCmdNamesChanged);
     }
 
     public bool IsEnabled { [return: MarshalAs(UnmanagedType.U1)] get { return mIsEnabled; } }
