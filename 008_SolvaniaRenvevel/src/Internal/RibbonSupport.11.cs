@@ -45,7 +45,7 @@ namespace Solvania.Renvevel.Internal
             noteShowtoggle.ToolTip = this._ribbonToolTip["ToolTip_AcNoteShowHideToggleButton"];
 
             if (noteShowtoggle.ToolTip is RibbonToolTip)
-                noteShowtoggle.Image = ObservableThemedImageSource.Instance.Images["RCDATA_16_NOTE_SHOW"];
+                ((RibbonToolTip)noteShowtoggle.ToolTip).Image = ObservableThemedImageSource.Instance.Images["RCDATA_16_NOTE_SHOW"];
 
             noteShowtoggle.BindingDatas[RibbonToggleButton.LargeImagePropertyName] = CreateBindings(ObservableThemedImageSource.Instance, "Images[RCDATA_32_NOTESHOW]");
             noteShowtoggle.BindingDatas[RibbonItem.ImagePropertyName] = CreateBindings(ObservableThemedImageSource.Instance, "Images[RCDATA_16_NOTESHOW]");
