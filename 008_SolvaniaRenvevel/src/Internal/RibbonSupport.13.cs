@@ -108,12 +108,11 @@ namespace Solvania.Renvevel.Internal
             #region AcLightsTimeSlider控件
             RibbonSlider lightsTimeSlider = new RibbonSlider
             {
-                Name = "Date",
-                Text = "Ribbon Slider - Date",
+                Name = "Time",
+                Text = "Ribbon Slider - Time",
                 MinWidth = 150,
                 IsSnapToTickEnabled = false,
-                TickPlacement = TickPlacement.BottomRight,
-                Ticks = ticksDate,
+                TickPlacement = TickPlacement.None,
                 TextBoxVisibility = Visibility.Visible,
                 TextBoxEditable = false,
                 TextBoxWidth = 70,
@@ -529,8 +528,8 @@ namespace Solvania.Renvevel.Internal
             {
                 Name = "Xref fading",
                 Text = "Ribbon Slider - Xref Fading",
-                Maximum = 0,
-                Minimum = 90,
+                Maximum = 90,
+                Minimum = 0,
                 IsSnapToTickEnabled = true,
                 TextBoxVisibility = Visibility.Visible,
                 TextBoxEditable = true,
@@ -748,7 +747,7 @@ namespace Solvania.Renvevel.Internal
                 TextBoxVisibility = Visibility.Visible,
                 TextBoxEditable = true,
                 Tag = "CMFADEOPACITY",
-                ToolTip = _ribbonToolTip["ToolTip_AcCoordinationModelColorFadingSlider"]
+                ToolTip = _ribbonToolTip["ToolTip_AcCoordinationModelOpacityFadingSlider"]
             };
 
             AddSupportControl("AcCoordinationModelOpacityFadingSlider", coordinationModelOpacityFadingSlider);
