@@ -55,7 +55,7 @@ namespace Solvania.Renvevel.Internal
 
             var acBlockVisibilityShowButton = new RibbonButton { Name = "Ribbon Command Button - Block Visibility Show", Tag = "BVSHOW", ToolTip = _ribbonToolTip["ToolTip_AcBlockVisibilityShowButton"], CommandHandler = ApplicationServices.Application.UIBindings.Commands["^C^C_BVSHOW"]};
             acBlockVisibilityShowButton.BindingDatas[Solvania.Windows.RibbonItem.ImagePropertyName] = CreateBindings(ObservableThemedImageSource.Instance, "Images[RCDATA_16_MAKE_VISIBLE]", null, null, BindingMode.Default);
-            acBlockVisibilityShowButton.BindingDatas[Solvania.Windows.RibbonItem.LargeImagePropertyName] = CreateBindings(ObservableThemedImageSource.Instance, "Images[RCDATA_16_MAKE_VISIBLE]", null, null, BindingMode.Default);
+            acBlockVisibilityShowButton.BindingDatas[Solvania.Windows.RibbonItem.LargeImagePropertyName] = CreateBindings(ObservableThemedImageSource.Instance, "Images[RCDATA_32_MAKE_VISIBLE]", null, null, BindingMode.Default);
             AddSupportControl("AcBlockVisibilityShowButton", acBlockVisibilityShowButton);
 
             var acBlockVisibilityHideButton = new RibbonButton { Name = "Ribbon Command Button - Block Visibility Hide", Tag = "BVHIDE", ToolTip = _ribbonToolTip["ToolTip_AcBlockVisibilityHideButton"], CommandHandler = ApplicationServices.Application.UIBindings.Commands["^C^C_BVHIDE"]};
