@@ -507,7 +507,7 @@ namespace Solvania.Renvevel.Internal
                 Id = "GcAPMClose_Close",
                 Text = ComponentManager.Resources.ResStrHelper["APM_Close_Close"],
                 KeyTip = "C",
-                Description = ComponentManager.Resources.ResStrHelper["ToolTip_AcAPMClose_Close"],
+                Description = ComponentManager.Resources.ResStrHelper["APM_Close_Close_Description"],
                 Size = RibbonItemSize.Medium,
                 ToolTip = this._ribbonToolTip["ToolTip_AcAPMClose_Close"],
                 HelpTopic = "CLOSE",
