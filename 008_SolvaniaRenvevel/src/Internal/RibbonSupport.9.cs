@@ -95,6 +95,8 @@ namespace Solvania.Renvevel.Internal
             };
             editSettingMenu.Items.Add(wysiwygmenu);
             editSettingMenu.Items.Add(showToolBarMenu);
+            editSettingMenu.Items.Add(showBackgroundMenu);
+            editSettingMenu.Items.Add(textHightLigthMenu);
             //帮助
             var helpMenu = new RibbonMenuItem()
             {
