@@ -289,7 +289,7 @@ namespace Solvania.Renvevel.Internal
                     {
                         {
                             RibbonItem.IsEnabledPropertyName,
-                             CreateBindings(Application.UIBindings, "SystemVariables[HATCHCREATION].Value",1,
+                             CreateBindings(Application.UIBindings, "SystemVariables[HATCHCREATION].MutedValue",1,
                                             Convert("ShortToBooleanConverter",typeof(ShortToBooleanConverter)), BindingMode.OneWay)
                         },
                     },
