@@ -54,7 +54,7 @@ namespace Solvania.Renvevel.Internal.Windows
                 if ((item == null) || (item.Header == null))
                     continue;
 
-                Match mt = Regex.Match(item.Header as string, pattern);
+                Match mt = Regex.Match(item.Header as string ?? string.Empty, pattern);
 
                 if (!mt.Success)
                     continue;
@@ -90,7 +90,7 @@ namespace Solvania.Renvevel.Internal.Windows
                     continue;
                 }
                 
-                var mt = Regex.Match(item.Header as string, pattern);
+                var mt = Regex.Match(item.Header as string ?? string.Empty, pattern);
                 if (!mt.Success)
                 {
                     ++i;
