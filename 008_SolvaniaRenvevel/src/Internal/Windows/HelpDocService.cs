@@ -43,11 +43,11 @@ namespace Solvania.Renvevel.Internal.Windows
                     var splitButton = ribbonItem as Solvania.Windows.RibbonSplitButton;
                     if ((splitButton != null) && (!splitButton.IsQuickAccessUndo))
                         commandId = splitButton.Current.Id;
-                    MenuMacro macroGroupElement = rc.GetMacroGroupElement(commandId);
+                    MenuMacro macroGroupElement = rc != null ? rc.GetMacroGroupElement(commandId) : null;
                     if (macroGroupElement == null)
                     {
                         string prefix = "QAT_";
-                        if ((ribbonItem.UID != null) && (ribbonItem.UID.Contains(prefix)))
+                        if ((rc != null) && (ribbonItem.UID != null) && (ribbonItem.UID.Contains(prefix)))
                         {
                             macroGroupElement = rc.GetMacroGroupElement(ribbonItem.UID.Replace(prefix, ""));
                         }
