@@ -195,6 +195,7 @@ namespace Solvania.Renvevel.Internal.Windows
             {
                 var g = System.Drawing.Graphics.FromHwnd(s_hwndSource.Handle);
                 float dpiRatioX = g.DpiX / 96.0f;
+                g.Dispose();
                
                 double width = dWidth / dpiRatioX;
 
@@ -208,8 +209,12 @@ namespace Solvania.Renvevel.Internal.Windows
 
         private static void QuickAccessToolBar_Loaded(object sender, System.Windows.RoutedEventArgs e)
         {
-            Color color = (Color)ColorConverter.ConvertFromString(getQATBackground().ToString());
-            s_hwndSource.CompositionTarget.BackgroundColor = color;
+            Brush background = getQATBackground();
+            if (background != null)
+            {
+                Color color = (Color)ColorConverter.ConvertFromString(background.ToString());
+                s_hwndSource.CompositionTarget.BackgroundColor = color;
+            }
 
             NativeMethods.MARGINS margins = new NativeMethods.MARGINS();
             margins.cxTopHeight = NativeMethods.GetSystemMetrics(SM_CYCAPTION);
@@ -265,8 +270,12 @@ namespace Solvania.Renvevel.Internal.Windows
         /// <param name="e"></param>
         private static void Instance_ThemeChanged(object sender, ThemeChangedEventArgs e)
         {
-            Color color = (Color)ColorConverter.ConvertFromString(getQATBackground().ToString());
-            s_hwndSource.CompositionTarget.BackgroundColor = color;
+            Brush background = getQATBackground();
+            if (background != null)
+            {
+                Color color = (Color)ColorConverter.ConvertFromString(background.ToString());
+                s_hwndSource.CompositionTarget.BackgroundColor = color;
+            }
         }
 
         /// <summary>
@@ -281,6 +290,7 @@ namespace Solvania.Renvevel.Internal.Windows
             var g = System.Drawing.Graphics.FromHwnd(handle);
             float dpiRatioX = g.DpiX / 96.0f;
             float dpiRatioY = g.DpiY / 96.0f;
+            g.Dispose();
 
             newMargins.cxLeftWidth = (int)(margins.cxLeftWidth * dpiRatioX);
             newMargins.cxRightWidth = (int)(margins.cxRightWidth * dpiRatioX);
@@ -317,6 +327,7 @@ namespace Solvania.Renvevel.Internal.Windows
             var g = System.Drawing.Graphics.FromHwnd(s_hwndSource.Handle);
             float dpiRatioX = g.DpiX / 96.0f;
             float dpiRatioY = g.DpiY / 96.0f;
+            g.Dispose();
             ptOffsetPanel.X = ptOffsetPanel.X * dpiRatioX + 0.5;
             ptOffsetPanel.Y = ptOffsetPanel.Y * dpiRatioY + 0.5;
 
@@ -447,7 +458,7 @@ namespace Solvania.Renvevel.Internal.Windows
 
                 // update the orientation for current workspace 
                 Customization.WorkspaceQuickAccessToolbar qatBar;
-                if (!_cuiWSQATs.TryGetValue(_currentQatCuiKey, out qatBar))
+                if (_currentQatCuiKey == null || !_cuiWSQATs.TryGetValue(_currentQatCuiKey, out qatBar))
                 {
                     return;
                 }
@@ -891,7 +902,7 @@ namespace Solvania.Renvevel.Internal.Windows
             }
 
             Customization.WorkspaceQuickAccessToolbar WSQatConfig;
-            if (!_cuiWSQATs.TryGetValue(_currentQatCuiKey, out WSQatConfig))
+            if (_currentQatCuiKey == null || !_cuiWSQATs.TryGetValue(_currentQatCuiKey, out WSQatConfig))
             {
                 return;
             }
@@ -1014,7 +1025,7 @@ namespace Solvania.Renvevel.Internal.Windows
                 // Updates the quick access tool bar when workspace was changed
                 Customization.WorkspaceQuickAccessToolbar curWSQAT;
                 Customization.WorkspaceQuickAccessToolbar storedWSQAT;
-                if (_cuiWSQATs.TryGetValue(_currentQatCuiKey, out curWSQAT) && _cuiWSQATs.TryGetValue(_storedQatCuiKey, out storedWSQAT))
+                if (_currentQatCuiKey != null && _storedQatCuiKey != null && _cuiWSQATs.TryGetValue(_currentQatCuiKey, out curWSQAT) && _cuiWSQATs.TryGetValue(_storedQatCuiKey, out storedWSQAT))
                 {
                     string curToolbarId = curWSQAT == null ? null : curWSQAT.MenuGroup + "." + curWSQAT.ToolbarId;
                     string storedToolbarId = storedWSQAT == null ? null : storedWSQAT.MenuGroup + "." + storedWSQAT.ToolbarId;
