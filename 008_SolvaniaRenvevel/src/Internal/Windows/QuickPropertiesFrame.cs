@@ -14,9 +14,9 @@ namespace Solvania.Renvevel.Internal.Windows
 
 		protected override void OnFrameButtonCommand(object parameter)
 		{
-			if (parameter is RibbonCommandItem commandItem && ButtonClicked != null)
+			if (parameter is RibbonCommandItem commandItem)
 			{
-				ButtonClicked(this, new QuickPropertiesFrameEventArgs(commandItem.Id));
+				ButtonClicked?.Invoke(this, new QuickPropertiesFrameEventArgs(commandItem.Id));
 			}
 			else
 			{
