@@ -556,7 +556,7 @@ namespace Solvania.Renvevel.Internal.Windows
         private bool ChangeArrayTabStatus(String arrayType, bool isShow)
         {
             var ribbonContent = GetRibbonContentByGroupName(MainCuiGroupName);
-            var tabSelector = ribbonContent.GetTabSelector(arrayType);
+            var tabSelector = ribbonContent?.GetTabSelector(arrayType);
             if (tabSelector == null)
             {
                 return false;
@@ -623,6 +623,10 @@ namespace Solvania.Renvevel.Internal.Windows
                 {
                     return;
                 }
+            }
+            else
+            {
+                return;
             }
 
             if (ChangeArrayTabStatus(tabSelectorContent, true))
@@ -742,6 +746,10 @@ namespace Solvania.Renvevel.Internal.Windows
                 {
                     return;
                 }
+            }
+            else
+            {
+                return;
             }
 
             if (ChangeArrayTabStatus(tabSelectorContent, true))
