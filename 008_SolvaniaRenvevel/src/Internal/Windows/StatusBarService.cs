@@ -191,6 +191,12 @@ namespace Solvania.Renvevel.Internal.Windows
             }
             catch (System.Exception)
             {
+                if (_hwndSource != null)
+                {
+                    _hwndSource.Dispose();
+                    _hwndSource = null;
+                }
+                _statusBarControl = null;
             }
         }
 
@@ -297,7 +303,11 @@ namespace Solvania.Renvevel.Internal.Windows
 
         private int GetStatusBarControlContentWidthMutable( )
         {
-            float dpiScaling = Graphics.FromHwnd(_hwndSource.Handle).DpiX / 96; //获取屏幕的dpi来判断并计算比例
+            float dpiScaling;
+            using (Graphics dpiGraphics = Graphics.FromHwnd(_hwndSource.Handle))
+            {
+                dpiScaling = dpiGraphics.DpiX / 96; //获取屏幕的dpi来判断并计算比例
+            }
 
             if (_statusBarControl != null)
             {
@@ -660,9 +670,13 @@ namespace Solvania.Renvevel.Internal.Windows
             NativeMethods.RECT mainViewWndRect = new NativeMethods.RECT();
             NativeMethods.GetClientRect(_parentHwnd, out mainViewWndRect);
             int totalWidthOfParentWindow = mainViewWndRect.Right - mainViewWndRect.Left;
-            Graphics graphics = Graphics.FromHwnd(_hwndSource.Handle);
-            float dpiScaling = graphics.DpiX / 96; //获取屏幕的dpi来判断并计算比例
-            float dpiScaling1 = graphics.DpiY / 96;
+            float dpiScaling;
+            float dpiScaling1;
+            using (Graphics graphics = Graphics.FromHwnd(_hwndSource.Handle))
+            {
+                dpiScaling = graphics.DpiX / 96; //获取屏幕的dpi来判断并计算比例
+                dpiScaling1 = graphics.DpiY / 96;
+            }
 
             //1.1 最大可显示区域宽度太小时情况
             bool bExceed = totalWidthOfParentWindow < ( layoutTabCtrlMinWidth + _statusBarControlContentWidth);
