@@ -116,8 +116,12 @@ namespace Solvania.Renvevel.Internal.Windows
         }
         private static void ThemeToolBar_Loaded(object sender, RoutedEventArgs e)
         {
-            System.Windows.Media.Color tBK = (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(getThemeToolBarBackground().ToString());
-            s_hwndSource.CompositionTarget.BackgroundColor = tBK;
+            System.Windows.Media.Brush bgBrush = getThemeToolBarBackground();
+            if (bgBrush != null)
+            {
+                System.Windows.Media.Color tBK = (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(bgBrush.ToString());
+                s_hwndSource.CompositionTarget.BackgroundColor = tBK;
+            }
             ThemeManager.Instance.ThemeChanged += Instance_ThemeChanged;
 
         }
@@ -156,7 +160,12 @@ namespace Solvania.Renvevel.Internal.Windows
 
         private static void Instance_ThemeChanged(object sender, ThemeChangedEventArgs e)
         {
-            System.Windows.Media.Color tBK = (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(getThemeToolBarBackground().ToString());
+            System.Windows.Media.Brush bgBrush = getThemeToolBarBackground();
+            if (bgBrush == null)
+            {
+                return;
+            }
+            System.Windows.Media.Color tBK = (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(bgBrush.ToString());
             s_hwndSource.CompositionTarget.BackgroundColor = tBK;
         }
 
