@@ -33,6 +33,11 @@ namespace Solvania.Renvevel.LivePreview
             obj.SetValue(IsPreviewableProperty, value);
         }       
     
+        /// <summary>
+        /// The same object instance is always returned, so callers test for it by reference.
+        /// </summary>
+        public static readonly object mEndPreview = new object();
+
         public static readonly DependencyProperty ValueProperty =
             DependencyProperty.RegisterAttached(
                 "Value",
@@ -100,7 +105,13 @@ namespace Solvania.Renvevel.LivePreview
             obj.SetValue(IsPreviewingProperty, value);
         }
 
-        public static readonly DependencyProperty IsMarkedProperty = null;
+        public static readonly DependencyProperty IsMarkedProperty =
+            DependencyProperty.RegisterAttached(
+                "IsMarked",
+                typeof(bool),
+                typeof(LivePreviewBindings),
+                new UIPropertyMetadata(
+                    false));
         public static bool IsEvaluated(DependencyObject obj)
         {
             return (bool)obj.GetValue(IsMarkedProperty);
@@ -153,10 +164,6 @@ namespace Solvania.Renvevel.LivePreview
             obj.SetValue(PreviewDelayProperty, value);
         }
   
-        /// <summary>
-        /// The same object instance is always returned, so callers test for it by reference.
-        /// </summary>
-        public static readonly object mEndPreview = new object();
         public static object EndPreview
         {
             get { return mEndPreview; }
