@@ -25,7 +25,7 @@ namespace Solvania.Renvevel.Ribbon
 
 		protected override Size ArrangeOverride(Size finalSize)
 		{
-			if (base.DesiredSize.Width <= 0.0)
+			if (base.DesiredSize.Width - this.Margin.Left - this.Margin.Right <= 0.0)
 			{
 				this.Child.Arrange(new Rect(0.0, 0.0, 0.0, 0.0));
 				return new Size(0.0, 0.0);
