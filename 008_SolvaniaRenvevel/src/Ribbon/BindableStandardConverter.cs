@@ -76,7 +76,7 @@ namespace Solvania.Renvevel.Ribbon
             }
 
             // 转换后类型相同但与目标不符新的convertedValue，需要把binding设为DoNothing，以表明转换不成功
-            if (value.GetType().Equals(convertedValue.GetType()) && !value.GetType().Equals(targetType))
+            if (null != value && null != convertedValue && value.GetType().Equals(convertedValue.GetType()) && !value.GetType().Equals(targetType))
             {
                 return Binding.DoNothing;
             }
@@ -95,7 +95,7 @@ namespace Solvania.Renvevel.Ribbon
             }
 
             // 转换后类型相同但与目标不符新的convertedBackValue，需要把binding设为DoNothing，以表明转换不成功
-            if (value.GetType().Equals(convertedBackValue.GetType()) && !value.GetType().Equals(targetType))
+            if (null != value && null != convertedBackValue && value.GetType().Equals(convertedBackValue.GetType()) && !value.GetType().Equals(targetType))
             {
                 return Binding.DoNothing;
             }
