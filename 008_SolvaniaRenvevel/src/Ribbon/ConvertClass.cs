@@ -181,7 +181,12 @@ namespace Solvania.Renvevel.Ribbon
       object parameter,
       CultureInfo culture)
     {
-      return value is string sText ? (object) this.ConvertFromText(sText) : (object) this.ConvertFromSliderValue((double) value);
+      if (value is string sText)
+      {
+        double fVal = this.ConvertFromText(sText);
+        return double.IsNaN(fVal) ? Binding.DoNothing : (object) fVal;
+      }
+      return (object) this.ConvertFromSliderValue((double) value);
     }
 
     protected virtual double ConvertToSliderValue(double fVal) => fVal;
@@ -205,7 +210,7 @@ namespace Solvania.Renvevel.Ribbon
       }
       catch (FormatException)
       {
-        return (double) Binding.DoNothing;
+        return double.NaN;
       }
       return 0.0;
     }
