@@ -36,7 +36,7 @@ namespace Solvania.Renvevel.Ribbon
 
         static DalvivoRibbonDockContainer()
 		{
-			PaletteBackgroundProperty = DependencyProperty.Register("PaletteBackground", typeof(System.Windows.Media.Color), typeof(DalvivoRibbonDockContainer), new UIPropertyMetadata(null));
+			PaletteBackgroundProperty = DependencyProperty.Register("PaletteBackground", typeof(System.Windows.Media.Color), typeof(DalvivoRibbonDockContainer), new UIPropertyMetadata(default(System.Windows.Media.Color)));
 			RibbonControlProperty = DependencyProperty.Register("RibbonControl", typeof(RibbonControl), typeof(DalvivoRibbonDockContainer), new UIPropertyMetadata(null));
             // Overriding the default style key makes WPF look up the theme style for this type,
             // not Control's, and that style supplies the template.
