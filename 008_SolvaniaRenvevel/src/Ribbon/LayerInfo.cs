@@ -128,7 +128,7 @@ namespace Solvania.Renvevel.Ribbon
 				if (_objectId != value)
 				{
 					_objectId = value;
-					OnPropertyChanged("Objectid");
+					OnPropertyChanged("ObjectId");
 				}
 			}
 		}
