@@ -210,9 +210,9 @@ namespace Solvania.Renvevel.Ribbon
                 dalvivoCore.EnterModal += new EventHandler(OnApplicationEnterModal);
                 dalvivoCore.LeaveModal += new EventHandler(OnApplicationLeaveModal);
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
-
+                System.Diagnostics.Trace.TraceError(ex.ToString());
             }
 
         }
@@ -396,7 +396,7 @@ namespace Solvania.Renvevel.Ribbon
                     RibbonTab tab = FindTab(ts);
                     if (tab == null)
                     {
-                        return;
+                        continue;
                     }
                     //当show为1时，代表gcad.cuix中tab对象为可显示属性；如果为0，则
                     bool show = XmlConvert.ToBoolean(wsribbonRootSection.childNodes[j].attributes.getNamedItem("Show").nodeValue);
@@ -876,6 +876,8 @@ namespace Solvania.Renvevel.Ribbon
             dalvivoCore.DocumentManager.DocumentCreateStarted -= new DocumentCollectionEventHandler(OnDocumentCreateStarted);
             dalvivoCore.DocumentManager.DocumentDestroyed -= new DocumentDestroyedEventHandler(OnDocumentDestroyed);
             dalvivoCore.DocumentManager.DocumentCreated -= new DocumentCollectionEventHandler(OnDocumentCreated);
+            dalvivoCore.DocumentManager.DocumentActivated -= new DocumentCollectionEventHandler(OnDocumentActivated);
+            dalvivoApp.UIBindings.Collections.Selection.CollectionChanged -= new NotifyCollectionChangedEventHandler(Selection_CollectionChanged);
             dalvivoCore.EnterModal -= new EventHandler(OnApplicationEnterModal);
             dalvivoCore.LeaveModal -= new EventHandler(OnApplicationLeaveModal);
             _SysvarBindingMgr.UnInitialize();
