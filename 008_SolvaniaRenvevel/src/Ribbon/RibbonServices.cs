@@ -227,7 +227,11 @@ public static class RibbonServices
                     double mfcRibbonWidth = (MfcRect.Right - MfcRect.Left);
 
                     //未修复高PPI下详细UI的宽度有问题，高PPI下显示不全的宽度
-                    float dpiScale = Graphics.FromHwnd(MfcRibbonBarHwnd).DpiX / 96;
+                    float dpiScale;
+                    using (Graphics graphics = Graphics.FromHwnd(MfcRibbonBarHwnd))
+                    {
+                        dpiScale = graphics.DpiX / 96;
+                    }
                     mfcRibbonWidth = mfcRibbonWidth / dpiScale;
                     if (ribbonDesiredSize.Width < mfcRibbonWidth)
                     {
@@ -425,8 +429,7 @@ public static class RibbonServices
     {
         // Goes through a GDI bitmap to build a WPF image, and only the application button's small
         // image changes. It relies on MenuServices already holding the application menu control.
-        IntPtr hBitmap = icon.ToBitmap().GetHbitmap();
-        var image = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, System.Windows.Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+        var image = RibbonUtil.CreateBitmapSourceFromBitmap(icon.ToBitmap());
 
         Internal.Windows.MenuServices.s_applicationMenuControl.ApplicationMenuButton.SmallImageSource = image as System.Windows.Media.ImageSource;
     }
@@ -491,8 +494,8 @@ public static class RibbonServices
         }
         // Both icons are turned into WPF image sources through GDI bitmaps before the private
         // overload builds and places the menu item.
-        System.Windows.Media.ImageSource smallImageSource = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hIconSmall.ToBitmap().GetHbitmap(), IntPtr.Zero, System.Windows.Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
-        System.Windows.Media.ImageSource largeImageSource = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hIconLarge.ToBitmap().GetHbitmap(), IntPtr.Zero, System.Windows.Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+        System.Windows.Media.ImageSource smallImageSource = RibbonUtil.CreateBitmapSourceFromBitmap(hIconSmall.ToBitmap());
+        System.Windows.Media.ImageSource largeImageSource = RibbonUtil.CreateBitmapSourceFromBitmap(hIconLarge.ToBitmap());
         AddMainPanelButton(sText, sCmd, sTooltip, smallImageSource, largeImageSource);
     }
 
