@@ -47,15 +47,19 @@ namespace Solvania.Renvevel.Ribbon
         private RibbonRadioButton _lightRadioButton;        //亮色菜单
 
         //注册左键和右键消息
-        public RibbonThemeButtonControl()
+        static RibbonThemeButtonControl()
         {
             // Clicks on the check boxes and radio buttons in the drop-down bubble up as
             // ButtonBase.ClickEvent, and clicks on menu item containers arrive as
             // MenuItem.ClickEvent; class handlers on this type receive both.
             EventManager.RegisterClassHandler (typeof (RibbonThemeButtonControl), ButtonBase.ClickEvent,
-               new RoutedEventHandler (OnButtonClick));
+               new RoutedEventHandler ((s, e) => { RibbonThemeButtonControl c = s as RibbonThemeButtonControl; if (c != null) c.OnButtonClick (s, e); }));
             EventManager.RegisterClassHandler (typeof (RibbonThemeButtonControl), MenuItem.ClickEvent,
-                new RoutedEventHandler (OnItemClick));
+                new RoutedEventHandler ((s, e) => { RibbonThemeButtonControl c = s as RibbonThemeButtonControl; if (c != null) c.OnItemClick (s, e); }));
+        }
+
+        public RibbonThemeButtonControl()
+        {
             // Loaded and Unloaded form a pair, so the ThemeManager subscription and the
             // context-menu suppression exist only while the control is in the tree.
             Loaded += new RoutedEventHandler (RibbonThemeButtonControl_Loaded);
