@@ -396,8 +396,8 @@ public class Rule
 public class ShowNewHighlights : INotifyPropertyChanged
 {
     /// <summary>
-    /// Kept so that the finalizer detaches the handler from the same binding object it subscribed
-    /// to.
+    /// The binding object listened to through PropertyChangedEventManager, which holds this
+    /// instance only weakly, so no finalizer is needed to detach the handler.
     /// </summary>
     private Solvania.Renvevel.Windows.Data.SystemVariable ShowState;
     /// <summary>
@@ -415,20 +415,9 @@ public class ShowNewHighlights : INotifyPropertyChanged
         ShowState = Solvania.Renvevel.ApplicationServices.Application.UIBindings.SystemVariables["SHOWNEWSTATE"];
         if (ShowState != null)
         {
-            ShowState.PropertyChanged += ShowNewStateSystemVariableChanged;
+            PropertyChangedEventManager.AddHandler(ShowState, ShowNewStateSystemVariableChanged, string.Empty);
         }
     }
-    /// <summary>
-    /// The handler is detached only when a binding was found at construction.
-    /// </summary>
-    ~ShowNewHighlights()
-    {
-        if (ShowState != null)
-        {
-            ShowState.PropertyChanged -= ShowNewStateSystemVariableChanged;
-        }
-    }
-
     public bool HighlightsVisible
     {
         get { throw new Solvania.Renvevel.Runtime.Exception(Solvania.Renvevel.Runtime.ErrorStatus.NotImplementedYet); }
