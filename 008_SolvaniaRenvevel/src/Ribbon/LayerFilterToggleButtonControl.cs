@@ -61,7 +61,8 @@ namespace Solvania.Renvevel.Ribbon
                     // at screen (300, 40) with ActualHeight 22 calls TrackLayerFilterWnd(300, 62),
                     // and the casts truncate any fraction.
                     Point point = filterButton.PointToScreen(new Point(0, 0));
-                    Rect rect = new Rect(point.X, point.Y, filterButton.ActualWidth, filterButton.ActualHeight);
+                    Point end = filterButton.PointToScreen(new Point(filterButton.ActualWidth, filterButton.ActualHeight));
+                    Rect rect = new Rect(point, end);
                     try
                     {
                         RibbonInterface.Instance.TrackLayerFilterWnd((int)rect.Left, (int)rect.Bottom);

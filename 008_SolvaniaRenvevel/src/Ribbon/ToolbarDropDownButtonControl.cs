@@ -82,12 +82,13 @@ namespace Solvania.Renvevel.Ribbon
         {  
 
 
-           // The top-left corner in screen coordinates, plus ActualWidth and ActualHeight, forms
-           // the button's rectangle. Example: a corner at (200, 50) and a height of 60 put the
+           // The top-left and bottom-right corners, both in screen coordinates, form the button's
+           // rectangle. Example: a corner at (200, 50) and a height of 60 put the
            // menu at x 200, y 110.
            Point p=  this.PointToScreen(new Point(0,0));
+           Point pEnd = this.PointToScreen(new Point(ActualWidth, ActualHeight));
 
-           Rect trackBarPopupRect = new Rect(p.X, p.Y, ActualWidth, ActualHeight);
+           Rect trackBarPopupRect = new Rect(p, pEnd);
             
             // IsChecked stays true for the whole tracking call and is reset afterwards; a thrown
             // exception is written to the console and does not skip the reset.

@@ -337,8 +337,8 @@ namespace Solvania.Renvevel.Internal.Windows
             }
 
             System.Windows.Point startPoint = itemButton.PointToScreen(new System.Windows.Point(0, 0));
-            System.Windows.Size elementSize = new System.Windows.Size(itemButton.ActualWidth, itemButton.ActualHeight);
-            rect = new System.Windows.Rect(startPoint, elementSize);
+            System.Windows.Point endPoint = itemButton.PointToScreen(new System.Windows.Point(itemButton.ActualWidth, itemButton.ActualHeight));
+            rect = new System.Windows.Rect(startPoint, endPoint);
 
             return true;
         }
