@@ -153,15 +153,15 @@ namespace Solvania.Renvevel.StatusBar
             //如果value的值小于0
             if (value < 0)
                 //取最大值减去该值
-                value = Maximum - value;
+                value = Maximum + value;
 
             // value 换算为百分比，最大值与最小值相等时以1作为区间
-            value = (value * 100.0) / (Maximum == Minimum ? 1.0 : Maximum - Minimum);
+            value = ((value - Minimum) * 100.0) / (Maximum == Minimum ? 1.0 : Maximum - Minimum);
 
-            // Value was scaled by dividing by Maximum minus Minimum, without subtracting Minimum
-            // first. With Minimum 0, Maximum 200 and value 50 the result is 25; if Minimum equals
-            // Maximum the divisor is 1, so 0.4 becomes 40. A negative value first becomes Maximum
-            // minus value, so −10 with Maximum 100 gives 110. The result is posted at Background
+            // Value is scaled by subtracting Minimum and dividing by Maximum minus Minimum. With
+            // Minimum 0, Maximum 200 and value 50 the result is 25; if Minimum equals Maximum the
+            // divisor is 1. A negative value first becomes Maximum minus its magnitude, so −10
+            // with Maximum 100 gives 90. The result is posted at Background
             // priority, and nothing is posted while the bar does not exist.
             _progressBar?.Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action<double>((double currentValue) =>
             {
@@ -380,11 +380,11 @@ namespace Solvania.Renvevel.StatusBar
             // CreateProgressBarOnWorkerThread.
             VisualTargetPresentationSource source = new VisualTargetPresentationSource(parameter as HostVisual);
 
-            // Signals before the bar is created, so the UI thread resumes while _progressBar may
-            // still be null.
-            _event.Set();
+            // Signals once the bar is created and attached, so the UI thread resumes with
+            // _progressBar already set.
             _progressBar = CreateInitProgressBar();
             source.RootVisual = _progressBar;
+            _event.Set();
             // Runs this thread's own dispatcher loop, so callbacks posted to the bar execute here;
             // the call blocks for as long as the loop runs.
             Dispatcher.Run();
