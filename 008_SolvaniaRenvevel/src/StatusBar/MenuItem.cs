@@ -38,7 +38,7 @@ namespace Solvania.Renvevel.StatusBar
         /// Identifies the IsChecked dependency property
         /// </summary>
         public static readonly DependencyProperty IsCheckedProperty =
-            DependencyProperty.Register("Name", typeof(bool),
+            DependencyProperty.Register("IsChecked", typeof(bool),
                                         typeof(MenuItem), new FrameworkPropertyMetadata(false));
         #endregion
 
