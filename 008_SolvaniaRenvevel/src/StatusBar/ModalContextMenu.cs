@@ -1,8 +1,8 @@
 /*
  * Defines a context menu whose ShowModal does not return until the menu closes. It marks the
  * component dispatcher modal and runs a nested dispatcher frame, and the Closed handler ends that
- * frame. Closed is handled only while the menu is loaded. _contextmenuShown makes one Closed event
- * skip ending the frame when ShowModal starts while a frame is still stored.
+ * frame. Closed is handled only while the menu is loaded. _contextmenuShown, when set, makes one
+ * Closed event skip ending the frame. ShowModal ends a previous frame that is still stored.
  */
 using System.Windows;
 using System.Windows.Controls;
@@ -66,7 +66,7 @@ namespace Solvania.Renvevel.StatusBar
         private void ModalContextMenu_Closed(object sender, RoutedEventArgs e)
         {
             // Ends the frame only when one exists and no skip is pending. Nulling the field lets
-            // the next ShowModal start without setting the skip flag.
+            // the next ShowModal start without ending a previous frame.
             if (_dispatcherFrame != null && !_contextmenuShown)
             {
                 _dispatcherFrame.Continue = false;
@@ -83,11 +83,11 @@ namespace Solvania.Renvevel.StatusBar
             try
             {
                 // A stored frame means ShowModal is starting while a previous frame is still
-                // recorded. The flag makes the next Closed leave the new frame running, and the
-                // field is then replaced by the new frame.
+                // recorded. That frame is told to end, so its caller returns once the new frame
+                // ends, and the field is then replaced by the new frame.
                 if (_dispatcherFrame != null)
                 {
-                    _contextmenuShown = true;
+                    _dispatcherFrame.Continue = false;
                 }
                 // PushModal tells ComponentDispatcher a modal loop is running; the PopModal in
                 // finally balances it even if PushFrame throws.
