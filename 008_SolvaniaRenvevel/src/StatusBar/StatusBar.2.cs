@@ -331,7 +331,7 @@ namespace Solvania.Renvevel.StatusBar
 		/// Searches upward from the parent of the clicked visual for a CheckBox and makes it the
 		/// SelectedItem. When its DataContext is a MenuItem, the loop walks Items in order: the
 		/// clicked item is flipped, and any other item is cleared whenever the clicked item's
-		/// IsChecked, as it stands at that step, is true. Every entry in Items must be a MenuItem,
+		/// new IsChecked is true. Every entry in Items must be a MenuItem,
 		/// because the foreach casts each one.
 		/// </summary>
 		private void OnMouseLeftButtonDownEvent(object sender, MouseButtonEventArgs e)
@@ -355,11 +355,12 @@ namespace Solvania.Renvevel.StatusBar
 				{
 					if (checkBox.DataContext is MenuItem menuItem)
 					{
+						bool newChecked = !menuItem.IsChecked;
 						foreach (MenuItem mItem in doubleCurveControl.Items)
 						{
 							if (mItem == menuItem)
-								menuItem.IsChecked = !menuItem.IsChecked;
-							else if (menuItem.IsChecked)
+								menuItem.IsChecked = newChecked;
+							else if (newChecked)
 								mItem.IsChecked = false;
 						}
 					}
@@ -665,7 +666,7 @@ namespace Solvania.Renvevel.StatusBar
 			DependencyProperty.Register("ActiveImageState", typeof(string),
 				typeof(TrayItem), new FrameworkPropertyMetadata(""));
 
-		public static readonly DependencyProperty ActiveImageProperty = null;
+		public static readonly DependencyProperty ActiveImageProperty = ContentProperty;
 
 		public string InitialState
 		{
