@@ -205,8 +205,9 @@ namespace Solvania.Renvevel {
                                         (byte)((byPassBackGroundColor & 0xFF0000) >> 16)
                                     );
 
-                                    // LayerColor is replaced only when the override changes
-                                    // colour. The three flags that follow copy the override's
+                                    // LayerColor takes the override colour when the override
+                                    // changes colour, and the layer's own colour otherwise. The
+                                    // three flags that follow copy the override's
                                     // colour, linetype and lineweight states for other panels to
                                     // read.
                                     if (prop != null)
@@ -214,6 +215,10 @@ namespace Solvania.Renvevel {
                                         if (prop.IsColorOverridden)
                                         {
                                             layerinfo.LayerColor = prop.Color;
+                                        }
+                                        else
+                                        {
+                                            layerinfo.LayerColor = pLTR.Color;
                                         }
                                     }
 
@@ -335,8 +340,8 @@ namespace Solvania.Renvevel {
                             if (database == null) break;
 
                             // In a layout whose active viewport has overrides for this layer, the
-                            // override is marked colour-overridden and its colour, not
-                            // info.LayerColor, feeds the command.
+                            // override is marked colour-overridden and info.LayerColor feeds the
+                            // command.
                             if ((bool)database.TileMode)
                             {
                                 color = info.LayerColor;
@@ -347,7 +352,7 @@ namespace Solvania.Renvevel {
                                 {
                                     var prop = pLTR.GetViewportOverrides(doc.Editor.ActiveViewportId);
                                     prop.IsColorOverridden = true;
-                                    color = prop.Color;
+                                    color = info.LayerColor;
                                 }
                                 else
                                 {
@@ -558,8 +563,8 @@ namespace Solvania.Renvevel {
             }
             else
             {
-                double transValue = Convert.ToDouble(value);
-                if (transValue < 0 || transValue > 90)
+                double transValue;
+                if (!double.TryParse(value, out transValue) || transValue < 0 || transValue > 90)
                 {
                     return new TransparencyItem(new Transparency(TransparencyMethod.ErrorValue), value);
                 }
@@ -655,8 +660,8 @@ namespace Solvania.Renvevel {
         }
         /// <summary>
         /// Shared walk for visual or logical trees. At each step, a T is returned at once when
-        /// there is no name filter, and also when its Name matches. A T that equals top stops the
-        /// walk with null, while a top that is not a T is walked past. The walk also ends with null
+        /// there is no name filter, and also when its Name matches. Reaching top, whatever its
+        /// type, stops the walk with null. The walk also ends with null
         /// at the first element that is not a FrameworkElement, because GetParent returns null
         /// there.
         /// </summary>
@@ -678,10 +683,10 @@ namespace Solvania.Renvevel {
                     {
                         return parent;
                     }
-                    if (target == top)
-                    {
-                        break;
-                    }
+                }
+                if (target == top)
+                {
+                    break;
                 }
                 target = GetParent(target, logical, popupRoot);
             }
