@@ -912,6 +912,7 @@ namespace Solvania.Renvevel.ViewModel.CommandLine
                     _cmdLineData.UpdateSelectionForMenu(textSelection);
                     _cmdLineData.DoCut();
                     handled = true;
+                    return true;
                 }
                 
                 return false;
