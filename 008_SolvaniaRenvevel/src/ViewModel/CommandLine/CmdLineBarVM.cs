@@ -1422,7 +1422,7 @@ namespace Solvania.Renvevel.ViewModel.CommandLine
 
             uint keyCode = (uint)msg.wParam.ToInt32();
             long lParam = (long)msg.lParam;
-            uint flags = (uint)(lParam & 0x0000FFFF);
+            uint flags = (uint)((lParam >> 16) & 0x0000FFFF);
             uint repeat = (uint)(lParam & 0x0000FFFF);
 
             PreProcessShowExpandedHistory(ref msg, ref handled);
@@ -1444,7 +1444,7 @@ namespace Solvania.Renvevel.ViewModel.CommandLine
 
             uint keyCode = (uint)msg.wParam.ToInt32();
             long lParam = (long)msg.lParam;
-            uint flags = (uint)(lParam & 0x0000FFFF);
+            uint flags = (uint)((lParam >> 16) & 0x0000FFFF);
             uint repeat = (uint)(lParam & 0x0000FFFF);
 
             handled = _inputBuffer.OnSysKeyDownQueue(keyCode, flags, repeat);
@@ -1574,8 +1574,8 @@ namespace Solvania.Renvevel.ViewModel.CommandLine
         /// <summary>
         /// Marks hints stale for every character, then adjusts by key. Escape with the viewer open
         /// clears the input and the viewer and consumes the key. Tab with the viewer open is
-        /// consumed and leaves hints fresh; with the viewer closed it stops appending, like Back
-        /// and Delete. Any other character allows appending again.
+        /// consumed and leaves hints fresh; with the viewer closed it stops appending, like Back.
+        /// Any other character allows appending again.
         /// </summary>
         bool PreProcessSuggestPanelOnChar(ref MSG msg, ref bool handled)
         {
@@ -1588,7 +1588,6 @@ namespace Solvania.Renvevel.ViewModel.CommandLine
             switch(key)
             {
                 case Key.Back:
-                case Key.Delete:
                     _isAllowAppend = false;
                     break;
 
@@ -1650,7 +1649,7 @@ namespace Solvania.Renvevel.ViewModel.CommandLine
 
             uint keyCode = (uint)msg.wParam.ToInt32();
             long lParam = (long)msg.lParam;
-            uint flags = (uint)(lParam & 0x0000FFFF);
+            uint flags = (uint)((lParam >> 16) & 0x0000FFFF);
             uint repeat = (uint)(lParam & 0x0000FFFF);
             if (IsFilterCharMsg(keyCode))
             {
