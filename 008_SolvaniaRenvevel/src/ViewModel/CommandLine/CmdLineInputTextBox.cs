@@ -30,7 +30,7 @@ namespace Solvania.Renvevel.ViewModel.CommandLine
         /// Caret boundary where a single left press landed, which OnMouseMove uses as a drag
         /// marker; every mouse up resets it to -1, and that stops drag handling.
         /// </summary>
-        private int _pressedIndex;
+        private int _pressedIndex = -1;
 
         #region IME
         private const string KrName = "ko-KR";
