@@ -50,6 +50,7 @@ namespace Solvania.Renvevel.ViewModel.CommandLine
         /// </summary>
         private HintFinderResult DoAutoCorrectFilter(HintFinderResult hintResult)
         {
+            hintResult = AutoCompleteFinder.Filter(FinderCtx);
             hintResult.HintsResult.Clear();
             if (hintResult.ExactMatchHint == null)
             {
