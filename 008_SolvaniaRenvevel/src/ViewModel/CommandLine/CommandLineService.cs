@@ -530,7 +530,7 @@ namespace Solvania.Renvevel.ViewModel.CommandLine
         {
             if (sender is System.Windows.Window panel)
             {
-                panel.Closed -= CmdLineFloatingPanel_OnClosing;
+                panel.Closing -= CmdLineFloatingPanel_OnClosing;
                 InternalUtils.UnregisterCmdLineFloatingPanel(new WindowInteropHelper(panel).Handle);
             }
         }
@@ -616,6 +616,10 @@ namespace Solvania.Renvevel.ViewModel.CommandLine
             }
             catch
             {
+                _cmdLineConfigData = new CommandLineConfig();
+                SetDefaultConfigData(_cmdLineConfigData);
+                InitOpacity();
+                return false;
             }
             return true;
         }
