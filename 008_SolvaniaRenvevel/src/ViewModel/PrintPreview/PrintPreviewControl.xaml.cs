@@ -64,6 +64,12 @@ namespace Solvania.Renvevel.ViewModel.PrintPreview
         {
             // 主题加载
             ThemeManager.Instance.ThemeChanged += Instance_ThemeChanged;
+            Loaded += (s, e) =>
+            {
+                ThemeManager.Instance.ThemeChanged -= Instance_ThemeChanged;
+                ThemeManager.Instance.ThemeChanged += Instance_ThemeChanged;
+            };
+            Unloaded += (s, e) => ThemeManager.Instance.ThemeChanged -= Instance_ThemeChanged;
             // Applies the current theme's resources now. Later theme changes swap the old theme's
             // resources for the new ones through Instance_ThemeChanged.
             ModuleThemeHelp.InitModuleThemeResource(Resources, ThemeManager.Instance.Themes[ThemeManager.Instance.CurrentTheme].ThemeResource);
