@@ -343,6 +343,12 @@ namespace Solvania.Renvevel.Windows.Layout
 
                 InitLockUI();
             }
+            else
+            {
+                _dragElement = null;
+                _dragWindow = null;
+                _dragPanelType = PanelType.None;
+            }
         }
 
         static void InitLockUI()
@@ -635,7 +641,7 @@ namespace Solvania.Renvevel.Windows.Layout
             if (_panelControllers.TryGetValue(_dragPanelType, out controllers))
             {
                 // Controllers are asked in registration order; the first non-null context wins and
-                // later controllers are not asked.
+                // later controllers receive the invalid drag info.
                 foreach (IDockController dockController in controllers)
                 {
                     if (_dockContext != null)
@@ -646,7 +652,7 @@ namespace Solvania.Renvevel.Windows.Layout
                     else if ((_dockContext = dockController.OnMoving(dragingInfo)) != null)
                     {
                         _dockController = dockController;
-                        break;
+                        continue;
                     }
                 }
             }
