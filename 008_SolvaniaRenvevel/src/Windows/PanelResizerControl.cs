@@ -80,7 +80,7 @@ namespace Solvania.Renvevel.Windows
         private void PanelResizerControl_OnDragStarted(object sender, MouseButtonEventArgs e)
         {
             FrameworkElement target = ResizeTarget as FrameworkElement;
-            if (target is null || !CaptureMouse() || ResizeDirection == OrientationEnum.None)
+            if (target is null || ResizeDirection == OrientationEnum.None || !CaptureMouse())
             {
                 return;
             }
