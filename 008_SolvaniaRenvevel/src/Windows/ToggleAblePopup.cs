@@ -19,7 +19,7 @@ namespace Solvania.Renvevel.Windows
                 typeof(ToggleAblePopup),
                 new PropertyMetadata(null));
 
-        public UIElement KeyboardFocusableElement { get; set; }
+        public UIElement KeyboardFocusableElement { get { return (UIElement)GetValue(KeyboardFocusableElementProperty); } set { SetValue(KeyboardFocusableElementProperty, value); } }
 
         protected override void OnOpened(EventArgs e)
         {
