@@ -9,7 +9,7 @@ using Xunit;
 namespace Solvania.Tests.Customization
 {
     /// <summary>
-    /// Jobs J4a-J4f of the customization package, through CustomizationSection as a caller uses it.
+    /// The customization package, through CustomizationSection as a caller uses it.
     /// </summary>
     public class CustomizationTests : IDisposable
     {
@@ -52,7 +52,7 @@ namespace Solvania.Tests.Customization
         }
 
         [Fact]
-        public void J4a_CreateSaveLoadSaveWithBackupAndSaveAs()
+        public void CreateSaveLoadSaveWithBackupAndSaveAs()
         {
             CustomizationSection section = NewSection(out _);
             section.MenuGroupDisplayName = "Tests menu";
@@ -71,7 +71,7 @@ namespace Solvania.Tests.Customization
         }
 
         [Fact]
-        public void J4b_MacrosToolbarsMenusKeysOverridesButtonsDoubleClicksPropertiesTooltipsAndLegacyMenusLoadBack()
+        public void MacrosToolbarsMenusKeysOverridesButtonsDoubleClicksPropertiesTooltipsAndLegacyMenusLoadBack()
         {
             CustomizationSection section = NewSection(out MenuMacro macro);
             MenuGroup group = section.MenuGroup;
@@ -127,7 +127,7 @@ namespace Solvania.Tests.Customization
         }
 
         [Fact]
-        public void J4c_RibbonTabsPanelsRowsItemsAndQuickAccessToolbarsLoadBack()
+        public void RibbonTabsPanelsRowsItemsAndQuickAccessToolbarsLoadBack()
         {
             CustomizationSection section = NewSection(out MenuMacro macro);
             RibbonRoot ribbon = section.MenuGroup.RibbonRoot;
@@ -157,7 +157,7 @@ namespace Solvania.Tests.Customization
         }
 
         [Fact]
-        public void J4d_WorkspacesOfANewSectionAreSavedAndEnumerateAsWorkspace()
+        public void WorkspacesOfANewSectionAreSavedAndEnumerateAsWorkspace()
         {
             CustomizationSection section = NewSection(out _);
             Toolbar toolbar = new Toolbar("Draw", section.MenuGroup);
@@ -174,7 +174,7 @@ namespace Solvania.Tests.Customization
         }
 
         [Fact]
-        public void J4e_PartialFileAndLspListsLoadBack()
+        public void PartialFileAndLspListsLoadBack()
         {
             CustomizationSection section = NewSection(out _);
             section.PartialCuiFiles.Add("second.cuix");
@@ -267,7 +267,7 @@ namespace Solvania.Tests.Customization
         }
 
         [Fact]
-        public void J4f_IdsLookUpTheirElementsAndChangesAreTracked()
+        public void IdsLookUpTheirElementsAndChangesAreTracked()
         {
             CustomizationSection section = NewSection(out MenuMacro macro);
             Assert.Same(macro, section.LookupElement("ID_Line"));

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Solvania.Tests.WpfApp
 {
-    // J2b: activation; the licensing library refuses every request.
+    // Activation; the licensing library refuses every request.
     public class ActivationTests : LicenceManagerFixture
     {
         private const string Refused = "许可不适用于当前产品";

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Solvania.Tests.WpfApp
 {
-    // J2a: the licence state the window shows.
+    // The licence state the window shows.
     public class LicenceStateTests : LicenceManagerFixture
     {
         [Fact]

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Solvania.Tests.WpfApp
 {
-    // J2c: return; J2d: USB dongle upgrade. No licence and no dongle is found here.
+    // Return; USB dongle upgrade. No licence and no dongle is found here.
     public class ReturnAndDongleTests : LicenceManagerFixture
     {
         [Fact]

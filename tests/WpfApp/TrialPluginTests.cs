@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Solvania.Tests.WpfApp
 {
-    // J2e: the trial plug-in list, "don't prompt", and the trial / activate requests to the view.
+    // The trial plug-in list, "don't prompt", and the trial / activate requests to the view.
     public class TrialPluginTests : LicenceManagerFixture
     {
         private static ManagedProductData Plugin(string name, ManagedLicenseInfo license)
