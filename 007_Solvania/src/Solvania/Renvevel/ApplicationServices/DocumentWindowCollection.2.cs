@@ -62,13 +62,13 @@ namespace Solvania.Renvevel.ApplicationServices
 		{
 			m_reactorFlags &= ~flag;
 			if (m_reactorFlags == 0)
-				kfv();
+				RemoveDocWindowManagerReactor();
 		}
 
 		/// <summary>
 		/// Destructor body: removes the native window-manager reactor.
 		/// </summary>
-		private unsafe void kfv()
+		private unsafe void RemoveDocWindowManagerReactor()
 		{
 			if (m_pDocWindowReactor != null)
 			{

@@ -369,7 +369,7 @@ namespace Solvania.Renvevel.ApplicationServices
 		    {
 		        if(disposing)
 		        {
-		            kfv();
+		            RemoveDocWindowManagerReactor();
 		        }
 		    }
 	//END EVENT

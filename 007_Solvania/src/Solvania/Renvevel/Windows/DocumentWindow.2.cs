@@ -25,13 +25,13 @@ namespace Solvania.Renvevel.Windows
 		{
 			m_reactorFlags &= ~flag;
 			if (m_reactorFlags == 0)
-				kfu();
+				RemoveDocWindowReactor();
 		}
 
 		/// <summary>
 		/// Destructor body: removes the native document-window reactor.
 		/// </summary>
-		private unsafe void kfu()
+		private unsafe void RemoveDocWindowReactor()
 		{
 			if (m_pDocWindowReactor != null)
 			{

@@ -150,7 +150,7 @@ namespace Solvania.Renvevel.Windows
 			{
 		        try
 				{
-		            kfu();
+		            RemoveDocWindowReactor();
 		           }
 				finally { base.Dispose(true); }
 		    } else {

@@ -34,7 +34,7 @@ namespace Solvania.Renvevel.Windows
         /// <summary>
         /// Destructor body: releases the native configuration section.
         /// </summary>
-        private unsafe void krm()
+        private unsafe void ReleaseSection()
         {
             if (this.m_pUnk != null)
             {

@@ -20,7 +20,7 @@ namespace Solvania.Renvevel.Windows
         {
             if (disposing)
             {
-                krm();
+                ReleaseSection();
             }
         }
 

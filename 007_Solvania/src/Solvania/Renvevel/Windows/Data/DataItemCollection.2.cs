@@ -57,7 +57,7 @@ public partial class DataItemCollection
   /// <summary>
   /// Destructor body: detaches the collection reactor from the native collection.
   /// </summary>
-  private unsafe void nqz()
+  private unsafe void DetachCollectionReactor()
   {
     if (this.mpDataItemCollectionReactor != null)
     {

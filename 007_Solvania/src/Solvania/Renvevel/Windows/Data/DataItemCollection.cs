@@ -208,7 +208,7 @@ public partial class DataItemCollection : System.Collections.Generic.IList<Syste
   private unsafe void Cleanup()
   {
     this.ClearItems();
-    this.nqz();
+    this.DetachCollectionReactor();
   }
 
 #endregion Methods and Properties
@@ -542,7 +542,7 @@ public partial class DataItemCollection : System.Collections.Generic.IList<Syste
     }
     else
     {
-      this.nqz();
+      this.DetachCollectionReactor();
     }
   }
 

@@ -11,7 +11,7 @@ namespace Solvania.Renvevel.Windows.Data
     /// <summary>
     /// Destructor body: detaches the context reactor.
     /// </summary>
-    void nvt()
+    void DetachReactor()
     {
       if (mpReactor != null)
       {

@@ -10,7 +10,7 @@ namespace Solvania.Renvevel.Windows.Data
 
     void DisposeManaged()
     {
-      nvt();
+      DetachReactor();
     }
 
     protected override void Dispose ([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -23,7 +23,7 @@ namespace Solvania.Renvevel.Windows.Data
         }
       }else {
         try {
-          nvt();
+          DetachReactor();
         }finally {
           base.Dispose(false);
         }

@@ -22,7 +22,7 @@ namespace Solvania.Renvevel.Windows.Data
     /// <summary>
     /// Destructor body: detaches the effective-property reactor.
     /// </summary>
-    unsafe void nvx()
+    unsafe void DetachEffectivePropertyReactor()
     {
       if (mpEffectivePropertyReactor != null)
       {

@@ -35,7 +35,7 @@ namespace Solvania.Renvevel.Windows.Data
 
     void DisposeManaged()
     {
-      nvx();
+      DetachEffectivePropertyReactor();
     }
 
     public virtual event PropertyChangedEventHandler PropertyChanged
@@ -61,7 +61,7 @@ namespace Solvania.Renvevel.Windows.Data
       if (disposing) {
         this.DisposeManaged();
       }else {
-        nvx();
+        DetachEffectivePropertyReactor();
       }
     }
 

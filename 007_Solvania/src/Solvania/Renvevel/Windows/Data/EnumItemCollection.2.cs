@@ -44,7 +44,7 @@ public partial class EnumItemCollection
 	/// <summary>
 	/// Destructor body: detaches the reactor from the native collection.
 	/// </summary>
-	private unsafe void nwf()
+	private unsafe void DetachCollectionReactor()
 	{
 		if (mpEnumItemCollectionReactor != null)
 		{

@@ -179,7 +179,7 @@ public partial class EnumItemCollection : IList<ICustomTypeDescriptor>, ICollect
 	private void DisposeManaged()
 	{
 		ClearItems();
-		nwf();
+		DetachCollectionReactor();
 	}
 
 	public virtual ICustomTypeDescriptor this[int i]
@@ -312,7 +312,7 @@ public partial class EnumItemCollection : IList<ICustomTypeDescriptor>, ICollect
 		}
 		else
 		{
-			nwf();
+			DetachCollectionReactor();
 		}
 	}
 

@@ -62,7 +62,7 @@ namespace Solvania.Renvevel.Windows.Data
         /// <summary>
         /// Destructor body: detaches the object reactor from the native item.
         /// </summary>
-        private void kwr()
+        private void RemoveObjectReactor()
         {
             if (this.mpReactor != null)
             {

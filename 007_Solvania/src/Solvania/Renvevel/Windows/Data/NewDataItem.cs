@@ -200,7 +200,7 @@ namespace Solvania.Renvevel.Windows.Data
 
         private void DisposeExplicit()
         {
-            kwr();
+            RemoveObjectReactor();
         }
 
         private static string ByLayer
@@ -261,7 +261,7 @@ namespace Solvania.Renvevel.Windows.Data
             }
             try
             {
-                kwr();
+                RemoveObjectReactor();
             }
             finally
             {
