@@ -69,10 +69,9 @@ public class MPolygonLoopCollection : CollectionBase
         get
         {
             ArrayList innerList = base.InnerList;
-            int index2 = index;
             // as yields null for an entry of another type. An index outside 0 to Count-1 makes
             // ArrayList throw ArgumentOutOfRangeException.
-            MPolygonLoop result = innerList[index2] as MPolygonLoop;
+            MPolygonLoop result = innerList[index] as MPolygonLoop;
             GC.KeepAlive(this);
             return result;
         }

@@ -54,12 +54,11 @@ namespace Solvania.Renvevel.Windows.Data
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                bool value2 = true;
                 string text;
                 if (!mbColorChanged.Equals(value))
                 {
                     mbColorChanged = value;
-                    if (value == value2)
+                    if (value)
                     {
                         text = "ColorChanged";
                         raise_PropertyChanged(this, new PropertyChangedEventArgs(text));

@@ -171,8 +171,7 @@ namespace Solvania.Renvevel.Internal.Calculator
 
 		public static bool operator != (CalcValueType a, CalcValueType b)
 		{
-			CalcValueType v1 = a;
-			return !v1.Equals (b);
+			return !a.Equals (b);
 		}
 
 		public static bool operator == (CalcValueType a, CalcValueType b)

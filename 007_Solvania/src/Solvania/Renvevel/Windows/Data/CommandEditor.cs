@@ -135,8 +135,7 @@ namespace Solvania.Renvevel.Windows.Data
         {
             get
             {
-                IntPtr bitmap = new IntPtr();
-                return bitmap;
+                return IntPtr.Zero;
             }
         }
         #endregion

@@ -30,16 +30,14 @@ namespace Solvania.Renvevel.Windows.Data
         {
             get
             {
-                IntPtr result = default(IntPtr);
-                return result;
+                return IntPtr.Zero;
             }
         }
         public IntPtr Image
         {
             get
             {
-                IntPtr result = default(IntPtr);
-                return result;
+                return IntPtr.Zero;
             }
         }
         public unsafe int Flags

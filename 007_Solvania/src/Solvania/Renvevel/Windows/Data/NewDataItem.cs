@@ -272,8 +272,7 @@ namespace Solvania.Renvevel.Windows.Data
         {
             get
             {
-                bool result = false;
-                return result;
+                return false;
             }
         }
         public bool IsByBlock

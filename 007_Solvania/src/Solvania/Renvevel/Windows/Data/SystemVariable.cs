@@ -66,8 +66,7 @@ namespace Solvania.Renvevel.Windows.Data
             // KeepAlive keeps this object reachable until the native name has been copied into a
             // managed string.
             GC.KeepAlive(this);
-            string str2 = str1;
-            return str2;
+            return str1;
          }
       }
       public Type ValueType
@@ -79,8 +78,7 @@ namespace Solvania.Renvevel.Windows.Data
             if (this.m_type == null)
                this.m_type = this.Value.GetType();
             GC.KeepAlive(this);
-            Type type = this.m_type;
-            return type;
+            return this.m_type;
          }
       }
       public unsafe double Maximum
