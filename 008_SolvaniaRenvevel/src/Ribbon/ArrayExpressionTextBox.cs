@@ -85,7 +85,7 @@ namespace Solvania.Renvevel.Ribbon
     {
       if (this.OnCopyFromEvent == null)
         return;
-      this.OnCopyFromEvent((object) this, new ObjectClonedEventArgs((object) this, clonedObj));
+      this.OnCopyFromEvent(this, new ObjectClonedEventArgs(this, clonedObj));
     }
 
     public override void CopyFrom(RibbonItem source)
@@ -93,7 +93,7 @@ namespace Solvania.Renvevel.Ribbon
       base.CopyFrom(source);
       if (!(source is ArrayExpressionTextBox expressionTextBox))
         return;
-      expressionTextBox.OnObjectCloned((object) this);
+      expressionTextBox.OnObjectCloned(this);
       this._unitType = expressionTextBox._unitType;
       this._expression = expressionTextBox._expression;
       this._textBoxType = expressionTextBox._textBoxType;
@@ -106,7 +106,7 @@ namespace Solvania.Renvevel.Ribbon
     public string ConvertToString(Solvania.Renvevel.Windows.Data.Expression expression)
     {
       if (expression == null)
-        return (string) null;
+        return null;
       if (this.ShowExpressionText && !string.IsNullOrEmpty(expression.Text))
         return expression.Text;
       if (expression.Value == null)
@@ -125,13 +125,13 @@ namespace Solvania.Renvevel.Ribbon
     public static object ConvertFromString(string source, DatabaseServices.UnitType unit)
     {
       double result = 0.0;
-      Solvania.Renvevel.Windows.Data.Expression expression = (Solvania.Renvevel.Windows.Data.Expression) null;
+      Solvania.Renvevel.Windows.Data.Expression expression = null;
       switch (unit)
       {
         case DatabaseServices.UnitType.Distance:
           if (Internal.Utils.UnitsStringToNumber(source, ref result))
           {
-            expression = new Solvania.Renvevel.Windows.Data.Expression((object) result, "");
+            expression = new Solvania.Renvevel.Windows.Data.Expression(result, "");
             break;
           }
           break;
@@ -144,13 +144,13 @@ namespace Solvania.Renvevel.Ribbon
           break;
         case DatabaseServices.UnitType.Angle:
           if (Internal.Utils.StringToRawAngle(source, ref result))
-            return (object) new Solvania.Renvevel.Windows.Data.Expression((object) result, "");
+            return new Solvania.Renvevel.Windows.Data.Expression(result, "");
           break;
         default:
-          expression = new Solvania.Renvevel.Windows.Data.Expression((object) null, "");
+          expression = new Solvania.Renvevel.Windows.Data.Expression(null, "");
           break;
       }
-      return (object) expression;
+      return expression;
     }
 
     protected override void OnKeyboardFocusChanged(System.Windows.Controls.TextBox control, bool isFocused)

@@ -15,7 +15,7 @@ namespace Solvania.Renvevel.Ribbon
     {
       if (objValue == null || param == null)
         return objValue;
-      return objValue.Equals(param) ? (object) true : (object) false;
+      return objValue.Equals(param);
     }
 
     public object ConvertBack(

@@ -20,7 +20,7 @@ namespace Solvania.Renvevel.Ribbon
       if (!(objValue is CellAlignment cellAlignment) || !(param is RibbonItemCollection itemCollection))
         return objValue;
       int index = (int) cellAlignment - 1;
-      return index < 0 || index >= itemCollection.Count ? objValue : (object) itemCollection[index];
+      return index < 0 || index >= itemCollection.Count ? objValue : itemCollection[index];
     }
 
     public object ConvertBack(

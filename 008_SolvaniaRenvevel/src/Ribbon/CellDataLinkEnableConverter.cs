@@ -15,8 +15,8 @@ namespace Solvania.Renvevel.Ribbon
       CultureInfo cul)
     {
       if (objValue == null)
-        return (object) false;
-      return (object) TableCellEditorBind.IsEnabledUsingDataLink;
+        return false;
+      return TableCellEditorBind.IsEnabledUsingDataLink;
     }
 
     public object ConvertBack(

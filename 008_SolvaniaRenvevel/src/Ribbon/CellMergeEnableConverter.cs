@@ -16,15 +16,15 @@ namespace Solvania.Renvevel.Ribbon
       CultureInfo cul)
     {
       if (objValue == null)
-        return (object) false;
-      object obj = (object) false;
+        return false;
+      object obj = false;
       using (IDataItemTransaction dataItemTransaction = ((IDataItem) objValue).StartTransaction(OpenMode.ForRead))
       {
         if (dataItemTransaction.Item is CellRange obj1 && !obj1.IsSingleCell)
         {
           bool? isContentEditable = obj1.IsContentEditable;
           if (isContentEditable.HasValue && isContentEditable.Value)
-            obj = (object) true;
+            obj = true;
         }
       }
       return obj;

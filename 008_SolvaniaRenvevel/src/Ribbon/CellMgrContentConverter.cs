@@ -16,8 +16,8 @@ namespace Solvania.Renvevel.Ribbon
       CultureInfo cul)
     {
       if (objValue == null)
-        return (object) false;
-      object obj = (object) false;
+        return false;
+      object obj = false;
       using (IDataItemTransaction dataItemTransaction = ((IDataItem) objValue).StartTransaction(OpenMode.ForRead))
       {
         if (dataItemTransaction.Item is CellRange obj1 && obj1.IsSingleCell)
@@ -26,7 +26,7 @@ namespace Solvania.Renvevel.Ribbon
           if (!isContentEditable.HasValue || isContentEditable.Value)
           {
             if (obj1.TopLeft.CellType == TableCellType.MultipleContentCell)
-              obj = (object) true;
+              obj = true;
           }
         }
       }

@@ -16,8 +16,8 @@ namespace Solvania.Renvevel.Ribbon
       CultureInfo cul)
     {
       if (!(param is short result))
-        return (object) false;
-      return TableCellEditorBind.CellStateIndex == result ? (object) true : (object) false;
+        return false;
+      return TableCellEditorBind.CellStateIndex == result;
     }
 
     public object ConvertBack(

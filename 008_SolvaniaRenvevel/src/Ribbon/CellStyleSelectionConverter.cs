@@ -124,19 +124,19 @@ namespace Solvania.Renvevel.Ribbon
       foreach (CollectDataItem collectDataItem in collectionView.Items)
       {
         if (collectDataItem.DataItemValue is Solvania.Renvevel.Windows.Data.INamedValue dataItemValue && dataItemValue.Name == strB)
-          return (object) collectDataItem;
+          return collectDataItem;
       }
-      if (CellStyleSelectionConverter.NamedValueConverter.Convert((object) strB, (Type) null, (object) null, (CultureInfo) null) is Solvania.Renvevel.Windows.Data.INamedValue namedValue)
+      if (CellStyleSelectionConverter.NamedValueConverter.Convert(strB, null, null, null) is Solvania.Renvevel.Windows.Data.INamedValue namedValue)
       {
         bool notificationsEnabled = collectionView.Items.NotificationsEnabled;
         collectionView.Items.NotificationsEnabled = false;
         CollectDataItem collectDataItem = new CollectDataItem()
         {
-          DataItemValue = (object) namedValue
+          DataItemValue = namedValue
         };
-        collectionView.Items.Insert(0, (object) collectDataItem);
+        collectionView.Items.Insert(0, collectDataItem);
         collectionView.Items.NotificationsEnabled = notificationsEnabled;
-        return (object) collectDataItem;
+        return collectDataItem;
       }
       return Binding.DoNothing;
     }
@@ -148,12 +148,12 @@ namespace Solvania.Renvevel.Ribbon
       CultureInfo culture)
     {
       if (value == null)
-        return new object[2]{ (object) false, Binding.DoNothing };
+        return new object[2]{ false, Binding.DoNothing };
       if (!(value is CollectDataItem collectDataItem) || !(collectDataItem.DataItemValue is Solvania.Renvevel.Windows.Data.INamedValue dataItemValue))
-        return new object[2]{ (object) false, Binding.DoNothing };
+        return new object[2]{ false, Binding.DoNothing };
       string str = dataItemValue.Name;
       if (str == CellStyleSelectionConverter.VariesText)
-        return new object[2]{ (object) false, DependencyProperty.UnsetValue };
+        return new object[2]{ false, DependencyProperty.UnsetValue };
       if (str == CellStyleSelectionConverter.ByRowColumnText)
         str = "";
       else if (str == CellStyleSelectionConverter.TitleText)
@@ -163,7 +163,7 @@ namespace Solvania.Renvevel.Ribbon
       else if (str == CellStyleSelectionConverter.DataText)
         str = "_DATA";
       TableCellEditorBind.InvokeCellStyle(str);
-      return new object[2]{ (object) false, Binding.DoNothing };
+      return new object[2]{ false, Binding.DoNothing };
     }
   }
 }

@@ -16,8 +16,8 @@ namespace Solvania.Renvevel.Ribbon
       CultureInfo cul)
     {
       if (objValue == null)
-        return (object) false;
-      object obj = (object) false;
+        return false;
+      object obj = false;
       using (IDataItemTransaction dataItemTransaction = ((IDataItem) objValue).StartTransaction(OpenMode.ForRead))
       {
         if (dataItemTransaction.Item is CellRange obj1)
@@ -27,7 +27,7 @@ namespace Solvania.Renvevel.Ribbon
           {
             nullable = obj1.IsContentEditable;
             if (nullable.HasValue && nullable.Value)
-              obj = (object) true;
+              obj = true;
           }
         }
       }

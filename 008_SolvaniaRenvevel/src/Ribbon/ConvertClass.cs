@@ -19,7 +19,7 @@ namespace Solvania.Renvevel.Ribbon
       object parameter,
       CultureInfo culture)
     {
-      object obj1 = (object) null;
+      object obj1 = null;
       if (value != null && parameter is RibbonCombo ribbonCombo)
       {
         Solvania.Renvevel.Colors.Color color1 = value as Solvania.Renvevel.Colors.Color;
@@ -28,7 +28,7 @@ namespace Solvania.Renvevel.Ribbon
           Solvania.Renvevel.Colors.Color color2 = ((Solvania.Renvevel.Windows.Data.INamedValue) obj2.DataItemValue)?.Value as Solvania.Renvevel.Colors.Color;
           if (color1.EntityColor.TrueColor == color2.EntityColor.TrueColor)
           {
-            obj1 = (object) obj2;
+            obj1 = obj2;
             break;
           }
         }
@@ -39,16 +39,16 @@ namespace Solvania.Renvevel.Ribbon
           {
             CollectDataItem collectDataItem = new CollectDataItem()
             {
-              DataItemValue = (object) namedValueType
+              DataItemValue = namedValueType
             };
-            ribbonCombo.Items.Add((object) collectDataItem);
-            return (object) collectDataItem;
+            ribbonCombo.Items.Add(collectDataItem);
+            return collectDataItem;
           }
-          return (object) ribbonCombo.Current;
+          return ribbonCombo.Current;
         }
         return obj1;
       }
-      return (object) null;
+      return null;
     }
 
     public object ConvertBack(
@@ -64,9 +64,9 @@ namespace Solvania.Renvevel.Ribbon
       }
       else if (value is CollectDataItem collectDataItem)
       {
-        return (object) (((Solvania.Renvevel.Windows.Data.INamedValue) collectDataItem.DataItemValue)?.Value as Solvania.Renvevel.Colors.Color);
+        return ((Solvania.Renvevel.Windows.Data.INamedValue) collectDataItem.DataItemValue)?.Value as Solvania.Renvevel.Colors.Color;
       }
-      return (object) null;
+      return null;
     }
   }
 
@@ -88,14 +88,14 @@ namespace Solvania.Renvevel.Ribbon
             if (array.TextChanged)
             {
               array.TextChanged = false;
-              return (object) array.Text;
+              return array.Text;
             }
-            return (object) array.ConvertToString(expression);
+            return array.ConvertToString(expression);
           }
         }
         return Binding.DoNothing;
       }
-      return (object) "ErrorNull";
+      return "ErrorNull";
     }
 
     object[] IMultiValueConverter.ConvertBack(
@@ -116,7 +116,7 @@ namespace Solvania.Renvevel.Ribbon
       }
       else if (parameter is string s)
         int.TryParse(s, out num1);
-      objArray1[0] = (object) ArrayExpressionTextBox.ConvertFromString((string) value, (UnitType) num1);
+      objArray1[0] = ArrayExpressionTextBox.ConvertFromString((string) value, (UnitType) num1);
       return objArray1;
     }
   }
@@ -129,16 +129,16 @@ namespace Solvania.Renvevel.Ribbon
       object parameter,
       CultureInfo culture)
     {
-      string str1 = (string) null;
+      string str1 = null;
       if (!(value is Solvania.Renvevel.Windows.Data.INamedValue namedValue))
-        return (object) null;
+        return null;
       if (namedValue != null)
       {
         str1 = namedValue.Name;
         if (InternalUtilities.IsReservedString(namedValue.Name, ReservedStringEnumType.Normal))
           str1 = Utilities.GetReservedString(ReservedStringEnumType.Normal, true);
       }
-      return (object) str1;
+      return str1;
     }
 
     public object ConvertBack(
@@ -147,7 +147,7 @@ namespace Solvania.Renvevel.Ribbon
       object parameter,
       CultureInfo culture)
     {
-      return (object) null;
+      return null;
     }
   }
 
@@ -172,7 +172,7 @@ namespace Solvania.Renvevel.Ribbon
       object parameter,
       CultureInfo culture)
     {
-      return !targetType.Equals(typeof (string)) ? (object) this.ConvertToSliderValue((double) value) : (object) this.ConvertToText((double) value);
+      return !targetType.Equals(typeof (string)) ? (object) this.ConvertToSliderValue((double) value) : this.ConvertToText((double) value);
     }
 
     public object ConvertBack(
@@ -184,9 +184,9 @@ namespace Solvania.Renvevel.Ribbon
       if (value is string sText)
       {
         double fVal = this.ConvertFromText(sText);
-        return double.IsNaN(fVal) ? Binding.DoNothing : (object) fVal;
+        return double.IsNaN(fVal) ? Binding.DoNothing : fVal;
       }
-      return (object) this.ConvertFromSliderValue((double) value);
+      return this.ConvertFromSliderValue((double) value);
     }
 
     protected virtual double ConvertToSliderValue(double fVal) => fVal;

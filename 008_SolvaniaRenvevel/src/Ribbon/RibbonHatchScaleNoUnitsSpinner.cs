@@ -12,9 +12,9 @@ namespace Solvania.Renvevel.Ribbon
     protected override object Spin(object value, bool up)
     {
       if (value == null)
-        return (object) null;
+        return null;
       if (value is string str && double.TryParse(str, (IFormatProvider) new CultureInfo("en-US", false), out double number))
-        return base.Spin((object) number, up);
+        return base.Spin(number, up);
       return base.Spin(value, up);
     }
   }
