@@ -848,7 +848,7 @@ public static class RibbonServices
             case 30000:
                 HcKeyTip.HcKeyTipService.Current.OnWindowSizeChanged();
                 break;
-            case 29138:
+            case Internal.Windows.QuickAccessToolbarService.WM_DALVIVO_MINIMIZERIBBON:
                 _ribbonPaletteSet?.RibbonControl?.UnpinAndCloseSlideOut();
                 break;
         }

@@ -30,7 +30,7 @@ namespace Solvania.Renvevel.Internal.Windows
     {
         private const int WM_GETDLGCODE = 0x0087;
         private const int DLGC_WANTALLKEYS = 0x0004;
-        private const int WM_DALVIVO_MINIMIZERIBBON = 29138;
+        internal const int WM_DALVIVO_MINIMIZERIBBON = 29138;
         private const int SM_CYCAPTION = 4;
         private const int SM_CYFRAME = 33;
 

@@ -172,7 +172,7 @@ namespace Solvania.Renvevel.Internal.Windows
         private static IntPtr Hook(IntPtr hwnd, int msg, IntPtr wparam, 
                               IntPtr lparam, ref bool Handled)
         {
-            if (msg == 0x71D2)
+            if (msg == QuickAccessToolbarService.WM_DALVIVO_MINIMIZERIBBON)
             {
                 s_contentControl.IsEnabled = wparam == (IntPtr)1 ? false : true;
             }
