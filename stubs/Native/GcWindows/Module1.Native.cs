@@ -167,7 +167,7 @@ internal partial class Module1
     internal static unsafe GcDiDynamicObject* jyw(GcDiObservableEnumCollection* collection) => null;
     internal static unsafe void jyv(GcDiObservableEnumCollection* collection, GcDiDynamicObject* item) { }
 
-    // Called by Module1.3 (the ATL, MFC and runtime-class helpers; the status bar's are in StatusBar.cs).
+    // Called by Module1.ShellBridgeAndRuntime.cs (the ATL, MFC and runtime-class helpers; the status bar's are in StatusBar.cs).
     internal static unsafe void gcrxAddRef(GcRxObject* rxObject) { }
     internal static unsafe void ResizeWideStringArray(OpaqueBlockG* array, int length) { }
     internal static unsafe void ResizePlotPropertyArray(OpaqueBlockF* array, int length) { }
