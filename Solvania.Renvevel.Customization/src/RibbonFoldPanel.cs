@@ -197,10 +197,10 @@ namespace Solvania.Renvevel.Customization
         /// </summary>
         public RibbonFoldPanelItemSize MaximumSize
         {
-            get { return _minimumSize; }
+            get { return _maximumSize; }
             set
             {
-                if (value == _minimumSize)
+                if (value == _maximumSize)
                 {
                     return;
                 }
@@ -214,7 +214,7 @@ namespace Solvania.Renvevel.Customization
 
                 if (sizesAreValid)
                 {
-                    _minimumSize = value;
+                    _maximumSize = value;
                     FireRevisionChanged();
                 }
             }
@@ -227,11 +227,11 @@ namespace Solvania.Renvevel.Customization
         {
             get
             {
-                return _maximumSize;
+                return _minimumSize;
             }
             set
             {
-                if (value == _maximumSize)
+                if (value == _minimumSize)
                 {
                     return;
                 }
@@ -244,7 +244,7 @@ namespace Solvania.Renvevel.Customization
 
                 if (sizesAreValid)
                 {
-                    _maximumSize = value;
+                    _minimumSize = value;
                     FireRevisionChanged();
                 }
             }
