@@ -58,5 +58,10 @@ namespace Solvania.Renvevel.Customization
                 return 0;
             }
         }
+
+        public override string ToString()
+        {
+            return this.Code;
+        }
 	}
 }
