@@ -127,6 +127,26 @@ namespace Solvania.Tests.Customization
         }
 
         [Fact]
+        public void ATemporaryOverrideReadFromAFileGivesItsScanCodeAsShortcutKey()
+        {
+            CustomizationSection section = NewSection(out MenuMacro macro);
+            new TemporaryOverride(section.MenuGroup, macro);
+            Assert.True(section.SaveAs(PathOf("key.cuix")));
+            using (ZipArchive zip = ZipFile.Open(PathOf("key.cuix"), ZipArchiveMode.Update))
+            {
+                ZipArchiveEntry entry = zip.GetEntry("OverrideRoot.cui");
+                string xml;
+                using (var reader = new StreamReader(entry.Open()))
+                    xml = reader.ReadToEnd();
+                entry.Delete();
+                using (var writer = new StreamWriter(zip.CreateEntry("OverrideRoot.cui").Open()))
+                    writer.Write(xml.Replace("<OverrideItem", "<Key Code=\"0x2A\" /><OverrideItem"));
+            }
+
+            Assert.Equal("0x2A", new CustomizationSection(PathOf("key.cuix")).MenuGroup.TemporaryOverrides[0].ShortcutKey());
+        }
+
+        [Fact]
         public void RibbonTabsPanelsRowsItemsAndQuickAccessToolbarsLoadBack()
         {
             CustomizationSection section = NewSection(out MenuMacro macro);
@@ -154,6 +174,18 @@ namespace Solvania.Tests.Customization
             Assert.IsType<RibbonPanelBreak>(readPanel.Items[1]);
             Assert.Equal("ID_Line", ((RibbonCommandButton)((RibbonRow)readPanel.Items[0]).Items[0]).MacroID);
             Assert.Equal("Quick", loaded.QuickAccessToolbars[0].Name);
+        }
+
+        [Fact]
+        public void AFoldPanelTakesADefaultSizeWithinItsSizeRange()
+        {
+            CustomizationSection section = NewSection(out _);
+            var fold = new RibbonFoldPanel(new RibbonRow(new RibbonPanelSource(section.MenuGroup.RibbonRoot)));
+            Assert.Equal(RibbonFoldPanelItemSize.Small, fold.MinimumSize);
+            Assert.Equal(RibbonFoldPanelItemSize.Large, fold.MaximumSize);
+
+            fold.DefaultSize = RibbonFoldPanelItemSize.Small;
+            Assert.Equal(RibbonFoldPanelItemSize.Small, fold.DefaultSize);
         }
 
         [Fact]
