@@ -10,7 +10,7 @@ namespace Solvania.Tests.Bridge
     public class QatSyncTests
     {
         [Fact]
-        public void ASplitButtonAndAButtonReachTheHostWithTheirConvertedFields()
+        public void ASplitButtonAButtonAndSeparatorsReachTheHostWithTheirConvertedFields()
         {
             var section = new CustomizationSection { MenuGroupName = "TESTS" };
             var qat = new QuickAccessToolbar(section.MenuGroup) { Name = "Quick" };
@@ -23,6 +23,8 @@ namespace Solvania.Tests.Bridge
             };
             split.Command.CommandID = "ID_Draw";
             var button = new RibbonCommandButton(qat) { Text = "Line", MacroID = "ID_Line", ButtonStyle = RibbonButtonStyle.TextOnWithIcon };
+            var line = new RibbonSeparator(qat) { SeparatorStyle = RibbonSeparatorStyle.Line };
+            var empty = new RibbonSeparator(qat) { SeparatorStyle = RibbonSeparatorStyle.Empty };
 
             TextWriter oldOut = System.Console.Out;
             var output = new StringWriter();
@@ -31,6 +33,8 @@ namespace Solvania.Tests.Bridge
                 System.Console.SetOut(output);
                 CuiService.Instance.QatService.SynQATCuiData(section.MenuGroup.Name, 0, true, split);
                 CuiService.Instance.QatService.SynQATCuiData(section.MenuGroup.Name, 1, true, button);
+                CuiService.Instance.QatService.SynQATCuiData(section.MenuGroup.Name, 2, true, line);
+                CuiService.Instance.QatService.SynQATCuiData(section.MenuGroup.Name, 3, true, empty);
             }
             finally
             {
@@ -42,6 +46,8 @@ namespace Solvania.Tests.Bridge
                 + "kHcRibbonButtonLarge, kHcRibbonSplitButtonDropDownActs, kHcRibbonSplitButtonRecentlyUsedUserDefined", output.ToString());
             Assert.Contains("SynQATCuiData(TESTS, 1, add, kHcRibbonItemCmdBtn, id " + button.ElementID + ", text \"Line\", command ID_Line, "
                 + "kHcRibbonButtonImageAndText", output.ToString());
+            Assert.Matches("SynQATCuiData\\(TESTS, 2, add, kHcRibbonItemSeparator, .*, kHcRibbonSeparatorLine, ", output.ToString());
+            Assert.Matches("SynQATCuiData\\(TESTS, 3, add, kHcRibbonItemSeparator, .*, kHcRibbonSeparatorSpace, ", output.ToString());
         }
     }
 }

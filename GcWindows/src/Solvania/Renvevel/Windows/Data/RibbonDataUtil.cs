@@ -101,10 +101,10 @@ namespace Solvania.Renvevel.Windows.Data
             switch (separatorTyle)
             {
                 case RibbonSeparatorStyle.Empty:
-                    result = EHcRibbonSeparatorStyle.kHcRibbonSeparatorLine;
+                    result = EHcRibbonSeparatorStyle.kHcRibbonSeparatorSpace;
                     break;
                 case RibbonSeparatorStyle.Line:
-                    result = EHcRibbonSeparatorStyle.kHcRibbonSeparatorSpace;
+                    result = EHcRibbonSeparatorStyle.kHcRibbonSeparatorLine;
                     break;
                 default:
                     break;
