@@ -83,13 +83,12 @@ namespace Solvania.Renvevel.Ribbon
 			{
 				if (_isFrozen != value)
 				{
-					// Unlike the other setters, this one writes the field only after the
-					// notification reports success. A rejected layer update therefore leaves
-					// IsFrozen unchanged, and handlers or the updater still see the old value
-					// while they run.
-					if (OnPropertyChanged("IsFrozen"))
+					// Handlers see the new value; a rejected layer update
+					// puts the old one back.
+					_isFrozen = value;
+					if (!OnPropertyChanged("IsFrozen"))
 					{
-						_isFrozen = value;
+						_isFrozen = !value;
 					}
 				}
 			}
