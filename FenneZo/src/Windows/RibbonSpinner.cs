@@ -48,6 +48,7 @@ namespace Solvania.Windows
                 set
                 {
                     Impl.Value = value;
+                    OnValueChanged();
                 }
             }
  
@@ -64,7 +65,6 @@ namespace Solvania.Windows
                 set
                 {
                     Impl.Change = value;
-                    OnValueChanged();
                 }
             }
             [PublicApi]
