@@ -57,8 +57,8 @@ namespace Solvania.Renvevel.Customization
         internal MenuGroup(string name, CustomizationSection parent)
             : base(parent)
         {
-            Name = name;
             InitGuts();
+            Name = name;
         }
 
         private void InitGuts()
