@@ -67,7 +67,7 @@ namespace Solvania.Renvevel.ViewModel.SysvarMonitor
             Internal.MonitoredSysvarValueWrapper preferedValue = sysvar.perferedValue();
             Internal.MonitoredSysvarValueWrapper actualValue = sysvar.actualValue();
 
-            var preferedValueResult = preferedValue.toString();
+            var preferedValueResult = preferedValue?.toString();
             var actualStr = actualValue.toString();
             if (actualStr != preferedValueResult)
             {
@@ -276,7 +276,7 @@ namespace Solvania.Renvevel.ViewModel.SysvarMonitor
             Internal.MonitoredSysvarValueWrapper preferedValue = _monitoredSysvar.perferedValue();
             Internal.MonitoredSysvarValueWrapper actualValue = _monitoredSysvar.actualValue();
 
-            var preferedValueResult = preferedValue.toString();
+            var preferedValueResult = preferedValue?.toString();
             var actualStr = actualValue.toString();
 
             if (actualStr != preferedValueResult)
@@ -345,7 +345,7 @@ namespace Solvania.Renvevel.ViewModel.SysvarMonitor
                 Internal.MonitoredSysvarValueWrapper preferedValue = SysVar.perferedValue();
                 Internal.MonitoredSysvarValueWrapper actualValue = SysVar.actualValue();
 
-                var preferedValueResult = preferedValue.toString();
+                var preferedValueResult = preferedValue?.toString();
                 var actualStr = actualValue.toString();
 
                 return preferedValue == null ? statusValue.Empty : (actualStr == preferedValueResult ? statusValue.Green : statusValue.Yellow);
