@@ -133,15 +133,7 @@ namespace Solvania.Tests.Customization
             new TemporaryOverride(section.MenuGroup, macro);
             Assert.True(section.SaveAs(PathOf("key.cuix")));
             using (ZipArchive zip = ZipFile.Open(PathOf("key.cuix"), ZipArchiveMode.Update))
-            {
-                ZipArchiveEntry entry = zip.GetEntry("OverrideRoot.cui");
-                string xml;
-                using (var reader = new StreamReader(entry.Open()))
-                    xml = reader.ReadToEnd();
-                entry.Delete();
-                using (var writer = new StreamWriter(zip.CreateEntry("OverrideRoot.cui").Open()))
-                    writer.Write(xml.Replace("<OverrideItem", "<Key Code=\"0x2A\" /><OverrideItem"));
-            }
+                Rewrite(zip, "OverrideRoot.cui", xml => xml.Replace("<OverrideItem", "<Key Code=\"0x2A\" /><OverrideItem"));
 
             Assert.Equal("0x2A", new CustomizationSection(PathOf("key.cuix")).MenuGroup.TemporaryOverrides[0].ShortcutKey());
         }
@@ -369,14 +361,18 @@ namespace Solvania.Tests.Customization
 
         private static void Damage(ZipArchive zip, string entryName, string ns, string root, string item)
         {
+            Rewrite(zip, entryName, text => text.Replace("<" + root + " xmlns=\"" + ns + "\">", "<" + ns + ">").Replace("</" + root + ">", "</" + ns + ">").Replace("<" + item + " ", "<" + ns + " "));
+        }
+
+        private static void Rewrite(ZipArchive zip, string entryName, Func<string, string> change)
+        {
             ZipArchiveEntry entry = zip.GetEntry(entryName);
             string text;
             using (var reader = new StreamReader(entry.Open()))
                 text = reader.ReadToEnd();
-            text = text.Replace("<" + root + " xmlns=\"" + ns + "\">", "<" + ns + ">").Replace("</" + root + ">", "</" + ns + ">").Replace("<" + item + " ", "<" + ns + " ");
             entry.Delete();
             using (var writer = new StreamWriter(zip.CreateEntry(entryName).Open()))
-                writer.Write(text);
+                writer.Write(change(text));
         }
     }
 }
