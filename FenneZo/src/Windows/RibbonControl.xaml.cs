@@ -2909,9 +2909,10 @@ namespace Solvania.Windows
 
         private void OnUnloaded(object sender, RoutedEventArgs e)
         {
-            // Mirror of OnLoaded: the theme subscription is removed so the global ThemeManager no
-            // longer calls into an unloaded ribbon.
+            // Mirror of OnLoaded: the theme and toolbar location subscriptions are removed so the
+            // global ThemeManager and ComponentManager no longer call into an unloaded ribbon.
             ThemeManager.Instance.ThemeChanged -= Instance_ThemeChanged;
+            ComponentManager.PropertyChanged -= ComponentManager_PropertyChanged;
             foreach (RibbonTab tab in Tabs)
             {
                 // Visible contextual tabs save and close their panels before the back-reference is
@@ -2929,6 +2930,7 @@ namespace Solvania.Windows
             // Subscribed on every load and removed in OnUnloaded, so a ribbon moved between trees
             // is subscribed only while it is loaded.
             ThemeManager.Instance.ThemeChanged += Instance_ThemeChanged;
+            ComponentManager.PropertyChanged += ComponentManager_PropertyChanged;
 
             // Restores the back-references that OnUnloaded cleared.
             foreach (RibbonTab tab in Tabs)
